@@ -1,0 +1,29 @@
+using System;
+using System.Security.Cryptography;
+using System.Windows.Forms;
+using Blockly.CodeBlocks;
+using Blockly.Language;
+using HMI.OtherFunction.AppConfigInfo;
+using HMI.OtherFunction.MultipleLanguage;
+using LogReport;
+using WeifenLuo.WinFormsUI.Docking;
+using ZenneTro.ATKDemoManage;
+
+namespace HMI.From.FormChild
+{
+    /// <summary>
+    /// Var is 0, the default. Error sits last, so new categories go before it to keep its position.
+    /// </summary>
+    internal enum LoadBlocklyType
+    {
+        Var,
+        API,
+        Assign,
+        Operation,
+        Logic,
+        PublicControl,
+        SysPar,
+        Array,
+        Error
+    }
+}

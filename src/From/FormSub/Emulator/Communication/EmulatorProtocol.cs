@@ -1,0 +1,31 @@
+using System;
+using System.Net.Sockets;
+
+
+namespace HMI.From.FormSub.Emulator.Communication
+{
+    // 摘要:
+    //     通讯适配器类型
+    internal enum EmulatorModelType
+    {
+        /// <summary>
+        /// None is 0 and stands for no adapter chosen.
+        /// </summary>
+        None,
+        VSPCCOM,
+        MCUCOM,
+        HMIDEV
+    }
+
+    /// <summary>
+    /// DataReceived2 is a second receive channel alongside DataReceived, and OnConn reports connect
+    /// or disconnect as true or false.
+    /// </summary>
+    public interface ICommunication
+    {
+        event Action<byte[]> DataReceived;
+        event Action<byte[]> DataReceived2;
+        event Action<bool> OnConn;
+        void SendData(byte[] buff);
+    }
+}

@@ -1,0 +1,15 @@
+using System.Net.Sockets;
+
+
+namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
+{
+    /// <summary>
+    /// Normal is 0. NoneEndFlag is kept apart from Error.
+    /// </summary>
+    internal enum FrameState
+    {
+        Normal,
+        NoneEndFlag,
+        Error,
+    }
+}

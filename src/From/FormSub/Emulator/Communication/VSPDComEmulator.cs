@@ -1,0 +1,169 @@
+using FabulaTech.VSPC;
+using HMI.From.FormSub.Emulator.Communication.EmulatorProtocol;
+using System;
+using System.Windows.Forms;
+
+namespace HMI.From.FormSub.Emulator.Communication
+{
+    /// <summary>
+    /// Serial link backed by one FabulaTech virtual port named "USART1". Received bytes always go
+    /// out raw on DataReceived; DataReceived2, OnConn and StrReceived are never raised here.
+    /// </summary>
+    internal class VSPDComEmulator : ICommunication
+    {
+        /// <summary>
+        /// vspd 控件
+        /// </summary>
+        private FTVSPCControl fTVSPCControl;
+        /// <summary>
+        /// 上一帧参数
+        /// </summary>
+        private FTVSPCPort ftvspcPort;
+        /// <summary>
+        /// 数据发送事件
+        /// virtualemulator_tool vsp虚拟串口工具 数据发送事件给外部API
+        /// </summary>
+
+        public event Action<byte[]> DataReceived;
+
+        /// <summary>
+        /// 串口工具数据发送事件给外部API
+        /// </summary>
+        public event Action<byte[]> DataReceived2;
+
+        public event Action<bool> OnConn;
+
+        public event Action<string> StrReceived;
+
+        public VSPDComEmulator(FTVSPCControl fTVSPCControl)
+        {
+            this.fTVSPCControl = fTVSPCControl;
+
+        }
+
+        /// <summary>
+        /// 初始化串口
+        /// This method is responsible for initializing a port and create one if its is not present.
+        /// </summary>
+        private void InitftvspcPort()
+        {
+            // If several ports carry the long name "USART1", the last one in the list wins. A port
+            // found this way gets none of the event handlers, so OnRxChar never fires for it.
+            foreach (FTVSPCPort port in fTVSPCControl.GetPorts())
+            {
+                if (port.LongPortName == "USART1")
+                    ftvspcPort = port;
+            }
+            //Set port parameters if there is no port with defined name
+            if (ftvspcPort == null)
+            {
+
+                //Create virtual port with the name entered .
+                if (fTVSPCControl.CreatePort("USART1"))
+                {
+                    // After a successful create, the port is assumed to be the first in the list.
+                    // With other ports already present, this can pick a port that is not the new
+                    // one.
+                    ftvspcPort = fTVSPCControl.GetPorts()[0];
+                    ftvspcPort.PortName = "USART1";
+                    // Handlers are wired only on the create path, and only here is
+                    // ftvspcPort_OnRxChar, the sole source of DataReceived, hooked up.
+                    ftvspcPort.OnOpen += new FTVSPCPort.FTVSPCPortOpenEventHandler(ftvspcPort_OnOpen);
+                    ftvspcPort.OnClose += new FTVSPCPort.FTVSPCPortCloseEventHandler(ftvspcPort_OnClose);
+                    ftvspcPort.OnBaudRate += new FTVSPCPort.FTVSPCPortBaudRateEventHandler(ftvspcPort_OnBaudRate);
+                    ftvspcPort.OnDataBits += new FTVSPCPort.FTVSPCPortDataBitsEventHandler(ftvspcPort_OnDataBits);
+                    ftvspcPort.OnParity += new FTVSPCPort.FTVSPCPortParityEventHandler(ftvspcPort_OnParity);
+                    ftvspcPort.OnStopBits += new FTVSPCPort.FTVSPCPortStopBitsEventHandler(ftvspcPort_OnStopBits);
+                    ftvspcPort.OnRxChar += new FTVSPCPort.FTVSPCOnRxCharEventHandler(ftvspcPort_OnRxChar);
+                    MessageBox.Show("Port with name is Created");
+                    // Save is called only after creating a port, so the new configuration is kept
+                    // by the control.
+                    fTVSPCControl.Save();
+
+                }
+
+            }
+
+        }
+
+        private void ftvspcPort_OnOpen(UInt32 pid, string Path)
+        {
+
+        }
+
+        private void ftvspcPort_OnClose()
+        {
+
+        }
+
+        private void ftvspcPort_OnBaudRate(UInt32 Value)
+        {
+
+        }
+
+        private void ftvspcPort_OnDataBits(FTVSPCDataBits Value)
+        {
+
+        }
+
+        private void ftvspcPort_OnParity(FTVSPCParity Value)
+        {
+
+        }
+
+        private void ftvspcPort_OnStopBits(FTVSPCStopBits Value)
+        {
+
+        }
+
+        /// <summary>
+        /// This method is responsible for receiving characters.
+        ///       your actions on incoming characters will be here.
+        /// </summary>
+        private void ftvspcPort_OnRxChar()
+        {
+            // Reads whatever is buffered at the moment the event fires. An empty buffer raises no
+            // event.
+            if (ftvspcPort.ReadBufferSize > 0)
+            {
+                byte[] data = (byte[])ftvspcPort.ReadByteArray(ftvspcPort.ReadBufferSize);
+                try
+                {
+                    // Exceptions from subscribers are swallowed so they do not escape into the
+                    // port's event callback.
+                    DataReceived?.Invoke(data);
+                }
+                catch { }
+
+            }
+
+
+        }
+
+        private void ftvspcSendData(byte[] buff)
+        {
+            // Throws if no port has been assigned yet, because ftvspcPort stays null until
+            // InitftvspcPort finds or creates one.
+            ftvspcPort.WriteByteArray(buff, 0, buff.Length);
+        }
+
+
+
+        public bool CreatCom(string portName)
+        {
+            return true;
+        }
+
+        public bool DelCom(string portName)
+        {
+            return true;
+        }
+
+
+        public void SendData(byte[] buff)
+        {
+            ftvspcSendData(buff);
+        }
+
+    }
+}

@@ -1,0 +1,11 @@
+using HMI.Node.UserLib;
+
+namespace HMI.From.FormSub.Emulator
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    internal class ParseEmulator
+    {
+    }
+}

@@ -1,0 +1,23 @@
+using HMI.OtherFunction.Device;
+using HMI.OtherFunction.LibraryFilesList;
+using HMI.OtherFunction.MultipleLanguage;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using LogReport;
+
+namespace HMI.OtherFunction.AppConfigInfo
+{
+    // 摘要:
+    //     枚举语言
+    public enum Language
+    {
+        // 摘要:
+        //     中文
+        Chinese,
+        //     英语
+        English,
+
+        //繁体中文
+        Chinese_X
+    }
+}

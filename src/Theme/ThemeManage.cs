@@ -1,0 +1,70 @@
+using WeifenLuo.WinFormsUI.Docking;
+
+namespace HMI.Theme
+{
+    class ThemeManage
+    {
+        //
+        // 摘要:
+        //     VS2015 light theme object
+        public static object vS2015LightTheme;
+        //
+        // 摘要:
+        //     VS2015 blue theme object
+        public static object vS2015BlueTheme;
+        //
+        // 摘要:
+        //     VS2015 dark theme object
+        public static object vS2015DarkTheme;
+        //
+        // 摘要:
+        //     VS2015 none theme object
+        public static object vS2015NoneTheme;
+        //
+        // 摘要:
+        //     themebase collection
+        public static object ThemeBases;
+        static ThemeManage()
+        {
+            // The fields are typed object, so the array below has to cast each one back to
+            // ThemeBase.
+            vS2015LightTheme = new VS2015LightTheme();
+            vS2015BlueTheme = new VS2015BlueTheme();
+            vS2015DarkTheme = new VS2015DarkTheme();
+            // This is a separate VS2015LightTheme instance, so a reference comparison can tell it
+            // apart from vS2015LightTheme.
+            vS2015NoneTheme = new VS2015LightTheme();
+            // The order is light, blue, dark, so positions 0 to 2 map to those themes. The none
+            // theme is left out.
+            ThemeBases = new ThemeBase[]
+            {
+              (ThemeBase)vS2015LightTheme,
+              (ThemeBase)vS2015BlueTheme,
+              (ThemeBase)vS2015DarkTheme,
+            };
+        }
+        private static void InitDefTheme() { }
+
+        private static void InitvS2015LightTheme()
+        {
+
+        }
+
+        /// <summary>
+        /// This returns null, so callers must check the result before using it.
+        /// </summary>
+        public static ThemeBase GetTheme() {
+            return null;
+        }
+        public static void UpdateTheme(object sTb, object tTb)
+        {
+        }
+
+        /// <summary>
+        /// ThemeBases holds three entries, so only 0 to 2 are positions in it.
+        /// </summary>
+        public static void UpdateTheme(int sIndex)
+        {
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+
+namespace HMI.Utils
+{
+    /// <summary>
+    /// Ties a ProgressBar and its label to the owning form so callers can move the bar through one
+    /// object.
+    /// </summary>
+    class UpdateBar
+    {
+        private UpdateBarDelegate updateBarDelegate;
+        private ProgressBar progressBar;
+        private Label lab_bar;
+        private Form main;
+
+        /// <summary>
+        /// Only stores the three references; nothing is checked for null here.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public UpdateBar(Form form, ProgressBar progressBar, Label lab_bar)
+        {
+            this.main = form;
+            this.progressBar = progressBar;
+            this.lab_bar = lab_bar;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void UpdateBarValue(int bar)
+        {
+            return;
+        }
+
+        /// <summary>
+        /// As written, always returns 0 whatever the bar shows.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int GetProgressBar()
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// As written, the bar and label are left unchanged for any value, including negative or
+        /// out-of-range ones.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void UpdateProgressBar(int bar)
+        {
+            return;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void UpdateProgressBarZero()
+        {
+            return;
+        }
+    }
+
+}

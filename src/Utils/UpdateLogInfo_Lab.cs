@@ -1,0 +1,89 @@
+using System.Windows.Forms;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+
+namespace HMI.Utils
+{
+    public partial class UpdateLogInfo_Lab
+    {
+        /// <summary>
+        /// Label-based counterpart of UpdateLogInfo; it has no delete-last variant.
+        /// </summary>
+        private UpdateLogInfoDelegate updateLogInfo;
+        private Label rtb_LogInfo;
+        private Form mainForm;
+
+        /// <summary>
+        /// Only stores the form and the label; neither is checked for null.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public UpdateLogInfo_Lab(Form main, Label rtb_LogInfo)
+        {
+            this.rtb_LogInfo = rtb_LogInfo;
+            this.mainForm = main;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void UpdateRtbLog(string str, System.Drawing.Color color)
+        {
+            return;
+        }
+
+        /// <summary>
+        /// As written, the label text is left unchanged for any input.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+
+        public void LogInfo(string str)
+        {
+            return;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LogInfo(string str, bool b)
+        {
+            return;
+        }
+
+        /// <summary>
+        /// As written, neither the text nor the colour is applied to the label.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LogInfo(string str, System.Drawing.Color color)
+        {
+            return;
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LogInfoNewLine(string str)
+        {
+            return;
+        }
+
+        /// <summary>
+        /// As written, nothing is shown, whatever the colour.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DebugInfo(string str, System.Drawing.Color color)
+        {
+            return;
+        }
+
+        /// <summary>
+        /// As written, the label keeps its current text.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Clear()
+        {
+            return;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void cv()
+        {
+            return;
+        }
+    }
+
+}
