@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using HMI.Utils;
-using HMI.Utils.SwFileCheckModel;
 
 namespace HMI
 {
@@ -35,7 +34,7 @@ namespace HMI
 
             // A failed check ends startup before any window exists; the message filled in by the
             // check is the only thing shown.
-            if (!SwFileCheck.CheckFile(ref message))
+            if (!SWFileCheck.CheckFile())
             {
                 isErr = true;
             }

@@ -1185,5 +1185,17 @@ namespace HMI.Properties {
                 return null;
             }
         }
+        
+        internal static System.Drawing.Bitmap picBackDownL1 {
+            get {
+                return null;
+            }
+        }
+        
+        internal static System.Drawing.Bitmap DownDrop2 {
+            get {
+                return null;
+            }
+        }
     }
 }

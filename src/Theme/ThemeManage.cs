@@ -51,10 +51,13 @@ namespace HMI.Theme
         }
 
         /// <summary>
-        /// This returns null, so callers must check the result before using it.
+        /// The theme that the user setting ThemeIndex selects; an index outside ThemeBases gives the
+        /// first theme.
         /// </summary>
         public static ThemeBase GetTheme() {
-            return null;
+            ThemeBase[] themes = (ThemeBase[])ThemeBases;
+            int index = Properties.Settings.Default.ThemeIndex;
+            return themes[index >= 0 && index < themes.Length ? index : 0];
         }
         public static void UpdateTheme(object sTb, object tTb)
         {

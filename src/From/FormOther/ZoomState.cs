@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using Blockly.CodeBlocks;
-using Blockly.Language;
 
 namespace HMI.From.FormOther
 {

@@ -1,9 +1,5 @@
-using HMI.OtherFunction.Device;
-using HMI.OtherFunction.LibraryFilesList;
-using HMI.OtherFunction.MultipleLanguage;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using LogReport;
 
 namespace HMI.OtherFunction.AppConfigInfo
 {
