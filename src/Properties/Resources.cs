@@ -1197,5 +1197,77 @@ namespace HMI.Properties {
                 return null;
             }
         }
+        
+        internal static System.Drawing.Bitmap add {
+            get {
+                return null;
+            }
+        }
+        
+        internal static System.Drawing.Bitmap newbuild {
+            get {
+                return null;
+            }
+        }
+        
+        internal static System.Drawing.Bitmap demo {
+            get {
+                return null;
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Save {
+            get {
+                return null;
+            }
+        }
+        
+        internal static System.Drawing.Bitmap restart {
+            get {
+                return null;
+            }
+        }
+        
+        internal static System.Drawing.Bitmap close {
+            get {
+                return null;
+            }
+        }
+        
+        internal static System.Drawing.Bitmap startnow {
+            get {
+                return null;
+            }
+        }
+        
+        internal static System.Drawing.Bitmap fast {
+            get {
+                return null;
+            }
+        }
+        
+        internal static System.Drawing.Bitmap info {
+            get {
+                return null;
+            }
+        }
+        
+        internal static System.Drawing.Bitmap cancel {
+            get {
+                return null;
+            }
+        }
+        
+        internal static byte[] 工程历史选中 {
+            get {
+                return null;
+            }
+        }
+        
+        internal static byte[] 移除选中图片 {
+            get {
+                return null;
+            }
+        }
     }
 }

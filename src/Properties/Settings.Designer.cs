@@ -114,5 +114,29 @@ namespace HMI.Properties {
                 this["NewProjectPath"] = value;
             }
         }
+        
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public bool 历史记录_置顶按钮 {
+            get {
+                return ((bool)(this["历史记录_置顶按钮"]));
+            }
+            set {
+                this["历史记录_置顶按钮"] = value;
+            }
+        }
+        
+        [global::System.Configuration.DefaultSettingValueAttribute("宋体, 9pt")]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public global::System.Drawing.Font Setting_Font {
+            get {
+                return ((global::System.Drawing.Font)(this["Setting_Font"]));
+            }
+            set {
+                this["Setting_Font"] = value;
+            }
+        }
     }
 }

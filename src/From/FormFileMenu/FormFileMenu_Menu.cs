@@ -8,7 +8,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Licence;
 
 namespace HMI.From.FormFileMenu
 {
@@ -676,7 +675,7 @@ namespace HMI.From.FormFileMenu
             this.myPicAndTxtControl1.Name = "myPicAndTxtControl1";
             this.myPicAndTxtControl1.Size = new System.Drawing.Size(190, 43);
             this.myPicAndTxtControl1.TabIndex = 75;
-            this.myPicAndTxtControl1.Text_align = System.Drawing.ContentAlignment.TopLeft;
+            this.myPicAndTxtControl1.TextAlign = System.Drawing.ContentAlignment.TopLeft;
             this.myPicAndTxtControl1.TextRect = new System.Drawing.Rectangle(10, 0, 170, 32);
             this.myPicAndTxtControl1.Text触发Alt = false;
             this.myPicAndTxtControl1.Text触发Ctrl = false;

@@ -149,9 +149,8 @@ namespace HMI.From.FormFileMenu
             {
                 Panel_ComputerFile.AutoScroll = true;
             }
-            // A fresh list is built each time, but the new controls are never added to either
-            // panel's Controls collection. They only live in hisControls until
-            // ResetShowHistoryProject disposes them.
+            // A fresh list is built each time and laid out in the pane that is shown, until
+            // ResetShowHistoryProject disposes it.
             hisControls = new List<ProjectHistoryControl>();
             ProjectHistoryControl historyControl;
             if (labs != null)
@@ -184,14 +183,33 @@ namespace HMI.From.FormFileMenu
                     SelectedShow = false,
                     CreateTime = val.CreateTime
                 };
-                historyControl.sTopHandler += HisTopClick;
-                historyControl.sBottomHandler += HisBottomClick;
-                historyControl.sCloseHandler += HisCloceClick;
-                historyControl.sMouseEnter += HisMouseEnter;
-                historyControl.sDoubleClick += HisDoubleClick;
+                historyControl.TopClick += HisTopClick;
+                historyControl.BottomClick += HisBottomClick;
+                historyControl.CloseClick += HisCloceClick;
+                historyControl.HisMouseEnter += HisMouseEnter;
+                historyControl.HisDoubleClick += HisDoubleClick;
                 historyControl.SetControlAttr(projectSaveInfo);
                 historyControl.CreateTime = val.CreateTime;
                 hisControls.Add(historyControl);
+            }
+            LayoutHistory();
+        }
+
+        /// <summary>
+        /// Shows the entries of hisControls one below the other in the pane that is shown, and
+        /// takes away those no longer listed.
+        /// </summary>
+        private void LayoutHistory()
+        {
+            Panel panel = Panel_ComputerFile.Visible ? Panel_ComputerFile : Panel_RecentProject;
+            foreach (ProjectHistoryControl old in panel.Controls.OfType<ProjectHistoryControl>().Except(hisControls).ToList())
+            {
+                panel.Controls.Remove(old);
+            }
+            for (int i = 0; i < hisControls.Count; i++)
+            {
+                hisControls[i].Location = new Point(0, 35 + i * hisControls[i].Height);
+                panel.Controls.Add(hisControls[i]);
             }
         }
 
@@ -204,11 +222,11 @@ namespace HMI.From.FormFileMenu
                 {
                     foreach (ProjectHistoryControl hisControl in hisControls)
                     {
-                        hisControl.sTopHandler -= HisTopClick;
-                        hisControl.sBottomHandler -= HisBottomClick;
-                        hisControl.sCloseHandler -= HisCloceClick;
-                        hisControl.sMouseEnter -= HisMouseEnter;
-                        hisControl.sDoubleClick -= HisDoubleClick;
+                        hisControl.TopClick -= HisTopClick;
+                        hisControl.BottomClick -= HisBottomClick;
+                        hisControl.CloseClick -= HisCloceClick;
+                        hisControl.HisMouseEnter -= HisMouseEnter;
+                        hisControl.HisDoubleClick -= HisDoubleClick;
                         hisControl.Dispose();
                     }
 
@@ -235,10 +253,10 @@ namespace HMI.From.FormFileMenu
             byte[] imgBytes = HMI.Properties.Resources.工程历史选中;
             PictureBox imgControl = showUtil.GetPictureBox(imgBytes, 30, 2, 0, 28);
             imgControl.AutoSize = true;
-            // An entry is matched by Key together with CreateTime. If nothing matches, First()
+            // An entry is matched by itself together with CreateTime. If nothing matches, First()
             // throws, so the clicked control must still be in hisControls.
             var del = from m in hisControls
-                      where historyControl.Equals(m.Key) && m.CreateTime == historyControl.CreateTime
+                      where historyControl.Equals(m) && m.CreateTime == historyControl.CreateTime
                       select m;
             int index = hisControls.IndexOf(del.First());
             // The item is already at the top. Index 0 also leaves the search loop with nothing to
@@ -270,6 +288,8 @@ namespace HMI.From.FormFileMenu
             rmCon = hisControls[index];
             hisControls.RemoveAt(index);
             hisControls.Insert(0, rmCon);
+            historyInfo.MoveTop(rmCon.Model);
+            LayoutHistory();
             if (moveControls.Count <= 0) return;
             showUtil.CalcPageNumberAndResetText(modelRows, moveControls, imgControl, "置顶成功）");
         }
@@ -288,7 +308,7 @@ namespace HMI.From.FormFileMenu
             PictureBox imgControl = showUtil.GetPictureBox(imgBytes, 30, 2, 0, 28);
             imgControl.AutoSize = true;
             var del = from m in hisControls
-                      where historyControl.Equals(m.Key) && m.CreateTime == historyControl.CreateTime
+                      where historyControl.Equals(m) && m.CreateTime == historyControl.CreateTime
                       select m;
             int index = hisControls.IndexOf(del.First());
             // The IndexOf result cannot be negative here, because First() would already have
@@ -315,6 +335,8 @@ namespace HMI.From.FormFileMenu
             // Inserting at Count after the removal appends the entry, so it becomes the last item
             // of the whole list.
             hisControls.Insert(hisControls.Count, rmCon);
+            historyInfo.MoveBottom(rmCon.Model);
+            LayoutHistory();
             if (moveControls.Count <= 0) return;
             showUtil.CalcPageNumberAndResetText(modelRows, moveControls, imgControl, "置底成功）");
 
@@ -335,7 +357,7 @@ namespace HMI.From.FormFileMenu
 
             ProjectHistoryControl hisCon = null;
             var del = from m in hisControls
-                      where historyControl.Equals(m.Key) && m.CreateTime == historyControl.CreateTime
+                      where historyControl.Equals(m) && m.CreateTime == historyControl.CreateTime
                       select m;
             int index = hisControls.IndexOf(del.First());
             // Removal goes ahead only when a later entry from the same day exists. The last entry
@@ -354,9 +376,12 @@ namespace HMI.From.FormFileMenu
                 }
             }
             if (hisCon == null) return;
-            // The control is only removed from the list. It is not disposed or unsubscribed, so
-            // ResetShowHistoryProject will not see it, and paths keeps its record.
+            // The control is only removed from the list and the stored history. It is not
+            // disposed or unsubscribed, so ResetShowHistoryProject will not see it, and paths
+            // keeps its record.
             hisControls.RemoveAt(index);
+            historyInfo.DeleteHistoryPath(historyControl.Model);
+            LayoutHistory();
             if (moveControls.Count <= 0) return;
             showUtil.CalcPageNumberAndResetText(modelRows, moveControls, imgControl, "已删除");
             // paths is not updated by the removal, so this count includes the entry just removed.

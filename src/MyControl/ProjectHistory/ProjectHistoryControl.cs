@@ -1,3 +1,4 @@
+using HMI.From.HistoryProject;
 using HMI.OtherFunction.ProjectHistory;
 using System;
 using System.ComponentModel;
@@ -45,6 +46,24 @@ namespace HMI.MyControl.ProjectHistory
         public Action<ProjectHistoryControl> CloseClick;
         public Action<ProjectHistoryControl> HisDoubleClick;
         public Action<ProjectHistoryControl> HisMouseEnter;
+
+        public DateTime? CreateTime { get; set; }
+
+        /// <summary>
+        /// An entry with this set is passed over when a neighbour of the same day is looked for.
+        /// </summary>
+        public bool SelectedShow { get; set; }
+
+        public string ProjectPath
+        {
+            get { return model.ProjectPath; }
+        }
+
+        public void SetControlAttr(ProjectSaveInfo info)
+        {
+            Model = new HistoryInfoModel { Path = info.ProjectPath, DateTime = info.CreateTime ?? DateTime.Now };
+            SelectedShow = info.SelectedShow;
+        }
         #endregion
         private HistoryInfoModel model = null;
         private System.ComponentModel.IContainer components = null;
@@ -97,7 +116,17 @@ namespace HMI.MyControl.ProjectHistory
         }
         protected override void OnMouseEnter(EventArgs e)
         {
+            HisMouseEnterUI();
             base.OnMouseEnter(e);
+        }
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            // Moving onto one of the buttons also leaves the entry; they stay while over it.
+            if (!ClientRectangle.Contains(PointToClient(MousePosition)))
+            {
+                HisMouseLeaveUI();
+            }
+            base.OnMouseLeave(e);
         }
         /// <summary>
         /// base is not called, so the inherited DoubleClick event is never raised; only
@@ -122,14 +151,12 @@ namespace HMI.MyControl.ProjectHistory
         {
             OnDoubleClick(e);
         }
-        /// <summary>
-        /// The close button is never toggled here; it keeps the visibility the designer gave it.
-        /// </summary>
         public void HisMouseLeaveUI()
         {
             BackColor = Color.FromArgb(250, 250, 250);
             pic_Arrow_Bottom.Visible = false;
             pic_Arrow_Top.Visible = false;
+            pic_Arrow_Close.Visible = false;
         }
         public void HisMouseEnterUI()
         {
@@ -137,6 +164,7 @@ namespace HMI.MyControl.ProjectHistory
             BackColor = Color.FromArgb(243, 243, 243);
             pic_Arrow_Bottom.Visible = true;
             pic_Arrow_Top.Visible = true;
+            pic_Arrow_Close.Visible = true;
         }
         protected override void Dispose(bool disposing)
         {

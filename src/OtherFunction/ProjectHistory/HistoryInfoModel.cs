@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using Newtonsoft.Json;
 
 namespace HMI.OtherFunction.ProjectHistory
 {
@@ -18,6 +19,14 @@ namespace HMI.OtherFunction.ProjectHistory
         /// 打开时间
         /// </summary>
         public DateTime DateTime { get => dateTime; set => dateTime = value; }
+
+        // The names the history list and its entries use for the same two values.
+        [JsonIgnore] public string ProjectPath => path;
+        [JsonIgnore] public string HistoryPath => path;
+        [JsonIgnore] public string ProjectName => System.IO.Path.GetFileNameWithoutExtension(path);
+        [JsonIgnore] public string Name => ProjectName;
+        [JsonIgnore] public DateTime LastUsingTime => dateTime;
+        [JsonIgnore] public DateTime? CreateTime => dateTime;
 
         /// <summary>
         /// The empty constructor lets Json.NET build instances when reading the stored list.

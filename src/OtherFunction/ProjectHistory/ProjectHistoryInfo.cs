@@ -49,9 +49,8 @@ namespace HMI.OtherFunction.ProjectHistory
             lock (this)
             {
                 TidyPath();
-                // This only changes the in-memory setting; writing it to disk needs a Settings
-                // save elsewhere.
                 Properties.Settings.Default.HistoryPath = new string[] { Newtonsoft.Json.JsonConvert.SerializeObject(this.historyInfo) };
+                Properties.Settings.Default.Save();
             }
         }
 
@@ -86,6 +85,15 @@ namespace HMI.OtherFunction.ProjectHistory
             // itself is left unchanged here.
             return ((List<HistoryInfoModel>)historyInfo).Where(x => x.Path.Length > 0 && Directory.Exists(new DirectoryInfo(x.Path).Parent.FullName)).ToList();
         }
+        /// <summary>
+        /// The stored history, newest day first; within a day the stored order stays.
+        /// </summary>
+        public List<HistoryInfoModel> GetHistoryRecordByDay()
+        {
+            ReadHistoryPath();
+            return GetHistoryPath().OrderByDescending(x => x.DateTime.Date).ToList();
+        }
+
         private void TidyPath()
         {
             //去重

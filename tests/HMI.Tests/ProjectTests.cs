@@ -1,0 +1,144 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using HMI.From.FormFileMenu;
+using HMI.MyControl;
+using HMI.MyControl.ProjectHistory;
+using HMI.OtherFunction.ProjectHistory;
+using Xunit;
+using static HMI.Tests.TestSupport;
+
+namespace HMI.Tests
+{
+    public class ProjectTests
+    {
+        public ProjectTests()
+        {
+            Properties.Settings.Default.HistoryPath = null;
+        }
+
+        [Fact]
+        public void NewProjectIsCreatedOpenedAndSaved()
+        {
+            string path = Path.Combine(TempDir(), "new.atk");
+            using (MainFrom main = ShowMain())
+            {
+                Assert.Equal(path, Common.Common.NewProject(path));
+                Assert.True(File.Exists(path));
+                Assert.Equal(path, main.Project.ProjectPath);
+                Assert.Contains(path, main.Text);
+            }
+        }
+
+        [Fact]
+        public void StartWithProjectArgumentOpensIt()
+        {
+            string path = Path.Combine(TempDir(), "start.atk");
+            File.WriteAllText(path, "{}");
+            using (MainFrom main = ShowMain(path))
+            {
+                Assert.Equal(path, main.Project.ProjectPath);
+            }
+        }
+
+        [Fact]
+        public void FileMenuOpenLoadsTheGivenFileAndHidesTheMenu()
+        {
+            string path = Path.Combine(TempDir(), "open.atk");
+            File.WriteAllText(path, "{}");
+            using (MainFrom main = ShowMain())
+            {
+                Assert.True(main.MenuShow);
+                main.MenuShow = false;
+                main.OpenFilePath = path;
+                main.MainFrom_Load(null, null);
+                Assert.Equal(path, main.Project.ProjectPath);
+                Assert.False(main.MenuShow);
+            }
+        }
+
+        [Fact]
+        public void DemoButtonOpensTheShippedDemo()
+        {
+            string saved = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = RepositoryRoot();
+            try
+            {
+                using (MainFrom main = ShowMain())
+                {
+                    Field<MyPicAndTxtControl>(Hosted<FormFileMenu_Menu>(main), "btn_Demo").PerformClick();
+                    Assert.Equal(Path.Combine(RepositoryRoot(), "Demo", "检查疲劳设备.atk"), main.Project.ProjectPath);
+                    Assert.False(main.MenuShow);
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = saved;
+            }
+        }
+
+        private static string RepositoryRoot()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "Demo")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            return dir;
+        }
+
+        [Fact]
+        public void SaveCommandWritesTheProjectFile()
+        {
+            string path = Path.Combine(TempDir(), "save.atk");
+            using (MainFrom main = ShowMain())
+            {
+                Common.Common.NewProject(path);
+                File.Delete(path);
+                main.ActionCommand("保存");
+                Assert.True(File.Exists(path));
+                Assert.True(main.OpenDoc(path, false));
+            }
+        }
+
+        [Fact]
+        public void RecentListShowsNewestFirstAndItsMovesPersist()
+        {
+            string dir = TempDir();
+            string[] paths = { Path.Combine(dir, "a.atk"), Path.Combine(dir, "b.atk"), Path.Combine(dir, "c.atk") };
+            using (MainFrom main = ShowMain())
+            {
+                foreach (string path in paths)
+                {
+                    Common.Common.NewProject(path);
+                }
+                FormFileMenu_Open open = Hosted<FormFileMenu_Open>(main);
+                open.Hide();
+                open.Show();
+                Func<string[]> shown = () => Field<Panel>(open, "Panel_RecentProject").Controls.OfType<ProjectHistoryControl>()
+                    .OrderBy(c => c.Top).Select(c => c.ProjectPath).ToArray();
+                Func<string[]> stored = () => new ProjectHistoryInfo().GetHistoryRecordByDay().Select(m => m.Path).ToArray();
+                Assert.Equal(new[] { paths[2], paths[1], paths[0] }, shown());
+
+                ProjectHistoryControl middle = Field<Panel>(open, "Panel_RecentProject").Controls.OfType<ProjectHistoryControl>().First(c => c.ProjectPath == paths[1]);
+                middle.TopClick(middle);
+                Assert.Equal(new[] { paths[1], paths[2], paths[0] }, shown());
+                Assert.Equal(shown(), stored());
+
+                middle.BottomClick(middle);
+                Assert.Equal(new[] { paths[2], paths[0], paths[1] }, shown());
+                Assert.Equal(shown(), stored());
+
+                ProjectHistoryControl first = Field<Panel>(open, "Panel_RecentProject").Controls.OfType<ProjectHistoryControl>().First(c => c.ProjectPath == paths[2]);
+                first.CloseClick(first);
+                Assert.Equal(new[] { paths[0], paths[1] }, shown());
+                Assert.Equal(shown(), stored());
+
+                main.ClearData();
+                middle.HisDoubleClick(middle);
+                Assert.Equal(paths[1], main.Project.ProjectPath);
+            }
+        }
+    }
+}
