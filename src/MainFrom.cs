@@ -1,13 +1,22 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using HMI.From;
+using HMI.From.FormChild;
 using HMI.From.FormCM.FormCMSysTem;
 using HMI.From.FormFileMenu;
+using HMI.From.FormMenu;
 using HMI.OtherFunction.ProjectHistory;
+using HMI.Protocol;
 using HMI.Theme;
 using WeifenLuo.WinFormsUI.Docking;
+using ZenneTro;
+using ZenneTro.CustomizeControl;
+using ZenneTro.FunctionInterface;
 using ZenneTro.ProjectInfo;
+using ZenneTro.UI;
+using ZenneTro.ZenneTroPage;
 
 namespace HMI
 {
@@ -15,7 +24,7 @@ namespace HMI
     /// The main window: an MDI container whose client area is the docking panel that hosts every
     /// panel of the designer, under a menu strip with one item per panel.
     /// </summary>
-    public class MainFrom : Form
+    public class MainFrom : Form, IUpdateZenneTro
     {
         public DockPanel dockPanel;
         public MenuStrip menuStrip;
@@ -37,8 +46,28 @@ namespace HMI
         /// </summary>
         public string OpenFilePath { get; set; }
 
+        /// <summary>
+        /// The page list, docked left.
+        /// </summary>
+        public DockContent leftSideFrom;
+
+        /// <summary>
+        /// The toolbox, docked beside the page list.
+        /// </summary>
+        public DockContent rightSideFrom;
+
+        public FormMenu_Control ToolBoxForm;
+
+        public C_QuickMenu c_QuickMenu1 = new C_QuickMenu { Visible = false };
+
         private readonly DummyControlForm fileMenu;
         private readonly HomeForm homeForm;
+        private readonly PageManageForm pageManageForm;
+        private readonly EditForm editForm;
+        private readonly FormMenu_Layout layoutForm;
+        private readonly DummyControlForm layoutHost;
+        private readonly ZenneTroCore zenneTro = new ZenneTroCore();
+        private readonly Dictionary<ATKPageUIList, PageUIShowForm> pageForms = new Dictionary<ATKPageUIList, PageUIShowForm>();
         private readonly ProjectHistoryInfo historyInfo = new ProjectHistoryInfo();
 
         public MainFrom(string openFilePath)
@@ -49,10 +78,21 @@ namespace HMI
             this.fileMenu = new DummyControlForm(new FormFileMenu_Menu(this));
             this.homeForm = new HomeForm(this);
             this.ModuleServices[typeof(HomeForm)] = this.homeForm;
+            this.editForm = new EditForm(this);
+            this.pageManageForm = new PageManageForm(this, this.editForm);
+            this.leftSideFrom = this.pageManageForm;
+            this.ToolBoxForm = new FormMenu_Control(this);
+            this.rightSideFrom = new DummyControlForm(this.ToolBoxForm);
+            this.layoutForm = new FormMenu_Layout(this);
+            this.layoutHost = new DummyControlForm(this.layoutForm);
             AddPanelMenu(this.fileMenu, () => MenuShow = true);
             AddPanelMenu(this.homeForm, () => this.homeForm.Show(this.dockPanel, DockState.Document));
+            AddPanelMenu(this.pageManageForm, () => this.pageManageForm.Show(this.dockPanel, DockState.DockLeft));
+            AddPanelMenu(this.rightSideFrom, ShowToolBox);
+            AddPanelMenu(this.layoutHost, ShowLayout);
             this.homeForm.Show(this.dockPanel, DockState.Document);
             MenuShow = true;
+            this.dockPanel.ActiveDocumentChanged += new EventHandler(dockPanel_ActiveDocumentChanged);
             this.Load += new EventHandler(MainFrom_Load);
         }
 
@@ -63,9 +103,11 @@ namespace HMI
             this.SuspendLayout();
             this.dockPanel.Dock = DockStyle.Fill;
             this.dockPanel.DocumentStyle = DocumentStyle.DockingWindow;
+            this.dockPanel.DockLeftPortion = 0.45;
             this.dockPanel.Theme = ThemeManage.GetTheme();
             this.menuStrip.Dock = DockStyle.Top;
             this.IsMdiContainer = true;
+            this.Controls.Add(this.c_QuickMenu1);
             this.Controls.Add(this.dockPanel);
             this.Controls.Add(this.menuStrip);
             this.MainMenuStrip = this.menuStrip;
@@ -111,6 +153,11 @@ namespace HMI
             get { return this.homeForm; }
         }
 
+        public ZenneTroCore GetZenneTro()
+        {
+            return this.zenneTro;
+        }
+
         public void MainFrom_Load(object sender, EventArgs e)
         {
             if (!string.IsNullOrEmpty(this.OpenFilePath))
@@ -134,8 +181,13 @@ namespace HMI
                 MessageBox.Show(ex.Message, "HMI");
                 return false;
             }
-            this.Project = project;
+            this.pageManageForm.NewProject(project);
             this.Text = "HMI - " + project.ProjectPath;
+            if (project.CurPage != null)
+            {
+                this.pageManageForm.SelectPage(project.CurPage);
+            }
+            this.pageManageForm.ResetRefreshPage();
             if (addHistory)
             {
                 this.historyInfo.ReadHistoryPath();
@@ -150,19 +202,143 @@ namespace HMI
         }
 
         /// <summary>
+        /// 1: the given project becomes the open one, its panels are shown; 2: the page tabs of
+        /// pages no longer in the project close. Returns 1 when done.
+        /// </summary>
+        public int RefreshProject(int mode, ProjectManage project = null)
+        {
+            foreach (ATKPageUIList page in this.pageForms.Keys.ToList())
+            {
+                if (mode == 1 || this.Project.PageList.GetIndex(page) < 0)
+                {
+                    this.pageForms[page].Close();
+                    this.pageForms.Remove(page);
+                }
+            }
+            if (mode == 1)
+            {
+                this.Project = project;
+                if (project != null)
+                {
+                    project.PageUI = this.pageManageForm;
+                    this.pageManageForm.Show(this.dockPanel, DockState.DockLeft);
+                    ShowToolBox();
+                    ShowLayout();
+                }
+            }
+            return 1;
+        }
+
+        /// <summary>
+        /// The layout tools float over the window.
+        /// </summary>
+        private void ShowLayout()
+        {
+            this.layoutForm.Show();
+            this.layoutHost.Show(this.dockPanel, new System.Drawing.Rectangle(this.Right - 560, this.Top + 80, 540, 400));
+        }
+
+        private void ShowToolBox()
+        {
+            this.ToolBoxForm.Show();
+            if (this.pageManageForm.Pane != null)
+            {
+                this.rightSideFrom.Show(this.pageManageForm.Pane, DockAlignment.Right, 0.51);
+            }
+            else
+            {
+                this.rightSideFrom.Show(this.dockPanel, DockState.DockLeft);
+            }
+        }
+
+        /// <summary>
+        /// Opens the page at index (the first one when index is outside the list) on the canvas.
+        /// </summary>
+        public void OpenPage(int index)
+        {
+            if (this.Project == null || this.Project.PageList.PageCount == 0)
+            {
+                return;
+            }
+            ATKPageUIList page = this.Project.PageList[index >= 0 && index < this.Project.PageList.PageCount ? index : 0];
+            PageUIShowForm form;
+            if (!this.pageForms.TryGetValue(page, out form))
+            {
+                form = new PageUIShowForm(this, this, this.editForm, page, this.Project);
+                form.Text = page.Name;
+                form.FormClosed += (s, e) => this.pageForms.Remove(page);
+                this.pageForms[page] = form;
+            }
+            form.Show(this.dockPanel, DockState.Document);
+            SetCurrentPage(page);
+        }
+
+        private void SetCurrentPage(ATKPageUIList page)
+        {
+            this.Project.CurPage = page;
+            this.layoutForm.SetPage(page);
+        }
+
+        private void dockPanel_ActiveDocumentChanged(object sender, EventArgs e)
+        {
+            KeyValuePair<ATKPageUIList, PageUIShowForm> active = this.pageForms.FirstOrDefault(p => p.Value == this.dockPanel.ActiveDocument);
+            if (active.Value != null)
+            {
+                SetCurrentPage(active.Key);
+                active.Value.Activate();
+            }
+        }
+
+        /// <summary>
+        /// The canvas of the current page, or null when no page is open.
+        /// </summary>
+        public DrawArea GetSelectForm()
+        {
+            PageUIShowForm form;
+            if (this.Project == null || this.Project.CurPage == null || !this.pageForms.TryGetValue(this.Project.CurPage, out form))
+            {
+                return null;
+            }
+            return form.Controls.OfType<DrawArea>().First();
+        }
+
+        /// <summary>
+        /// Adds a screen widget (kind 4 of the toolbox) to the current page.
+        /// </summary>
+        public void addFormScreenPro(int kind)
+        {
+            GetSelectForm()?.AddControl(ControlType.SCREEN, true);
+        }
+
+        /// <summary>
+        /// The toolbox goes back to the main menu panel.
+        /// </summary>
+        public void show_panel_menu()
+        {
+            this.rightSideFrom.Hide();
+            this.ToolBoxForm.Show();
+            MenuShow = true;
+        }
+
+        /// <summary>
         /// Closes the open project.
         /// </summary>
         public void ClearData()
         {
-            this.Project = null;
+            this.pageManageForm.NewProject(null);
             this.Text = "HMI";
         }
 
         /// <summary>
-        /// Shows the open project's pages again.
+        /// Shows the open project's pages again: the page list, and the current page on the canvas.
         /// </summary>
         public void ImportViewPage()
         {
+            if (this.Project != null)
+            {
+                this.pageManageForm.Show(this.dockPanel, DockState.DockLeft);
+                OpenPage(this.Project.PageList.GetIndex(this.Project.CurPage));
+            }
         }
 
         public void ActionCommand(string command)

@@ -1,6 +1,5 @@
 using ZenneTro;
 using ZenneTro.ZenneTroPage;
-using ZenneTro.Controls;
 using ZenneTro.CustomizeControl;
 using ZenneTro.ProjectInfo;
 using System;
@@ -9,8 +8,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ZenneTro.FunctionInterface;
-using ZenneTro.Function;
-using ATKBlocky.Mouse;
+using BaseControl = ZenneTro.ControlBasic;
 
 
 namespace HMI
@@ -46,6 +44,13 @@ namespace HMI
         /// 更新帧数
         /// </summary>
         int FPS = 25;
+        /// <summary>
+        /// 工具箱: the page's canvas keeps the current tool
+        /// </summary>
+        DrawArea toolBox
+        {
+            get { return drawArea; }
+        }
         #endregion
 
         private System.ComponentModel.IContainer components;
@@ -91,6 +96,16 @@ namespace HMI
             // Primes the drawing area with the frame rate before the timer takes over the redraws.
             drawArea.Update(FPS);
             drawArea.LostFocusEvent += new System.Action<object, EventArgs>(LostFocusEvent);
+            // A widget picked in the toolbox is placed where the user then presses on the page.
+            drawArea.MouseDown += (s, e) =>
+            {
+                int tool = main.ToolBoxForm.SelectedTool;
+                if (tool > 0)
+                {
+                    SelectTool(tool);
+                    main.ToolBoxForm.SelectMouse();
+                }
+            };
         }
         #endregion
 
@@ -169,9 +184,7 @@ namespace HMI
         //窗口激活的时候，左边控件菜单消失
         void PageUIShowForm_Activated(object sender, EventArgs e)
         {
-            // MdiParent must be a MainFrom here; any other parent makes mf null and the next line
-            // throws.
-            MainFrom mf = this.MdiParent as MainFrom;
+            MainFrom mf = this.main;
             mf.c_QuickMenu1.Hide();
             drawArea.ActivePageUIShowForm();
 
@@ -227,9 +240,7 @@ namespace HMI
         #region 失去焦点，告诉主窗体，所有允许显示的控件菜单消失
         void LostFocusEvent(object sender, EventArgs e)
         {
-            // Has the same MdiParent precondition as activation, because this handler also calls
-            // through mf.
-            MainFrom mf = this.MdiParent as MainFrom;
+            MainFrom mf = this.main;
             mf.c_QuickMenu1.Hide();
             //项目管理显示在控件管理左面
             mf.rightSideFrom.Show(mf.leftSideFrom.Pane, WeifenLuo.WinFormsUI.Docking.DockAlignment.Right, 0.51);

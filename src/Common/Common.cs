@@ -23,7 +23,7 @@ namespace HMI.Common
         /// </summary>
         public static string NewProject(string path)
         {
-            new ProjectManage { ProjectPath = path }.Save();
+            ProjectManage.New(path).Save();
             MainFrom main = Application.OpenForms.OfType<MainFrom>().LastOrDefault();
             return main != null && main.OpenDoc(path, true) ? path : null;
         }

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using ZenneTro.KB;
 using HMI.MyControl;
 using HMI.Protocol;
-using HMI.Resource;
 
 namespace HMI.From
 {
@@ -66,6 +64,14 @@ namespace HMI.From
         private MyPicAndTxtControl btn_KBNum_Btn;
         private MyPicAndTxtControl btn_KB_Eng2;
         private MyPicAndTxtControl btn_KB_FULL2;
+
+        /// <summary>
+        /// The number of the picked tool: 0 is the mouse, the others are widget types.
+        /// </summary>
+        public int SelectedTool
+        {
+            get { return mControls.IndexOf(mSelectControl); }
+        }
 
         public FormMenu_Control(MainFrom mainFrom)
         {
@@ -135,6 +141,13 @@ namespace HMI.From
                 // Reparenting to this form puts every tool button on the panel;
                 // InitializeComponent adds only the labels, the line and button1 to Controls.
                 control.Parent = this;
+            }
+            // The buttons are laid out two to a row below the labels, each named by its tool.
+            for (int i = 0; i < mControls.Count; i++)
+            {
+                mControls[i].SetBounds(4 + i % 2 * 100, 28 + i / 2 * 30, 96, 26);
+                mControls[i].ForeColor = Color.Gainsboro;
+                mControls[i].Text = i == 0 ? ZenneTro.atk_tool.TOOL_SELECT.ToString() : ((ControlType)i).ToString();
             }
         }
 

@@ -113,9 +113,9 @@ namespace HMI.Tests
                 {
                     Common.Common.NewProject(path);
                 }
+                Field<MyPicAndTxtControl>(Hosted<FormFileMenu_Menu>(main), "btn_Start").PerformClick();
+                Application.DoEvents();
                 FormFileMenu_Open open = Hosted<FormFileMenu_Open>(main);
-                open.Hide();
-                open.Show();
                 Func<string[]> shown = () => Field<Panel>(open, "Panel_RecentProject").Controls.OfType<ProjectHistoryControl>()
                     .OrderBy(c => c.Top).Select(c => c.ProjectPath).ToArray();
                 Func<string[]> stored = () => new ProjectHistoryInfo().GetHistoryRecordByDay().Select(m => m.Path).ToArray();

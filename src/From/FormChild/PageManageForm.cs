@@ -2,11 +2,14 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using PropertyGridEx;
 using INFOTYPE = ZenneTro.FormLanguage.INFOTYPE;
 using ZenneTro;
 using ZenneTro.ZenneTroPage;
 using MsgControl = ZenneTro.ATKMessageBox;
+using PageInfo = ZenneTro.ZenneTroPage.ATKPageUIList;
+using ProjectInfo = ZenneTro.ProjectInfo;
+using FunctionInterface = ZenneTro.FunctionInterface;
+using UI = ZenneTro.UI;
 
 
 namespace HMI.From.FormChild
@@ -147,12 +150,14 @@ namespace HMI.From.FormChild
             PageInfo nextPage = this.pageList.PrevPage(this.selectIndex);
             // At the first or last page no neighbour exists, and the view is left as it is.
             if (nextPage == null) return;
+            this.selectIndex--;
             PosCurSelect();
         }
         private void KeyDown_Down()
         {
             PageInfo nextPage = this.pageList.NextPage(this.selectIndex);
             if (nextPage == null) return;
+            this.selectIndex++;
             PosCurSelect();
         }
         /// <summary>
@@ -186,7 +191,7 @@ namespace HMI.From.FormChild
 
                 for (int index = 0; index < this.pageList.PageCount; index++)
                 {
-                    int height = GetY(index) + this.pageNameHeight;
+                    int height = totalHeight + GetY(index) + this.pageNameHeight + this.pageList[index].RectangleBounds.Height;
                     // Row boundaries are inclusive at both ends, so a y value on a boundary
                     // matches the earlier row.
                     if (y >= totalHeight && y <= height)
@@ -218,11 +223,11 @@ namespace HMI.From.FormChild
             if (selectIndex < 0) return;
             int height = 0;
 
-            // Sums the name-row heights and gaps of every page up to and including the selected
-            // one.
+            // Sums the rows (gap, name and thumbnail) of every page up to and including the
+            // selected one.
             for (int i = 0; i <= this.selectIndex; ++i)
             {
-                height = height + this.GetY(i) + this.pageNameHeight;
+                height = height + this.GetY(i) + this.pageNameHeight + this.pageList[i].RectangleBounds.Height;
             }
             // Subtracting the selected page's height gives the scroll position that brings its
             // area into view.
@@ -289,7 +294,7 @@ namespace HMI.From.FormChild
                 int screenwidth = (int)this.project.Current.HBFSet.Width;
                 int screenheight = (int)this.project.Current.HBFSet.Height;
                 int rWidth = (int)(screenwidth * w);
-                int height = (int)(this.pageList[index].RectangleBounds.Height * w);
+                int height = (int)(this.pageList[index].size.Height * w);
 
                 int x = (this.Width - this.bar_width - rWidth) / 2;
                 // Vertical gap above each thumbnail. For example, height 200 with rWidth 300 and

@@ -1,7 +1,7 @@
 using ZenneTro;
 using ZenneTro.ZenneTroPage;
 using HMI.Controller;
-using HMI.Model;
+using ATKUIElement = ZenneTro.ControlBasic;
 using HMI.MyControl;
 using System;
 using System.Collections.Generic;
@@ -18,7 +18,7 @@ namespace HMI.From.FormMenu
     /// </summary>
     public class FormMenu_Layout : Form
     {
-        ZenneTroPage.ATKPageUIList page;
+        ATKPageUIList page;
         MainFrom main;
         private IContainer components = null;
         private PicAndText_MenuControl picAndText_MenuControl15;
@@ -357,10 +357,9 @@ namespace HMI.From.FormMenu
                     ATKUIElement[] vs = page.Child;
                     Array.Sort(vs, delegate (ATKUIElement a, ATKUIElement b)
                     {
-                        // Elements with equal ZIndex compare as -1 and are not treated as equal.
                         if (a.ZIndex == b.ZIndex)
                         {
-                            return -1;
+                            return 0;
                         }
                         else
                         {
@@ -382,8 +381,8 @@ namespace HMI.From.FormMenu
         }
 
         /// <summary>
-        /// Same flow as btn_LayoutTop_Click, but here an equal ZIndex compares as 0 and each
-        /// element that is out of place is passed to LayoutBottom.
+        /// Same flow as btn_LayoutTop_Click, but each element that is out of place is passed to
+        /// LayoutBottom.
         /// </summary>
         private void btn_LayoutBottom_Click(object sender, EventArgs e)
         {

@@ -1,11 +1,17 @@
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Newtonsoft.Json;
+using ZenneTro.FunctionInterface;
+using ZenneTro.ZenneTroPage;
 
 namespace ZenneTro.ProjectInfo
 {
     /// <summary>
-    /// The open project. Its own data is saved as JSON in the one project file; its resources stay in
-    /// folders beside that file.
+    /// The open project. Its own data (screen size, pages and their widgets) is saved as JSON in the
+    /// one project file; its resources stay in folders beside that file.
     /// </summary>
     public class ProjectManage
     {
@@ -15,12 +21,129 @@ namespace ZenneTro.ProjectInfo
         [JsonIgnore]
         public string ProjectPath { get; set; }
 
+        /// <summary>
+        /// Size of the device's screen, which is the size of every page.
+        /// </summary>
+        public Size HBFSet { get; set; } = new Size(800, 480);
+
+        public PageInfoList PageList { get; set; } = new PageInfoList();
+
+        /// <summary>
+        /// The page being edited.
+        /// </summary>
+        [JsonIgnore]
+        public ATKPageUIList CurPage { get; set; }
+
+        /// <summary>
+        /// The page list, told when the current page changes.
+        /// </summary>
+        [JsonIgnore]
+        public IPageUIMessage PageUI { get; set; }
+
+        /// <summary>
+        /// Page actions in the order they were done ("AddPage uid", "DelPage uid").
+        /// </summary>
+        [JsonIgnore]
+        public List<string> Actions { get; } = new List<string>();
+
+        // The parts of the project that the forms reach under their own names: all are this one
+        // project, its page list and the current page's widgets.
+        [JsonIgnore]
+        public ProjectManage Current
+        {
+            get { return this; }
+        }
+
+        [JsonIgnore]
+        public ProjectManage ManagePageList
+        {
+            get { return this; }
+        }
+
+        [JsonIgnore]
+        public ProjectManage PageOpreation
+        {
+            get { return this; }
+        }
+
+        [JsonIgnore]
+        public ProjectManage history
+        {
+            get { return this; }
+        }
+
+        [JsonIgnore]
+        public ProjectManage ControlGroup
+        {
+            get { return this; }
+        }
+
+        [JsonIgnore]
+        public PageInfoList AllPageUIList
+        {
+            get { return PageList; }
+        }
+
+        [JsonIgnore]
+        public List<ControlBasic> ControlList
+        {
+            get { return CurPage != null ? CurPage.Controls : new List<ControlBasic>(); }
+        }
+
+        public void Action_AddPage(string uid)
+        {
+            Actions.Add("AddPage " + uid);
+        }
+
+        public void Action_DelPage(string uid)
+        {
+            Actions.Add("DelPage " + uid);
+        }
+
+        /// <summary>
+        /// Asks for another project file and puts copies of its pages after the page at index.
+        /// </summary>
+        public void LoadPageFromExpansion(int index)
+        {
+            OpenFileDialog dialog = new OpenFileDialog { Filter = "工程文件(*.atk;*.kml)|*.atk;*.kml" };
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                LoadPageFromExpansion(index, dialog.FileName);
+            }
+        }
+
+        public void LoadPageFromExpansion(int index, string path)
+        {
+            // A JSON round trip gives copies; each takes the next free number of this project.
+            string pages = JsonConvert.SerializeObject(Open(path).PageList.Pages);
+            foreach (ATKPageUIList page in JsonConvert.DeserializeObject<List<ATKPageUIList>>(pages))
+            {
+                ATKPageUIList added = PageList.AddPage(page.size);
+                added.Name = page.Name;
+                added.Controls = page.Controls;
+                PageList.Pages.Remove(added);
+                PageList.Pages.Insert(++index, added);
+            }
+        }
+
+        /// <summary>
+        /// A new project of the given file, with its first two pages, which stay.
+        /// </summary>
+        public static ProjectManage New(string path)
+        {
+            ProjectManage project = new ProjectManage { ProjectPath = path };
+            project.PageList.AddPage(project.HBFSet);
+            project.PageList.AddPage(project.HBFSet);
+            return project;
+        }
+
         public static ProjectManage Open(string path)
         {
             // Paths written for Windows (as the demo's) use backslashes.
             path = Path.GetFullPath(path.Replace('\\', Path.DirectorySeparatorChar));
             ProjectManage project = JsonConvert.DeserializeObject<ProjectManage>(File.ReadAllText(path)) ?? new ProjectManage();
             project.ProjectPath = path;
+            project.CurPage = project.PageList.Pages.FirstOrDefault();
             return project;
         }
 

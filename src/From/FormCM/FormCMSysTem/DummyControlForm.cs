@@ -11,7 +11,7 @@ namespace HMI.From.FormCM.FormCMSysTem
     {
         public DummyControlForm(Form content)
         {
-            Text = content.Text;
+            Text = content.Text.Length > 0 ? content.Text : content.Name;
             Host(content);
         }
 

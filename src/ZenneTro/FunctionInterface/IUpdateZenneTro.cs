@@ -1,0 +1,7 @@
+namespace ZenneTro.FunctionInterface
+{
+    public interface IUpdateZenneTro
+    {
+        ZenneTroCore GetZenneTro();
+    }
+}

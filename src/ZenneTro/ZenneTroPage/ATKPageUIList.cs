@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using Newtonsoft.Json;
+
+namespace ZenneTro.ZenneTroPage
+{
+    /// <summary>
+    /// One page of the project: its name, size and widgets, with its selection, z-order and
+    /// thumbnail.
+    /// </summary>
+    public class ATKPageUIList
+    {
+        public int ID { get; set; }
+
+        public string UID { get; set; } = Guid.NewGuid().ToString("N");
+
+        public string Name { get; set; }
+
+        /// <summary>
+        /// The page's file name in the project, by which the canvas finds it.
+        /// </summary>
+        public string Path { get; set; }
+
+        public Size size { get; set; }
+
+        public List<ControlBasic> Controls { get; set; } = new List<ControlBasic>();
+
+        [JsonIgnore]
+        public bool Modified { get; set; }
+
+        /// <summary>
+        /// Where the page list shows the thumbnail and the name.
+        /// </summary>
+        [JsonIgnore]
+        public Rectangle RectangleBounds { get; set; }
+
+        [JsonIgnore]
+        public Rectangle NameRectangleBounds { get; set; }
+
+        /// <summary>
+        /// The last thumbnail made by HBF_UIChooseManageForm.UpdateThumb, if any.
+        /// </summary>
+        [JsonIgnore]
+        public Bitmap Thumb { get; set; }
+
+        // The selection and the z-order are kept by the page itself.
+        [JsonIgnore]
+        public ATKPageUIList SelectionManager
+        {
+            get { return this; }
+        }
+
+        [JsonIgnore]
+        public ATKPageUIList LayoutController
+        {
+            get { return this; }
+        }
+
+        /// <summary>
+        /// The selected widgets in the order they were selected.
+        /// </summary>
+        [JsonIgnore]
+        public List<ControlBasic> SelectedControls
+        {
+            get { return Controls.Where(c => c.Selected).OrderBy(c => c.SelectOrder).ToList(); }
+        }
+
+        [JsonIgnore]
+        public ControlBasic[] Child
+        {
+            get { return Controls.ToArray(); }
+        }
+
+        /// <summary>
+        /// Puts the widget above all others; the z-order is numbered again from 0.
+        /// </summary>
+        public void LayoutTop(ControlBasic control)
+        {
+            control.ZIndex = int.MaxValue;
+            Renumber();
+        }
+
+        /// <summary>
+        /// Puts the widget below all others; the z-order is numbered again from 0.
+        /// </summary>
+        public void LayoutBottom(ControlBasic control)
+        {
+            control.ZIndex = int.MinValue;
+            Renumber();
+        }
+
+        private void Renumber()
+        {
+            int z = 0;
+            foreach (ControlBasic c in Controls.OrderBy(c => c.ZIndex).ToList())
+            {
+                c.ZIndex = z++;
+            }
+        }
+
+        /// <summary>
+        /// Draws the page at the given scale: its background, then each widget in z-order as a
+        /// rectangle with its type and name; selected widgets are framed in blue.
+        /// </summary>
+        public void Draw(Graphics g, float scale, Font font)
+        {
+            g.FillRectangle(Brushes.White, 0, 0, size.Width * scale, size.Height * scale);
+            foreach (ControlBasic c in Controls.OrderBy(c => c.ZIndex))
+            {
+                RectangleF r = new RectangleF(c.Left * scale, c.Top * scale, c.Width * scale, c.Height * scale);
+                g.FillRectangle(Brushes.AliceBlue, r);
+                Pen pen = c.Selected ? Pens.Blue : c.MouseOver ? Pens.Orange : Pens.Gray;
+                g.DrawRectangle(pen, r.X, r.Y, r.Width, r.Height);
+                g.DrawString(c.Type + " " + c.Name, font, Brushes.Black, r);
+            }
+        }
+
+        /// <summary>
+        /// Draws the thumbnail in RectangleBounds, with the page's number in its corner.
+        /// </summary>
+        public void DrawThumb(Graphics g, PageStyle style, int id)
+        {
+            Rectangle r = RectangleBounds;
+            Bitmap thumb = Thumb;
+            if (thumb != null)
+            {
+                g.DrawImage(thumb, r);
+            }
+            else if (size.Width > 0)
+            {
+                var state = g.Save();
+                g.SetClip(r);
+                g.TranslateTransform(r.X, r.Y);
+                Draw(g, r.Width / (float)size.Width, style.ThumbFont);
+                g.Restore(state);
+            }
+            g.DrawString(id.ToString(), style.ThumbFont, Brushes.Gray, r.X + 2, r.Y + 2);
+        }
+    }
+}
