@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using HMI.From;
 using HMI.From.FormChild;
@@ -92,7 +93,6 @@ namespace HMI
             AddPanelMenu(this.layoutHost, ShowLayout);
             this.homeForm.Show(this.dockPanel, DockState.Document);
             MenuShow = true;
-            this.dockPanel.ActiveDocumentChanged += new EventHandler(dockPanel_ActiveDocumentChanged);
             this.Load += new EventHandler(MainFrom_Load);
         }
 
@@ -265,28 +265,28 @@ namespace HMI
             if (!this.pageForms.TryGetValue(page, out form))
             {
                 form = new PageUIShowForm(this, this, this.editForm, page, this.Project);
-                form.Text = page.Name;
                 form.FormClosed += (s, e) => this.pageForms.Remove(page);
+                // A page tab that comes to the front (its tab clicked) is the one being edited.
+                form.VisibleChanged += (s, e) =>
+                {
+                    if (form.Visible)
+                    {
+                        ActivatePage(page, form);
+                    }
+                };
                 this.pageForms[page] = form;
             }
             form.Show(this.dockPanel, DockState.Document);
-            SetCurrentPage(page);
+            ActivatePage(page, form);
         }
 
-        private void SetCurrentPage(ATKPageUIList page)
+        private void ActivatePage(ATKPageUIList page, PageUIShowForm form)
         {
             this.Project.CurPage = page;
             this.layoutForm.SetPage(page);
-        }
-
-        private void dockPanel_ActiveDocumentChanged(object sender, EventArgs e)
-        {
-            KeyValuePair<ATKPageUIList, PageUIShowForm> active = this.pageForms.FirstOrDefault(p => p.Value == this.dockPanel.ActiveDocument);
-            if (active.Value != null)
-            {
-                SetCurrentPage(active.Key);
-                active.Value.Activate();
-            }
+            // Mono raises Activated only for top-level windows, not for a docked page tab, so
+            // the tab is activated here as an MDI child would be.
+            typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { EventArgs.Empty });
         }
 
         /// <summary>

@@ -23,6 +23,44 @@ namespace HMI.Tests
             return main.dockPanel.Contents.OfType<DummyControlForm>().SelectMany(c => c.Controls.OfType<T>()).First();
         }
 
+        public static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        /// <summary>
+        /// Answers the next message box with the given button, once it is shown.
+        /// </summary>
+        public static void AnswerMessageBox(DialogResult answer)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (box != null)
+                {
+                    timer.Dispose();
+                    box.DialogResult = answer;
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// A copy of the demo project in a folder of its own.
+        /// </summary>
+        public static string DemoCopy()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "Demo")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            string path = Path.Combine(TempDir(), "demo.atk");
+            File.Copy(Path.Combine(dir, "Demo", "检查疲劳设备.atk"), path);
+            return path;
+        }
+
         public static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "hmi-tests", Guid.NewGuid().ToString("N"));
