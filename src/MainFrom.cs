@@ -235,7 +235,7 @@ namespace HMI
         private void ShowLayout()
         {
             this.layoutForm.Show();
-            this.layoutHost.Show(this.dockPanel, new System.Drawing.Rectangle(this.Right - 560, this.Top + 80, 540, 400));
+            this.layoutHost.Show(this.dockPanel, new System.Drawing.Rectangle(this.Right - 560, this.Bottom - 420, 540, 400));
         }
 
         private void ShowToolBox()

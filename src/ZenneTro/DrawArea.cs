@@ -169,7 +169,11 @@ namespace ZenneTro
         protected override void OnLostFocus(EventArgs e)
         {
             base.OnLostFocus(e);
-            LostFocusEvent?.Invoke(this, e);
+            // Told once the docking work that took the focus away (a tab opening) is done.
+            if (IsHandleCreated)
+            {
+                BeginInvoke(new Action(() => LostFocusEvent?.Invoke(this, e)));
+            }
         }
 
         public class ToolMenu : Dictionary<int, ToolMenuItem>

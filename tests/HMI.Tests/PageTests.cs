@@ -64,6 +64,20 @@ namespace HMI.Tests
                 Assert.Equal(0, Field<int>(list, "selectIndex"));
                 Key(list, Keys.Down);
                 Assert.Equal(1, Field<int>(list, "selectIndex"));
+
+                // With more pages than the list shows, moving down to the last scrolls it into view.
+                for (int i = 0; i < 12; i++)
+                {
+                    Call(list, "pic_AddPage_Click", null, EventArgs.Empty);
+                }
+                list.SelectPage(pages[0]);
+                for (int i = 1; i < pages.PageCount; i++)
+                {
+                    Key(list, Keys.Down);
+                }
+                list.Refresh();
+                Assert.True(Field<VScrollBar>(list, "ScrollBar_Page").Visible);
+                Assert.InRange(pages[pages.PageCount - 1].RectangleBounds.Bottom, 0, list.ClientSize.Height);
             }
         }
 
@@ -136,6 +150,7 @@ namespace HMI.Tests
                 main.rightSideFrom.Hide();
                 DrawArea canvas = main.GetSelectForm();
                 Call(canvas, "OnLostFocus", EventArgs.Empty);
+                Application.DoEvents();
                 Assert.False(main.rightSideFrom.IsHidden);
                 Assert.Equal(DockState.DockLeft, main.rightSideFrom.DockState);
                 Assert.Equal("Page0[停止中]", Tab(main, main.Project.CurPage).Text);

@@ -260,7 +260,7 @@ namespace HMI.From.FormChild
         {
             // When the content fits inside the form, the scroll bar is hidden and both values are
             // reset to 0, so no stale offset is left behind.
-            if (this.scrollMaxValue <= this.Height)
+            if (this.maxHeight <= this.Height)
             {
                 ScrollBar_Page.Visible = false;
                 this.scrollValue = 0;
