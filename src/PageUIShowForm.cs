@@ -45,7 +45,7 @@ namespace HMI
         /// </summary>
         int FPS = 25;
         /// <summary>
-        /// 工具箱: the page's canvas keeps the current tool
+        /// The page's canvas keeps the current tool.
         /// </summary>
         DrawArea toolBox
         {
