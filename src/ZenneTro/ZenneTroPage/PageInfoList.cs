@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using Newtonsoft.Json;
 
 namespace ZenneTro.ZenneTroPage
 {
@@ -11,6 +12,7 @@ namespace ZenneTro.ZenneTroPage
     {
         public List<ATKPageUIList> Pages { get; set; } = new List<ATKPageUIList>();
 
+        [JsonIgnore]
         public int PageCount
         {
             get { return Pages.Count; }
