@@ -87,10 +87,10 @@ namespace HMI.From.FormChild
             this.bg_RefreshPageUI.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.bg_RefreshPageUI_RunWorkerCompleted);
             this.timer_AutoScorll_Up.Interval = 50;
             this.timer_AutoScorll_Up.Tick += new EventHandler(this.timer_AutoScorll_Tick);
-            this.timer_AutoScorll_Up.Tick += new EventHandler(this.Scrolled);
+            this.timer_AutoScorll_Up.Tick += new EventHandler(this.Pages_Changed);
             this.timer_AutoScorll_Down.Interval = 50;
             this.timer_AutoScorll_Down.Tick += new EventHandler(this.timer_AutoScorll_Down_Tick);
-            this.timer_AutoScorll_Down.Tick += new EventHandler(this.Scrolled);
+            this.timer_AutoScorll_Down.Tick += new EventHandler(this.Pages_Changed);
             this.AutoScaleMode = AutoScaleMode.None;
             this.BackColor = Color.FromArgb(60, 60, 60);
             this.ClientSize = new Size(300, 600);
@@ -196,11 +196,6 @@ namespace HMI.From.FormChild
             this.Refresh();
         }
 
-        private void Scrolled(object sender, EventArgs e)
-        {
-            this.Refresh();
-        }
-
         private void ScrollBar_Page_Scroll(object sender, ScrollEventArgs e)
         {
             this.scrollValue = e.NewValue;
@@ -220,11 +215,7 @@ namespace HMI.From.FormChild
         /// </summary>
         private void MouseMove_None(MouseEventArgs e)
         {
-            int index = this.GetIndex(e.Y);
-            if (index != this.mouseMoveIndex)
-            {
-                this.mouseMoveIndex = index;
-            }
+            this.mouseMoveIndex = this.GetIndex(e.Y);
             this.Refresh();
         }
 

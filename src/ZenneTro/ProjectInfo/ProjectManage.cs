@@ -114,9 +114,8 @@ namespace ZenneTro.ProjectInfo
 
         public void LoadPageFromExpansion(int index, string path)
         {
-            // A JSON round trip gives copies; each takes the next free number of this project.
-            string pages = JsonConvert.SerializeObject(Open(path).PageList.Pages);
-            foreach (ATKPageUIList page in JsonConvert.DeserializeObject<List<ATKPageUIList>>(pages))
+            // Each page read from the other file takes the next free number of this project.
+            foreach (ATKPageUIList page in Open(path).PageList.Pages)
             {
                 ATKPageUIList added = PageList.AddPage(page.size);
                 added.Name = page.Name;
