@@ -4,13 +4,14 @@ using System.Windows.Forms;
 namespace HMI.MyControl
 {
     /// <summary>
-    /// A separator line across the middle of the control.
+    /// A separator line, across the middle of the control unless lineLocation says otherwise.
     /// </summary>
     public class MyLineControl : Control
     {
         private Color color = Color.Gray;
         private float lineHeight;
         private float lineWidth;
+        private LinePoint linePoint = LinePoint.Center;
 
         public MyLineControl()
         {
@@ -33,7 +34,7 @@ namespace HMI.MyControl
         }
 
         /// <summary>
-        /// Length of the line, centred; 0 draws the whole width.
+        /// Length of the line; 0 draws the whole width (height for LinePoint.Top).
         /// </summary>
         public float LineWidth
         {
@@ -41,13 +42,36 @@ namespace HMI.MyControl
             set { lineWidth = value; Invalidate(); }
         }
 
+        public Color LineColor
+        {
+            get { return Color; }
+            set { Color = value; }
+        }
+
+        public int LineSize
+        {
+            get { return (int)LineHeight; }
+            set { LineHeight = value; }
+        }
+
+        public LinePoint lineLocation
+        {
+            get { return linePoint; }
+            set { linePoint = value; Invalidate(); }
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            float width = lineWidth > 0 ? lineWidth : Width;
-            float x = (Width - width) / 2;
             using (Pen pen = new Pen(color, lineHeight > 0 ? lineHeight : 1))
             {
+                if (linePoint == LinePoint.Top)
+                {
+                    e.Graphics.DrawLine(pen, Width / 2f, 0, Width / 2f, lineWidth > 0 ? lineWidth : Height);
+                    return;
+                }
+                float width = lineWidth > 0 ? lineWidth : Width;
+                float x = linePoint == LinePoint.Left ? 0 : linePoint == LinePoint.Right ? Width - width : (Width - width) / 2;
                 e.Graphics.DrawLine(pen, x, Height / 2f, x + width, Height / 2f);
             }
         }

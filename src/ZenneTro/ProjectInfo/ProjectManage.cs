@@ -22,6 +22,33 @@ namespace ZenneTro.ProjectInfo
         public string ProjectPath { get; set; }
 
         /// <summary>
+        /// The project's folder, ending with a separator: its resource folders are under it.
+        /// </summary>
+        [JsonIgnore]
+        public string ProjectFilePath
+        {
+            get { return Path.GetDirectoryName(ProjectPath) + Path.DirectorySeparatorChar; }
+        }
+
+        [JsonIgnore]
+        public string ProjPath
+        {
+            get { return ProjectFilePath; }
+        }
+
+        [JsonIgnore]
+        public string project_path
+        {
+            get { return ProjectFilePath; }
+        }
+
+        [JsonIgnore]
+        public bool isProject
+        {
+            get { return !string.IsNullOrEmpty(ProjectPath); }
+        }
+
+        /// <summary>
         /// Size of the device's screen, which is the size of every page.
         /// </summary>
         public Size HBFSet { get; set; } = new Size(800, 480);
@@ -74,6 +101,12 @@ namespace ZenneTro.ProjectInfo
 
         [JsonIgnore]
         public ProjectManage ControlGroup
+        {
+            get { return this; }
+        }
+
+        [JsonIgnore]
+        public ProjectManage description
         {
             get { return this; }
         }
