@@ -140,5 +140,28 @@ namespace HMI.Tests
                 Assert.Equal(paths[1], main.Project.ProjectPath);
             }
         }
+
+        [Fact]
+        public void RestingTheMouseOnARecentProjectShowsItsPathAndKeepsRunning()
+        {
+            string path = Path.Combine(TempDir(), "hover.atk");
+            using (MainFrom main = ShowMain())
+            {
+                Common.Common.NewProject(path);
+                Field<MyPicAndTxtControl>(Hosted<FormFileMenu_Menu>(main), "btn_Start").PerformClick();
+                Application.DoEvents();
+                ProjectHistoryControl entry = Field<Panel>(Hosted<FormFileMenu_Open>(main), "Panel_RecentProject").Controls.OfType<ProjectHistoryControl>().First();
+                ToolTip tip = Field<ToolTip>(entry, "toolTip_Info");
+                Call(entry, "OnMouseEnter", EventArgs.Empty);
+                // The tip's timer first shows it, then arms itself with the pop-down delay.
+                DateTime end = DateTime.Now.AddMilliseconds(500);
+                while (DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                }
+                Assert.Equal(path, tip.GetToolTip(entry));
+                Assert.True(main.Visible);
+            }
+        }
     }
 }

@@ -79,6 +79,9 @@ namespace HMI.MyControl.ProjectHistory
         public ProjectHistoryControl()
         {
             InitializeComponent();
+            // AutomaticDelay = 0 also zeroes the pop-down delay, which Mono's tooltip timer takes as
+            // its interval and rejects; the tip still shows at once and now stays up.
+            toolTip_Info.AutoPopDelay = short.MaxValue;
             BackColor = Color.FromArgb(250, 250, 250);
             // Child picture boxes get their own mouse events, so the arrow buttons forward hover
             // and double-click to the entry's handlers. That keeps the highlight while over a
