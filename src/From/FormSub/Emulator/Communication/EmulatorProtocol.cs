@@ -14,7 +14,12 @@ namespace HMI.From.FormSub.Emulator.Communication
         None,
         VSPCCOM,
         MCUCOM,
-        HMIDEV
+        HMIDEV,
+        // The serial download's device kinds (ComDownFile): LowVersion is the 七代屏, MSV3 the 三合一.
+        LowVersion,
+        MSV2,
+        MSV3,
+        REMOTE_SIMULATION
     }
 
     /// <summary>
