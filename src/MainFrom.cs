@@ -61,6 +61,11 @@ namespace HMI
 
         public C_QuickMenu c_QuickMenu1 = new C_QuickMenu { Visible = false };
 
+        /// <summary>
+        /// The output panel: the log of every part, and the error lists.
+        /// </summary>
+        public OutputForm outputWindow;
+
         private readonly DummyControlForm fileMenu;
         private readonly HomeForm homeForm;
         private readonly PageManageForm pageManageForm;
@@ -86,11 +91,13 @@ namespace HMI
             this.rightSideFrom = new DummyControlForm(this.ToolBoxForm);
             this.layoutForm = new FormMenu_Layout(this);
             this.layoutHost = new DummyControlForm(this.layoutForm);
+            this.outputWindow = new OutputForm(this, null);
             AddPanelMenu(this.fileMenu, () => MenuShow = true);
             AddPanelMenu(this.homeForm, () => this.homeForm.Show(this.dockPanel, DockState.Document));
             AddPanelMenu(this.pageManageForm, () => this.pageManageForm.Show(this.dockPanel, DockState.DockLeft));
             AddPanelMenu(this.rightSideFrom, ShowToolBox);
             AddPanelMenu(this.layoutHost, ShowLayout);
+            AddPanelMenu(this.outputWindow, () => this.outputWindow.Show(this.dockPanel, DockState.DockBottom));
             this.homeForm.Show(this.dockPanel, DockState.Document);
             MenuShow = true;
             this.Load += new EventHandler(MainFrom_Load);
@@ -227,6 +234,31 @@ namespace HMI
                 }
             }
             return 1;
+        }
+
+        /// <summary>
+        /// Shows the output panel, or hides it when it shows.
+        /// </summary>
+        public void ShowOutputForm()
+        {
+            if (this.outputWindow.DockPanel != null && !this.outputWindow.IsHidden)
+            {
+                this.outputWindow.Hide();
+            }
+            else
+            {
+                this.outputWindow.Show(this.dockPanel, DockState.DockBottom);
+            }
+        }
+
+        /// <summary>
+        /// Opens the page on the canvas with the widget as the only one selected.
+        /// </summary>
+        public void SelectControl(ATKPageUIList page, ControlBasic control)
+        {
+            OpenPage(this.Project.PageList.GetIndex(page));
+            page.Controls.ForEach(c => c.Selected = c == control);
+            GetSelectForm().Invalidate();
         }
 
         /// <summary>

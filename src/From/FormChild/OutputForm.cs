@@ -23,8 +23,7 @@ namespace HMI.From.FormChild
         UpdateLogInfoDelegate updateLogInfo;
         ClearLogDelegate clearLog;
         /// <summary>
-        /// Entries are only ever added, never removed, including when the text is cleared, so old
-        /// entries can still match new line numbers.
+        /// The error entries, in the order of their lines; cleared with the text.
         /// </summary>
         List<ListBoxItem> Lists;
         MainFrom main = null;
@@ -58,15 +57,13 @@ namespace HMI.From.FormChild
             }
             else
             {
-                // Above about 1,024,000 characters, one leading span is trimmed per append before
+                // Above about 1,024,000 characters, the first line is trimmed per append before
                 // the new text goes in.
                 if (rtb_LogInfo.TextLength > 1024000)//清除第一行信息
                 {
-                    // Line 0 always starts at index 0, so this yields 0 and only the first
-                    // character is removed.
-                    int line = rtb_LogInfo.GetFirstCharIndexFromLine(0);//获取第2行信息
+                    int line = rtb_LogInfo.Text.IndexOf('\n') + 1;//获取第2行信息
                     rtb_LogInfo.SelectionStart = 0;
-                    rtb_LogInfo.SelectionLength = line + 1;//设置选定长度
+                    rtb_LogInfo.SelectionLength = line;//设置选定长度
                     rtb_LogInfo.SelectedText = "";//将选定内容替换，此处为空串
                 }
                 // ReadOnly is lifted only around the edit and restored afterwards, so the user
@@ -108,8 +105,7 @@ namespace HMI.From.FormChild
             {
                 rtb_LogInfo.ReadOnly = false;
                 rtb_LogInfo.Select(rtb_LogInfo.TextLength, 0);//光标的位置
-                // On an empty log this gives Select(-1, 1).
-                rtb_LogInfo.Select(rtb_LogInfo.TextLength - 1, 1);//光标的位置
+                rtb_LogInfo.Select(Math.Max(0, rtb_LogInfo.TextLength - 1), 1);//光标的位置
                 rtb_LogInfo.SelectionColor = color;
                 rtb_LogInfo.AppendText(str);
                 rtb_LogInfo.Select(rtb_LogInfo.TextLength, 0);//光标的位置
@@ -127,6 +123,7 @@ namespace HMI.From.FormChild
         {
             rtb_LogInfo.ReadOnly = false;
             rtb_LogInfo.Clear();
+            Lists.Clear();
             rtb_LogInfo.ReadOnly = true;
         }
 
@@ -139,8 +136,8 @@ namespace HMI.From.FormChild
         }
 
         /// <summary>
-        /// Turns the caret position into a 1-based line number to match the Line and line fields of
-        /// the error items.
+        /// Turns the caret position into a 1-based line number to match the Line of control errors
+        /// and the place of event errors.
         /// </summary>
         private void rtb_LogInfo_MouseDoubleClick(object sender, MouseEventArgs e)
         {
@@ -159,7 +156,7 @@ namespace HMI.From.FormChild
                 }
                 if (item.Obj is EventErrorInfo)
                 {
-                    if (((EventErrorInfo)item.Obj).line == linenumber)
+                    if (Lists.IndexOf(item) + 1 == linenumber)
                     {
                         // The 1-based line is passed back as 0-based.
                         eventEdit.SetEvent((((EventErrorInfo)item.Obj).page_id), ((EventErrorInfo)item.Obj).control_id, ((EventErrorInfo)item.Obj).event_id, ((EventErrorInfo)item.Obj).line - 1);
@@ -168,13 +165,49 @@ namespace HMI.From.FormChild
             }
         }
 
+        /// <summary>
+        /// Writes one line to the log.
+        /// </summary>
+        public void Log(string text)
+        {
+            UpdateLogInfo(text + "\r\n");
+        }
+
+        /// <summary>
+        /// The output panel lets a running refresh go on while it is open.
+        /// </summary>
+        public bool DownProTextFlag
+        {
+            get { return !IsDisposed; }
+        }
+
+        public void SetProTextInfo(int progress)
+        {
+            Log(progress.ToString());
+        }
+
+        /// <summary>
+        /// Shows the panel (this box is its content); with activate the box takes the focus.
+        /// </summary>
+        public void SetContent(RichTextBox content, bool activate)
+        {
+            if (DockPanel == null || IsHidden)
+            {
+                main.ShowOutputForm();
+            }
+            if (activate)
+            {
+                content.Focus();
+            }
+        }
+
         private int GetLineIndex()
         {
             return rtb_LogInfo.GetLineFromCharIndex(rtb_LogInfo.SelectionStart);
         }
         /// <summary>
-        /// Each error is written as exactly one line. This keeps the text line numbers in step with
-        /// the stored line values.
+        /// Each error is written as exactly one line, after the log is cleared, so the n-th entry of
+        /// Lists is on line n.
         /// </summary>
         public void UpdateControlEvent(List<EventErrorInfo> errorInfos)
         {
@@ -195,6 +228,7 @@ namespace HMI.From.FormChild
         {
             rtb_LogInfo.ReadOnly = false;
             rtb_LogInfo.Clear();
+            Lists.Clear();
             rtb_LogInfo.ReadOnly = true;
         }
 

@@ -1,7 +1,7 @@
 namespace ZenneTro.FunctionInterface
 {
     /// <summary>
-    /// Where the panels report progress.
+    /// Where the panels report progress and log.
     /// </summary>
     public interface IUpdateInfo
     {
@@ -11,5 +11,10 @@ namespace ZenneTro.FunctionInterface
         bool DownProTextFlag { get; }
 
         void SetProTextInfo(int progress);
+
+        /// <summary>
+        /// Writes one line to the output log.
+        /// </summary>
+        void Log(string text);
     }
 }

@@ -31,6 +31,11 @@ namespace ZenneTro.UI
             main.leftSideFrom.Invalidate();
         }
 
+        public void Log(string text)
+        {
+            main.outputWindow.Log(text);
+        }
+
         public void SelectedChanged(int index)
         {
             main.OpenPage(index);
