@@ -1,3 +1,6 @@
+using System.Linq;
+using ZenneTro.Communication;
+
 namespace ZenneTro
 {
     /// <summary>
@@ -20,6 +23,23 @@ namespace ZenneTro
                 }
             }
             return crc;
+        }
+
+        /// <summary>
+        /// cmd followed by its CRC16_2, low byte first, and the frame tail.
+        /// </summary>
+        public static byte[] GetCrcRes(byte[] cmd, byte[] frameEnd)
+        {
+            ushort crc = CRC16_2(cmd, cmd.Length);
+            return cmd.Concat(new[] { (byte)crc, (byte)(crc >> 8) }).Concat(frameEnd).ToArray();
+        }
+
+        /// <summary>
+        /// The CRC16_2 of the clock's six fields.
+        /// </summary>
+        public static ushort GetCrcOfEmulatorDateTime(EmulatorDateTime dt)
+        {
+            return CRC16_2(new[] { dt.year, dt.month, dt.day, dt.hour, dt.minute, dt.second }, 6);
         }
     }
 }

@@ -1,4 +1,3 @@
-using HMI.Node.UserLib;
 using System;
 using System.Runtime.InteropServices;
 

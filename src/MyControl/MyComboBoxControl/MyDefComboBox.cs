@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 
@@ -43,6 +44,13 @@ namespace HMI.MyControl.MyComboBoxControl
         /// <param name="e"></param>
         protected override void OnPaint(PaintEventArgs e)
         {
+            // The box, the arrow button at its right and the selected item's text.
+            Rectangle r = ClientRectangle;
+            e.Graphics.FillRectangle(Enabled ? SystemBrushes.Window : SystemBrushes.Control, r);
+            ControlPaint.DrawBorder(e.Graphics, r, SystemColors.ControlDark, ButtonBorderStyle.Solid);
+            ControlPaint.DrawComboButton(e.Graphics, r.Right - r.Height, r.Top, r.Height, r.Height, ButtonState.Flat);
+            TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(r.X + 3, r.Y, r.Width - r.Height - 3, r.Height), ForeColor,
+                TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
         }
 
         protected override void OnBindingContextChanged(EventArgs e)
@@ -55,6 +63,13 @@ namespace HMI.MyControl.MyComboBoxControl
 
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
+            e.DrawBackground();
+            if (e.Index >= 0)
+            {
+                TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, e.ForeColor,
+                    TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            }
+            e.DrawFocusRectangle();
         }
 
         protected override void OnPaintBackground(PaintEventArgs pevent)

@@ -123,6 +123,45 @@ namespace ZenneTro.ProjectInfo
             get { return CurPage != null ? CurPage.Controls : new List<ControlBasic>(); }
         }
 
+        // The project's settings and model under the emulator's names: the project itself.
+        [JsonIgnore]
+        public ProjectManage Info
+        {
+            get { return this; }
+        }
+
+        [JsonIgnore]
+        public ProjectManage ProjectModel
+        {
+            get { return this; }
+        }
+
+        [JsonIgnore]
+        public ATKPageUIList CurUiList
+        {
+            get { return CurPage; }
+        }
+
+        /// <summary>
+        /// The text encoding of the device.
+        /// </summary>
+        public EncodeType UiEncode { get; set; }
+
+        /// <summary>
+        /// The title and the icon of the device's screen.
+        /// </summary>
+        public string UITitleText { get; set; }
+
+        public string HeadIconUrl { get; set; }
+
+        /// <summary>
+        /// The emulator's settings saved in the project's folder, or null.
+        /// </summary>
+        public HMI.From.FormSub.EmulatorConfig ReadEmulatorConfig()
+        {
+            return HMI.From.FormSub.EmulatorConfig.Read(ProjectPath);
+        }
+
         public void Action_AddPage(string uid)
         {
             Actions.Add("AddPage " + uid);

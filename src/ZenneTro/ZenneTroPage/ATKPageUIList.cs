@@ -67,6 +67,15 @@ namespace ZenneTro.ZenneTroPage
             get { return Controls.Where(c => c.Selected).OrderBy(c => c.SelectOrder).ToList(); }
         }
 
+        /// <summary>
+        /// The page that the emulator shows.
+        /// </summary>
+        [JsonIgnore]
+        public ATKPageUIList curUIList
+        {
+            get { return this; }
+        }
+
         [JsonIgnore]
         public ControlBasic[] Child
         {

@@ -1,4 +1,3 @@
-using HMI.Node.UserLib;
 
 namespace HMI.From.FormSub.Emulator
 {

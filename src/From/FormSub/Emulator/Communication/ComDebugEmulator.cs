@@ -1,4 +1,3 @@
-using HMI.Node.UserLib;
 using System;
 
 namespace HMI.From.FormSub.Emulator.Communication

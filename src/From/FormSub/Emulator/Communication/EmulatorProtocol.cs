@@ -19,7 +19,12 @@ namespace HMI.From.FormSub.Emulator.Communication
         LowVersion,
         MSV2,
         MSV3,
-        REMOTE_SIMULATION
+        REMOTE_SIMULATION,
+        // How a data model's command lines are sent: as bytes (hex or encoded text) or as text.
+        byte_,
+        string_,
+        // The custom protocol: the first and only entry of the emulator's type list.
+        DefineType = 0
     }
 
     /// <summary>
@@ -32,5 +37,8 @@ namespace HMI.From.FormSub.Emulator.Communication
         event Action<byte[]> DataReceived2;
         event Action<bool> OnConn;
         void SendData(byte[] buff);
+        bool IsOpen { get; }
+        bool Conn(string name, int baudrate);
+        bool Close();
     }
 }

@@ -1,10 +1,12 @@
-using ATK_DLL_Net.Communication;
 using ZenneTro;
 using ZenneTro.Communication;
 using FabulaTech.VSPC;
 using HMI.From.FormSub.Emulator.Communication.EmulatorProtocol;
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using ZenneTro.ZenneTroPage;
+using ProjectInfo = ZenneTro.ProjectInfo;
 
 namespace HMI.From.FormSub.Emulator.Communication
 {
@@ -76,6 +78,7 @@ namespace HMI.From.FormSub.Emulator.Communication
             // encodeType should be set before Init.
             manageProtocel = new ManageProtocol(emulator_dev, model, encodeType);
             manageProtocel.ReceFrame = ReceFrame;
+            manageProtocel.ReceFrame2 = ReceFrame2;
 
             emulator_debug = new LoadDeveloper();
             ((LoadDeveloper)emulator_debug)._Model = model;
@@ -321,11 +324,86 @@ namespace HMI.From.FormSub.Emulator.Communication
         }
         public void DisPose()
         {
+            manageProtocel.DisPose();
             emulator_debug.Close();
         }
         public void DisPoseDev()
         {
             emulator_dev.Close();
+        }
+        #endregion
+
+        #region 仿真画面
+        /// <summary>
+        /// The picture of the page that the emulator shows.
+        /// </summary>
+        public MataFile MataFile { get; } = new MataFile();
+
+        /// <summary>
+        /// What the emulator shows: the page, and where the picture goes in the window.
+        /// </summary>
+        public class EmulatorParameter
+        {
+            public ATKPageUIList Page;
+            public string Name;
+            public int Time;
+            public Point Center;
+            public Size Size;
+            public Point Location;
+            public string Title;
+            public string IconUrl;
+
+            public EmulatorParameter(ATKPageUIList page, string name, int time, Point center, Size size, Point location, string title, string iconUrl)
+            {
+                Page = page;
+                Name = name;
+                Time = time;
+                Center = center;
+                Size = size;
+                Location = location;
+                Title = title;
+                IconUrl = iconUrl;
+            }
+        }
+
+        /// <summary>
+        /// Draws the page at its own size, as the canvas draws it.
+        /// </summary>
+        public void RefreshUi(EmulatorParameter parameter)
+        {
+            ATKPageUIList page = parameter.Page;
+            Bitmap img = new Bitmap(Math.Max(1, page.size.Width), Math.Max(1, page.size.Height));
+            using (Graphics g = Graphics.FromImage(img))
+            {
+                page.Draw(g, 1f, SystemFonts.DefaultFont);
+            }
+            MataFile.SetImg(img);
+        }
+
+        /// <summary>
+        /// Gives the parser the layout of the frames.
+        /// </summary>
+        public void AddSuppor(FrameHelper frameStruct)
+        {
+            manageProtocel.frHelper = frameStruct;
+        }
+
+        /// <summary>
+        /// A frame to send: with its CRC and the frame tail when the model adds them.
+        /// </summary>
+        public byte[] ChackEmulatorFrame(byte[] buff)
+        {
+            return model.FrameEnd ? CRC.GetCrcRes(buff, Setting.FrameEnd) : buff;
+        }
+
+        public string GetEmulatorRAM()
+        {
+            return model.Ram;
+        }
+
+        public string GetEmulatorROM()
+        {
+            return model.Rom;
         }
         #endregion
     }

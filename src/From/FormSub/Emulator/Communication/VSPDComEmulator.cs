@@ -68,13 +68,13 @@ namespace HMI.From.FormSub.Emulator.Communication
                     ftvspcPort.PortName = "USART1";
                     // Handlers are wired only on the create path, and only here is
                     // ftvspcPort_OnRxChar, the sole source of DataReceived, hooked up.
-                    ftvspcPort.OnOpen += new FTVSPCPort.FTVSPCPortOpenEventHandler(ftvspcPort_OnOpen);
-                    ftvspcPort.OnClose += new FTVSPCPort.FTVSPCPortCloseEventHandler(ftvspcPort_OnClose);
-                    ftvspcPort.OnBaudRate += new FTVSPCPort.FTVSPCPortBaudRateEventHandler(ftvspcPort_OnBaudRate);
-                    ftvspcPort.OnDataBits += new FTVSPCPort.FTVSPCPortDataBitsEventHandler(ftvspcPort_OnDataBits);
-                    ftvspcPort.OnParity += new FTVSPCPort.FTVSPCPortParityEventHandler(ftvspcPort_OnParity);
-                    ftvspcPort.OnStopBits += new FTVSPCPort.FTVSPCPortStopBitsEventHandler(ftvspcPort_OnStopBits);
-                    ftvspcPort.OnRxChar += new FTVSPCPort.FTVSPCOnRxCharEventHandler(ftvspcPort_OnRxChar);
+                    ftvspcPort.OnOpen += ftvspcPort_OnOpen;
+                    ftvspcPort.OnClose += ftvspcPort_OnClose;
+                    ftvspcPort.OnBaudRate += ftvspcPort_OnBaudRate;
+                    ftvspcPort.OnDataBits += ftvspcPort_OnDataBits;
+                    ftvspcPort.OnParity += ftvspcPort_OnParity;
+                    ftvspcPort.OnStopBits += ftvspcPort_OnStopBits;
+                    ftvspcPort.OnRxChar += ftvspcPort_OnRxChar;
                     MessageBox.Show("Port with name is Created");
                     // Save is called only after creating a port, so the new configuration is kept
                     // by the control.
@@ -163,6 +163,26 @@ namespace HMI.From.FormSub.Emulator.Communication
         public void SendData(byte[] buff)
         {
             ftvspcSendData(buff);
+        }
+
+        public bool IsOpen
+        {
+            get { return ftvspcPort != null && ftvspcPort.IsOpen(); }
+        }
+
+        /// <summary>
+        /// Finds or makes the port "USART1"; name and baudrate do not apply to it.
+        /// </summary>
+        public bool Conn(string name, int baudrate)
+        {
+            InitftvspcPort();
+            return ftvspcPort != null;
+        }
+
+        public bool Close()
+        {
+            ftvspcPort?.Close();
+            return true;
         }
 
     }

@@ -122,8 +122,22 @@ namespace HMI.From.FormSub.Emulator.Communication
             VspDriverApi.COMWRITE(uartsendDelegate2, buff, (uint)(buff.Length), 0);
         }
 
-        public void Close()
+        public bool IsOpen { get; private set; }
+
+        /// <summary>
+        /// Starts both virtual UARTs; name and baudrate do not apply to them.
+        /// </summary>
+        public bool Conn(string name, int baudrate)
         {
+            InitEmulator();
+            IsOpen = true;
+            return true;
+        }
+
+        public bool Close()
+        {
+            IsOpen = false;
+            return true;
         }
     }
 }

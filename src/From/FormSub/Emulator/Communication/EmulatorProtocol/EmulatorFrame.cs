@@ -1,8 +1,10 @@
 using ZenneTro;
 using ZenneTro.ATKLanguage;
+using ProjectInfo = ZenneTro.ProjectInfo;
 
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
 {
@@ -72,6 +74,18 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
         internal EmulatorModelType Type { get => type; set => type = value; }
 
         /// <summary>
+        /// The frame's bytes as received; ManageEmulator drops them once the frame is parsed.
+        /// </summary>
+        public byte[] TheFrame { get; set; }
+
+        /// <summary>
+        /// Whether the bytes are one whole frame of EmulatorProtocol with at least one data byte.
+        /// </summary>
+        public bool Receivable { get; private set; }
+
+        public EmulatorFrameModular FrameModular { get; private set; }
+
+        /// <summary>
         /// A new frame starts Empty with an empty data list and is stamped with its creation time.
         /// </summary>
         public EmulatorFrame()
@@ -79,6 +93,36 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
             frameState = FrameState.Empty;
             data = new List<byte>();
             dt = DateTime.Now;
+        }
+
+        /// <summary>
+        /// The frame of the given bytes; its data are the bytes after the length byte.
+        /// </summary>
+        public EmulatorFrame(byte[] frame) : this()
+        {
+            TheFrame = frame;
+            int n = frame.Length;
+            if (n > 6 && frame[2] > 0 && frame[2] + 6 == n)
+            {
+                data.AddRange(frame.Skip(3).Take(frame[2]));
+                byte start = frame[0];
+                Receivable = (start == 0xfa || start == 0xfd || start == MyProtocs.r_PortModem.Key())
+                    && MyProtocs.CheckSum(frame.ToList(), out int sum, n - 2) && frame[n - 1] == MyProtocs.MyEnd;
+                FrameModular = start == 0xfa ? EmulatorFrameModular.WIN : start == 0xfd ? EmulatorFrameModular.CPU : EmulatorFrameModular.ALL;
+            }
+        }
+
+        /// <summary>
+        /// The data as hex text: "0A FF".
+        /// </summary>
+        public string ToHexString()
+        {
+            return GetHexStr().TrimEnd();
+        }
+
+        public EmulatorHMIEncode GetFrame()
+        {
+            return new EmulatorHMIEncode(data.ToArray());
         }
 
         /// <summary>

@@ -11,5 +11,15 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
         Normal,
         NoneEndFlag,
         Error,
+        // A new frame, and the steps of the frame parser.
+        Empty,
+        None,
+        protocol,
+        ask,
+        comand,
+        body,
+        sum,
+        end,
+        ReceSuccess,
     }
 }

@@ -3,14 +3,36 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using HMI.From.FormSub.Emulator.Communication;
+using ZenneTro;
+using ZenneTro.Communication;
+using ZenneTro.ProjectInfo;
 namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
 {
     /// <summary>
     /// Buffers serial bytes in two independent pools and runs one background thread that scans each
     /// pool into frames, raising ReceFrame or ReceFrame2 for each frame whose Receivable is true.
     /// </summary>
-    class ManageEmulatorProtocel
+    class ManageProtocol
     {
+        /// <summary>
+        /// The link that commands are sent on.
+        /// </summary>
+        private ICommunication comm;
+        private EmulatorDataModel model;
+        private EncodeType encodeType;
+        /// <summary>
+        /// The layout of the frames, given by ManageEmulator.AddSuppor.
+        /// </summary>
+        internal FrameHelper frHelper;
+        /// <summary>
+        /// The last frame raised, which SendCMDBytes takes as the reply.
+        /// </summary>
+        private volatile EmulatorFrame reply;
+        /// <summary>
+        /// How long SendCMDBytes waits for a reply, in ms.
+        /// </summary>
+        public int TimeOut = 1000;
+
         /// <summary>
         /// 每帧对应帧体
         /// </summary>
@@ -19,7 +41,7 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
         #region 接收数据池
         private List<byte> receDataCache = new List<byte>();
         /// <summary>
-        /// The setter swaps the list that AddData locks on, so a swap while the parser holds the
+        /// The setter swaps the list that GetFrame locks on, so a swap while the parser holds the
         /// old list lets both threads touch different lists.
         /// </summary>
         public List<byte> ReceDataCeche
@@ -50,11 +72,18 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
         /// once per 10 ms pass.
         /// </summary>
         private volatile bool isDispose = false;
-        public ManageEmulatorProtocel()
+        public ManageProtocol(ICommunication comm, EmulatorDataModel model, EncodeType encodeType) : this()
+        {
+            this.comm = comm;
+            this.model = model;
+            this.encodeType = encodeType;
+        }
+
+        public ManageProtocol()
         {
             // The thread starts before the empty handlers are attached, but they only ensure the
             // delegates are non-null before the first frame is raised.
-            ParseFrameThread = new Thread(Parse);
+            ParseFrameThread = new Thread(Parse) { IsBackground = true };
             ParseFrameThread.Start();
             ReceFrame += (rece_frame) => 
             {
@@ -69,7 +98,7 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
         /// Appends under the same lock the parser takes, so a chunk is never split by a parse pass;
         /// an empty array is logged and dropped.
         /// </summary>
-        public void AddData(byte[] buff)
+        public void GetFrame(byte[] buff)
         {
             if (buff.Length == 0)
             {
@@ -86,10 +115,10 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
         }
 
         /// <summary>
-        /// Unlike AddData, a zero-length array is appended as a no-op, and a null array would throw
+        /// Unlike GetFrame, a zero-length array is appended as a no-op, and a null array would throw
         /// inside the lock.
         /// </summary>
-        public void AddData2(byte[] buff)
+        public void GetFrame2(byte[] buff)
         {
             lock (receDataCache2)
             {
@@ -109,23 +138,48 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
 
         }
 
+        /// <summary>
+        /// Whether buff is one whole frame; frame is made of it either way.
+        /// </summary>
+        public bool oriToFrame(byte[] buff, out EmulatorFrame frame)
+        {
+            frame = new EmulatorFrame(buff);
+            return frame.Receivable;
+        }
+
+        /// <summary>
+        /// Sends cmd (with its CRC and the frame tail when isAddEnd) and waits up to TimeOut for a
+        /// frame whose hex text holds waitStr; res is that frame, or null.
+        /// </summary>
+        public void SendCMDBytes(byte[] cmd, bool isAddEnd, string waitStr, ref EmulatorFrame res)
+        {
+            reply = null;
+            comm.SendData(isAddEnd ? CRC.GetCrcRes(cmd, Setting.FrameEnd) : cmd);
+            DateTime end = DateTime.Now.AddMilliseconds(TimeOut);
+            while (DateTime.Now < end && (reply == null || !reply.ToHexString().Contains(waitStr)))
+            {
+                Thread.Sleep(10);
+            }
+            res = reply != null && reply.ToHexString().Contains(waitStr) ? reply : null;
+        }
+
         private DateTime dt = DateTime.Now;
         /// <summary>
         /// 协议帧识别线程
         /// </summary>
         private void Parse()
         {
-            // Each pool keeps its own state value across passes, so a frame split over two serial
-            // reads resumes where it stopped.
+            // Pool 1 keeps the bytes of a frame that is not whole yet and scans it again from its
+            // start on the next pass; pool 2 keeps its state value across passes.
             int waitFlag = 0;//等待弗
             int waitFlag2 = 0;
             while (!isDispose)
             {
 
                
-                    // Index is reset to 0 each pass and shared by both parsers, so only waitFlag
-                    // carries over between passes.
+                    // Index is reset to 0 each pass and shared by both parsers.
                     int index = 0;
+                waitFlag = 0;
                 ParseReceDataCache(ref index, ref waitFlag);
                 ParseReceDataCache2(ref index, ref waitFlag2);
                 // Polls every 10 ms instead of waiting on a signal; incoming data therefore sits
@@ -141,8 +195,8 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
         }
         /// <summary>
         /// State machine over pool 1: 0 start byte, 1 command bytes, 3 ask, 2 content, 4 CRC or
-        /// trailing bytes, 5 checksum, 6 build frame, 8 and above reset to 0. This pool is never
-        /// cleared here, so every pass rescans it from byte 0.
+        /// trailing bytes, 5 checksum, 6 build frame, 8 and above drop the first byte and scan
+        /// again. A frame always starts at byte 0: its bytes are dropped once it is built.
         /// </summary>
         void ParseReceDataCache(ref int index, ref int waitFlag)
         {
@@ -291,6 +345,10 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
                                     waitFlag = 6;
                                     index = i + 1;
                                 }
+                                else
+                                {
+                                    waitFlag = 8;
+                                }
                             }
                             else if (waitFlag == 6)
                             {
@@ -302,10 +360,13 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
 
                                     receFrame = FrameState.ReceSuccess;
                                     index = i + 1;
-                                    waitFlag = 8;
+                                    waitFlag = 0;
+                                    receDataCache.RemoveRange(0, i + 1);
+                                    i = -1;
+                                    reply = emulatorFrame;
 
                                     // Listeners are called on the parse thread while pool 1 is
-                                    // locked, so a handler that calls AddData from another thread
+                                    // locked, so a handler that calls GetFrame from another thread
                                     // blocks until the pass ends.
                                     if (ReceFrame != null)
                                     {
@@ -320,6 +381,8 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
                             }
                             else  if(waitFlag >= 8)
                             {
+                                receDataCache.RemoveAt(0);
+                                i = -1;
                                 waitFlag = 0;
                                 receFrame = FrameState.None;
                             }
@@ -343,8 +406,7 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
         }
         /// <summary>
         /// Simpler scan over pool 2: a start byte, then content up to MyEnd, then a checksum or
-        /// 0xfa/0xfd byte, then the frame is built. Once in state 4, every later byte stays in 4;
-        /// this code never sets it back to 0.
+        /// 0xfa/0xfd byte, then the frame is built and the state goes back to 0.
         /// </summary>
         void ParseReceDataCache2(ref int index, ref int waitFlag)
         {
@@ -449,7 +511,7 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
 
                             receFrame2 = FrameState.ReceSuccess;
                             index = i + 1;
-                            waitFlag = 4;
+                            waitFlag = 0;
 
                             if (ReceFrame2 != null)
                             {
@@ -465,7 +527,7 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
                         else
                         {
                             receFrame2 = FrameState.None;
-                            waitFlag = 4;
+                            waitFlag = 0;
                         }
                     }
                     else
