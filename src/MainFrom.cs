@@ -8,6 +8,7 @@ using HMI.From.FormChild;
 using HMI.From.FormCM.FormCMSysTem;
 using HMI.From.FormFileMenu;
 using HMI.From.FormMenu;
+using HMI.From.FormSub;
 using HMI.OtherFunction.ProjectHistory;
 using HMI.Protocol;
 using HMI.Theme;
@@ -98,6 +99,9 @@ namespace HMI
             AddPanelMenu(this.rightSideFrom, ShowToolBox);
             AddPanelMenu(this.layoutHost, ShowLayout);
             AddPanelMenu(this.outputWindow, () => this.outputWindow.Show(this.dockPanel, DockState.DockBottom));
+            this.menuStrip.Items.Add(new ToolStripMenuItem("仿真器", null, (s, e) => ShowEmulator()));
+            // Closing the main window closes the emulator, which saves its settings.
+            this.FormClosing += (s, e) => this.emulatorHost?.Close();
             this.homeForm.Show(this.dockPanel, DockState.Document);
             MenuShow = true;
             this.Load += new EventHandler(MainFrom_Load);
@@ -131,6 +135,46 @@ namespace HMI
         private void AddPanelMenu(Form panel, Action show)
         {
             this.menuStrip.Items.Add(new ToolStripMenuItem(panel.Text, null, (s, e) => show()));
+        }
+
+        /// <summary>
+        /// The open project, as the emulator names it.
+        /// </summary>
+        public ProjectManage MProject
+        {
+            get { return this.Project; }
+        }
+
+        /// <summary>
+        /// The documents of the dock panel: with DocumentStyle.DockingWindow they are not MDI
+        /// children, but stand where those would.
+        /// </summary>
+        public new Form[] MdiChildren
+        {
+            get { return this.dockPanel.Documents.OfType<Form>().ToArray(); }
+        }
+
+        private DummyControlForm emulatorHost;
+
+        /// <summary>
+        /// The emulator of the open project, docked at the right; closing its panel closes it.
+        /// </summary>
+        public void ShowEmulator()
+        {
+            if (this.Project == null)
+            {
+                return;
+            }
+            if (this.emulatorHost == null || this.emulatorHost.IsDisposed)
+            {
+                FormEmulator emulator = new FormEmulator(this, this.outputWindow);
+                this.emulatorHost = new DummyControlForm(emulator);
+                this.emulatorHost.FormClosing += (s, e) => emulator.Close();
+                this.emulatorHost.FormClosed += (s, e) => this.emulatorHost = null;
+            }
+            // The emulator is laid out for a width of 360.
+            this.dockPanel.DockRightPortion = 380;
+            this.emulatorHost.Show(this.dockPanel, DockState.DockRight);
         }
 
         /// <summary>

@@ -1269,5 +1269,11 @@ namespace HMI.Properties {
                 return null;
             }
         }
+        
+        internal static System.Drawing.Bitmap HMI_MODEL {
+            get {
+                return null;
+            }
+        }
     }
 }

@@ -74,6 +74,7 @@ namespace ZenneTro
             if (shown != null && now != shown && project.CurPage == page && project.PageUI != null)
             {
                 project.PageUI.RefreshPageName();
+                project.editTextBox.CloseFile(page.Path);
             }
             shown = now;
         }

@@ -11,7 +11,7 @@ using XZ.Edit.Interfaces;
 
 namespace XZ.Edit.Forms
 {
-    public class CompletionWindow : ListBox
+    public partial class CompletionWindow : ListBox
     {
         private readonly EditTextBox owner;
         private List<CompletionData> data = new List<CompletionData>();
@@ -118,7 +118,7 @@ namespace XZ.Edit.Entity
     /// <summary>
     /// One entry of the completion list.
     /// </summary>
-    public class CompletionData
+    public partial class CompletionData
     {
         public string Text { get; set; }
 

@@ -10,7 +10,7 @@ using XZ.Edit.Interfaces;
 
 namespace XZ.Edit
 {
-    public class EditTextBox : TextBox, IEdit
+    public partial class EditTextBox : TextBox, IEdit
     {
         /// <summary>
         /// A character was typed: charLocation is the caret after it as (column, line), xyLocation
@@ -220,7 +220,7 @@ namespace XZ.Edit.Entity
     /// <summary>
     /// The editor's line under the caret.
     /// </summary>
-    public class LineString : ILine
+    public partial class LineString : ILine
     {
         internal EditTextBox Owner;
 

@@ -1,6 +1,7 @@
 namespace HMI.From.FormSub
 {
     using ZenneTro;
+    using ZenneTro.Communication;
     using ZenneTro.ZenneTroAttrStruct;
     using ZenneTro.ZenneTroPage;
     using ZenneTro.FunctionInterface;
@@ -21,7 +22,6 @@ namespace HMI.From.FormSub
     using System.Text.RegularExpressions;
     using System.Threading;
     using System.Windows.Forms;
-    using TabStrip;
     using XZ.Edit;
     using XZ.Edit.Entity;
     using XZ.Edit.Forms;
@@ -66,8 +66,8 @@ namespace HMI.From.FormSub
         #endregion
         private IUpdateInfo log;                                // 日志输出接口
         private IntPtr ptr;
-        Queue q;    //数据发送队列
-        Queue q2;   //数据接收队列
+        Queue q = new Queue();    //数据发送队列
+        Queue q2 = new Queue();   //数据接收队列
 
         private FabulaTech.VSPC.FTVSPCControl ftvspc_MessageSerialPort;//消息转发控件
 
@@ -131,10 +131,10 @@ namespace HMI.From.FormSub
             this.completionData = new List<CompletionData>();//代码提示窗体的数据源 
             //光标始终保持在可视区内
             this.tb.Caret.ForceScrollIntoView = true;
-            this.tb.InsertCharEvent += new InsertCharDelegate(editTextBox_InsertCharEvent);
-            this.tb.MouseMove_MouseEventHandler += new MouseEventHandler(EventEdit_MouseMove_MouseEventHandler);
-            this.tb.DocumentChangedEventHandler += new EditorDocumentChangedEventHandler(editTextBox_DocumentChangedEventHandler);
-            this.tb.EnterEvent += new EnterEventDelegate(EditTextBox_EnterEvent);
+            this.tb.InsertCharEvent += editTextBox_InsertCharEvent;
+            this.tb.MouseMove_MouseEventHandler += EventEdit_MouseMove_MouseEventHandler;
+            this.tb.DocumentChangedEventHandler += editTextBox_DocumentChangedEventHandler;
+            this.tb.EnterEvent += EditTextBox_EnterEvent;
             this.tb.MouseLeave += new EventHandler(EventEditForm_MouseLeave);
         }
 
@@ -158,7 +158,7 @@ namespace HMI.From.FormSub
                         // Removing with a new delegate works because delegates compare equal by
                         // target and method. The handlers are unhooked so the close runs once.
                         this.tb.MouseMove_MouseEventHandler -= new MouseEventHandler(this.EventEdit_MouseMove_MouseEventHandler);
-                        this.tb.DocumentChangedEventHandler -= new EditorDocumentChangedEventHandler(this.editTextBox_DocumentChangedEventHandler);
+                        this.tb.DocumentChangedEventHandler -= this.editTextBox_DocumentChangedEventHandler;
                         this.tb.MouseLeave -= new EventHandler(this.EventEditForm_MouseLeave);
 
                     }
@@ -216,7 +216,7 @@ namespace HMI.From.FormSub
                     // the mouse-move path.
                     this.Close();
                     this.tb.MouseMove_MouseEventHandler -= new MouseEventHandler(this.EventEdit_MouseMove_MouseEventHandler);
-                    this.tb.DocumentChangedEventHandler -= new EditorDocumentChangedEventHandler(this.editTextBox_DocumentChangedEventHandler);
+                    this.tb.DocumentChangedEventHandler -= this.editTextBox_DocumentChangedEventHandler;
                     this.tb.MouseLeave -= new EventHandler(this.EventEditForm_MouseLeave);
 
                     break;
@@ -644,11 +644,10 @@ namespace HMI.From.FormSub
         {
             if (this.project != null && this.emulatorConfig != null)
             {
-                // Each combo must have a selection when saving. A null SelectedItem throws
-                // NullReferenceException on ToString.
-                emulatorConfig.EmulatorBaudrate = this.cmb_Baudrate.SelectedItem.ToString();
-                emulatorConfig.EmulatorComName = this.cmb_Com.SelectedItem.ToString();
-                emulatorConfig.EmulatorDevComName = this.cmb_DevComList.SelectedItem.ToString();
+                // A combo without a selection saves an empty name.
+                emulatorConfig.EmulatorBaudrate = Convert.ToString(this.cmb_Baudrate.SelectedItem);
+                emulatorConfig.EmulatorComName = Convert.ToString(this.cmb_Com.SelectedItem);
+                emulatorConfig.EmulatorDevComName = Convert.ToString(this.cmb_DevComList.SelectedItem);
 
                 emulatorConfig.IsReceHextring = this.cb_RecHex.Checked;
                 emulatorConfig.IsSendHextring = this.cb_SendHex.Checked;
@@ -764,6 +763,29 @@ namespace HMI.From.FormSub
 
         }
         /// <summary>
+        /// The line settings of the virtual port: the chosen baud rate (the setting's when none is
+        /// chosen), 8 data bits, no parity, one stop bit.
+        /// </summary>
+        private uint GetBaudrate()
+        {
+            return Convert.ToUInt32(this.cmb_Baudrate.SelectedItem ?? this.emulatorConfig.EmulatorBaudrate);
+        }
+
+        private FabulaTech.VSPC.FTVSPCDataBits GetDataBits()
+        {
+            return FabulaTech.VSPC.FTVSPCDataBits.Eight;
+        }
+
+        private FabulaTech.VSPC.FTVSPCParity GetParity()
+        {
+            return FabulaTech.VSPC.FTVSPCParity.None;
+        }
+
+        private FabulaTech.VSPC.FTVSPCStopBits GetStopBits()
+        {
+            return FabulaTech.VSPC.FTVSPCStopBits.One;
+        }
+        /// <summary>
         /// 端口关闭时触发
         /// </summary>
         private void ftvspcPort_OnClose()
@@ -811,9 +833,12 @@ namespace HMI.From.FormSub
             {
                 // Read returns the count actually read, and the log shows only that many bytes.
                 dataLenth = this.ftvspcPort.Read(ref ret, 0, dataLenth);
+                Array.Resize(ref ret, dataLenth);
                 this.log.Log(Info.E_OK + ":" + "接受到数据:" + ret.MyBitToHexStr(0, dataLenth));
-                // Data received on the port is written back out through the same port.
+                // Data received on the port is written back out through the same port, and the
+                // emulator takes it as coming from the debug tool.
                 this.ftvspcSendData(ret);
+                ((LoadDeveloper)this.manageEmulator.emulator_debug).DataRece_Com(ret);
             }
         }
         /// <summary>
@@ -989,12 +1014,11 @@ namespace HMI.From.FormSub
             this.frameFps = 0;
             this.manageEmulator = new ManageEmulator();
 
-            // Fields are set before InitializeComponent. ReadConfig must run after it because it
-            // sets combo selections.
+            // Fields are set before InitializeComponent. ReadConfig runs once the emulator has started
+            // (bg_Task_RunWorkerCompleted), because it sets combo selections of its port names.
             this.InitializeComponent();
             this.Init();
             this.InitEmulator();
-            this.ReadConfig();
             this.log.Log(Info.E_OK + ":" + "仿真器加载完成...");
             if (ATKModel.ATKCom.GetComPortNames() == null)
             {
@@ -1032,7 +1056,7 @@ namespace HMI.From.FormSub
         private void Init()
         {
             // Closing a file in the editor triggers a refresh of the emulator view.
-            this.project.editTextBox.FileCloseEvent += new FileDelegate(this.OnEmulatorPageChange);
+            this.project.editTextBox.FileCloseEvent += this.OnEmulatorPageChange;
             this.outDebugInfoDelegate = this.OutDebugInfo;
         }
 
@@ -1042,6 +1066,11 @@ namespace HMI.From.FormSub
         private void InitEmulator()
         {
             this.emulatorDataModel = new EmulatorDataModel();
+            this.emulatorDataModel.FrameEnd = this.cb_AutoFrameEnd.Checked;
+            this.manageEmulator.Model = this.emulatorDataModel;
+            this.manageEmulator.Init();
+            this.manageEmulator.ReceDevFrame += this.OnReceFrame;
+            this.manageEmulator.ReceDevFrame2 += this.OnReceFrame2;
 
             this.lab_Data_1.Text = "";
             this.lab_Data_2.Text = "";
@@ -1103,7 +1132,21 @@ namespace HMI.From.FormSub
         /// <param name="e"></param>
         private void FormEmulator_Load(object sender, EventArgs e)
         {
-            
+            this.bg_Task.RunWorkerAsync();
+        }
+
+        /// <summary>
+        /// The emulator has started: its port names and the system's fill the lists, the settings
+        /// are read, received frames are shown and the page is drawn.
+        /// </summary>
+        private void bg_Task_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            this.cmb_Com.Items.AddRange(this.ftvspcPort.ComNameList);
+            this.cmb_Com.SelectedIndex = 0;
+            this.cmb_DevComList.Items.AddRange(ATKModel.ATKCom.GetComPortNames() ?? new string[0]);
+            this.ReadConfig();
+            this.time_recData.Start();
+            this.OnEmulatorPageChange(this.curPage.Path);
         }
         /// <summary>
         /// 关闭窗口
@@ -1112,7 +1155,8 @@ namespace HMI.From.FormSub
         /// <param name="e"></param>
         private void FormEmulator_FormClosed(object sender, FormClosedEventArgs e)
         {
-            
+            this.project.editTextBox.FileCloseEvent -= this.OnEmulatorPageChange;
+            this.manageEmulator.DisPose();
         }
 
         /// <summary>
@@ -1271,6 +1315,8 @@ namespace HMI.From.FormSub
         /// <param name="e"></param>
         private void lab_ClearEmulator_Click(object sender, EventArgs e)
         {
+            this.manageEmulator.MataFile.ClearImg();
+            this.img_Emulator.Image = null;
         }
         /// <summary>
         /// 仿真器帧协议收到数据
@@ -1639,6 +1685,12 @@ namespace HMI.From.FormSub
         /// <param name="e"></param>
         private void btn_ConnDev_Click(object sender, EventArgs e)
         {
+            DeviceManage._Model.PortName = (string)this.cmb_DevComList.SelectedItem;
+            DeviceManage._Model.BaudRate = Convert.ToInt32(this.cmb_Baudrate.SelectedItem);
+            if (!this.bg_ConnHMIDev.IsBusy)
+            {
+                this.bg_ConnHMIDev.RunWorkerAsync();
+            }
         }
         /// <summary>
         /// 仿真器和智能屏类型改变
@@ -1649,6 +1701,7 @@ namespace HMI.From.FormSub
         {
             //获取 
             var emulatorF = HMI.From.FormSub.Emulator.Communication.EmulatorProtocol.EmulatorProtocol.GetEmulatorProtoclFrameStruct(HMI.From.FormSub.Emulator.Communication.EmulatorModelType.DefineType);
+            this.manageEmulator.AddSuppor(emulatorF);
         }
         /// <summary>
         /// 智能屏编码格式改变
@@ -1657,20 +1710,20 @@ namespace HMI.From.FormSub
         /// <param name="e"></param>
         private void cmb_Dev_Encod_SelectedIndexChanged(object sender, EventArgs e)
         {
-            
+            this.manageEmulator.encodeType = EmulatorFrame.encodeType = (EncodeType)this.cmb_Dev_Encod.SelectedIndex;
         }
         private void bg_ConnHMIDev_DoWork(object sender, DoWorkEventArgs e)
         {
-            
+            e.Result = this.manageEmulator.ConnDev();
         }
 
         private void bg_ConnHMIDev_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            
+            this.lab_HMIDev.Text = (bool)e.Result && DeviceManage._Model.PortName != null ? DeviceManage._Model.PortName : "设备未连接";
         }
         private void cb_AutoFrameEnd_CheckedChanged(object sender, EventArgs e)
         {
-            
+            this.emulatorDataModel.FrameEnd = this.cb_AutoFrameEnd.Checked;
         }
         #endregion
 
@@ -1698,6 +1751,13 @@ namespace HMI.From.FormSub
         /// <param name="e"></param>
         private void time_recData_Tick(object sender, EventArgs e)
         {
+            lock (((ICollection)q).SyncRoot)
+            {
+                while (q.Count > 0)
+                {
+                    this.outPutEmulatorFrame((EmulatorFrame)((object[])q.Dequeue())[0]);
+                }
+            }
         }
 
         /// <summary>
@@ -1705,6 +1765,8 @@ namespace HMI.From.FormSub
         /// </summary>
         private void EmulatorDataAtLast()
         {
+            this.lab_Data_1.Visible = this.emulatorDataModel.LabVisibled1;
+            this.lab_Data_2.Visible = this.lab_Data_3.Visible = this.lab_Data_4.Visible = true;
         }
 
         /// <summary>
@@ -1735,6 +1797,7 @@ namespace HMI.From.FormSub
         /// <param name="e"></param>
         private void btn_Operate_Menu_Click(object sender, EventArgs e)
         {
+            this.menu_Operatr.Show(this.btn_Operate_Menu, new Point(0, 0), ToolStripDropDownDirection.AboveRight);
         }
 
         /// <summary>
@@ -1744,6 +1807,7 @@ namespace HMI.From.FormSub
         /// <param name="e"></param>
         private void btn_EmulatorRTC_Click(object sender, EventArgs e)
         {
+            this.manageEmulator.UpdateRTC();
         }
 
         /// <summary>
@@ -1753,6 +1817,7 @@ namespace HMI.From.FormSub
         /// <param name="e"></param>
         private void btn_ReBootEmulator_Click(object sender, EventArgs e)
         {
+            this.manageEmulator.ReBoot();
         }
 
         private void btn_OpenOrClose_MouseEnter(object sender, EventArgs e)
@@ -1778,6 +1843,8 @@ namespace HMI.From.FormSub
         /// <param name="e"></param>
         private void lab_ClearSendApi_Click(object sender, EventArgs e)
         {
+            this.lb_EmulatorData.Items.Clear();
+            this.emulatorDataModel.EmulatorApiRecClean();
         }
 
         private void img_Emulator_Click(object sender, EventArgs e)
@@ -1942,6 +2009,7 @@ namespace HMI.From.FormSub
             // bg_Task
             // 
             this.bg_Task.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bg_Task_DoWork);
+            this.bg_Task.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.bg_Task_RunWorkerCompleted);
             // 
             // bg_ConnHMIDev
             // 
@@ -2458,7 +2526,7 @@ namespace HMI.From.FormSub
             // FormEmulator
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 17F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(360, 640);
             this.Controls.Add(this.pan_emulator);
             this.Controls.Add(this.panel_Bottom);

@@ -154,6 +154,17 @@ namespace ZenneTro.ProjectInfo
 
         public string HeadIconUrl { get; set; }
 
+        private XZ.Edit.EditTextBox edit;
+
+        /// <summary>
+        /// The editor of the project's page files: closing a file tells that the page changed.
+        /// </summary>
+        [JsonIgnore]
+        public XZ.Edit.EditTextBox editTextBox
+        {
+            get { return edit ?? (edit = new XZ.Edit.EditTextBox()); }
+        }
+
         /// <summary>
         /// The emulator's settings saved in the project's folder, or null.
         /// </summary>

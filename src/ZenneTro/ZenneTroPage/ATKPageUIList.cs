@@ -83,6 +83,14 @@ namespace ZenneTro.ZenneTroPage
         }
 
         /// <summary>
+        /// The widget of the given name, or null.
+        /// </summary>
+        public ControlBasic GetObj(string name)
+        {
+            return Controls.Find(c => c.Name == name);
+        }
+
+        /// <summary>
         /// Puts the widget above all others; the z-order is numbered again from 0.
         /// </summary>
         public void LayoutTop(ControlBasic control)
