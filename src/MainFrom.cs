@@ -165,7 +165,7 @@ namespace HMI
             {
                 return;
             }
-            if (this.emulatorHost == null || this.emulatorHost.IsDisposed)
+            if (this.emulatorHost == null)
             {
                 FormEmulator emulator = new FormEmulator(this, this.outputWindow);
                 this.emulatorHost = new DummyControlForm(emulator);

@@ -65,7 +65,8 @@ namespace ZenneTro
 
         /// <summary>
         /// Shows what is pending on the screen, and has the page list show the page again when its
-        /// widgets changed since the last frame.
+        /// widgets changed since the last frame; the page's file then closes in the project's
+        /// editor, which the emulator follows.
         /// </summary>
         public void Update(int fps)
         {

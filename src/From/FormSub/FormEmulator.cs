@@ -2526,6 +2526,7 @@ namespace HMI.From.FormSub
             // FormEmulator
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 17F);
+            // Scaled by Mono's smaller font the 26-pixel buttons lose their text: the layout stays as drawn.
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(360, 640);
             this.Controls.Add(this.pan_emulator);
