@@ -67,6 +67,20 @@ namespace HMI
         /// </summary>
         public OutputForm outputWindow;
 
+        /// <summary>
+        /// The event scripts of the widget selected on the canvas.
+        /// </summary>
+        public EventEditForm eventEditForm;
+
+        private ControlBasic eventControl;
+
+        /// <summary>
+        /// The project's function settings.
+        /// </summary>
+        public SysConfigForm sysConfigForm;
+
+        private CommandComboForm commandView;
+
         private readonly DummyControlForm fileMenu;
         private readonly HomeForm homeForm;
         private readonly PageManageForm pageManageForm;
@@ -92,13 +106,20 @@ namespace HMI
             this.rightSideFrom = new DummyControlForm(this.ToolBoxForm);
             this.layoutForm = new FormMenu_Layout(this);
             this.layoutHost = new DummyControlForm(this.layoutForm);
-            this.outputWindow = new OutputForm(this, null);
+            this.eventEditForm = new EventEditForm(this);
+            this.outputWindow = new OutputForm(this, this.eventEditForm);
+            this.sysConfigForm = new SysConfigForm(this);
+            this.sysConfigForm.SetLanguage();
             AddPanelMenu(this.fileMenu, () => MenuShow = true);
             AddPanelMenu(this.homeForm, () => this.homeForm.Show(this.dockPanel, DockState.Document));
             AddPanelMenu(this.pageManageForm, () => this.pageManageForm.Show(this.dockPanel, DockState.DockLeft));
             AddPanelMenu(this.rightSideFrom, ShowToolBox);
             AddPanelMenu(this.layoutHost, ShowLayout);
             AddPanelMenu(this.outputWindow, () => this.outputWindow.Show(this.dockPanel, DockState.DockBottom));
+            AddPanelMenu(this.eventEditForm, () => this.eventEditForm.Show(this.dockPanel, DockState.DockBottom));
+            AddPanelMenu(this.sysConfigForm, () => this.sysConfigForm.Show(this.dockPanel, DockState.DockRight));
+            // The file menu's save button is hidden at run time.
+            this.menuStrip.Items.Add(new ToolStripMenuItem("保存", null, (s, e) => ActionCommand("保存")));
             this.menuStrip.Items.Add(new ToolStripMenuItem("仿真器", null, (s, e) => ShowEmulator()));
             // Closing the main window closes the emulator, which saves its settings.
             this.FormClosing += (s, e) => this.emulatorHost?.Close();
@@ -115,6 +136,7 @@ namespace HMI
             this.dockPanel.Dock = DockStyle.Fill;
             this.dockPanel.DocumentStyle = DocumentStyle.DockingWindow;
             this.dockPanel.DockLeftPortion = 0.45;
+            this.dockPanel.DockBottomPortion = 0.35;
             this.dockPanel.Theme = ThemeManage.GetTheme();
             this.menuStrip.Dock = DockStyle.Top;
             this.IsMdiContainer = true;
@@ -204,6 +226,43 @@ namespace HMI
             get { return this.homeForm; }
         }
 
+        /// <summary>
+        /// The open project, as the event editor reaches it.
+        /// </summary>
+        public ProjectManage atkProject
+        {
+            get { return this.Project; }
+        }
+
+        /// <summary>
+        /// Makes the objects that list a widget type's attributes.
+        /// </summary>
+        public ZenneTroCore CreatZenneTro
+        {
+            get { return this.zenneTro; }
+        }
+
+        /// <summary>
+        /// The event editor panel.
+        /// </summary>
+        public EventEditForm MainFrom_AtkEvent
+        {
+            get { return this.eventEditForm; }
+        }
+
+        /// <summary>
+        /// The view of the key, made the first time it is asked for; only the command view is
+        /// known.
+        /// </summary>
+        public object GetViewOrNew(string key)
+        {
+            if (key != ConstValue.viewCommand)
+            {
+                return null;
+            }
+            return this.commandView ?? (this.commandView = new CommandComboForm(this));
+        }
+
         public ZenneTroCore GetZenneTro()
         {
             return this.zenneTro;
@@ -268,10 +327,16 @@ namespace HMI
             }
             if (mode == 1)
             {
+                ShowControlEvents(null);
                 this.Project = project;
+                this.sysConfigForm.NewProject(project);
                 if (project != null)
                 {
                     project.PageUI = this.pageManageForm;
+                    project.ApiList = this.eventEditForm.ShowApiList;
+                    // Under the canvas: the event editor, the output on its right.
+                    this.eventEditForm.Show(this.dockPanel, DockState.DockBottom);
+                    this.outputWindow.Show(this.eventEditForm.Pane, DockAlignment.Right, 0.35);
                     this.pageManageForm.Show(this.dockPanel, DockState.DockLeft);
                     ShowToolBox();
                     ShowLayout();
@@ -303,6 +368,25 @@ namespace HMI
             OpenPage(this.Project.PageList.GetIndex(page));
             page.Controls.ForEach(c => c.Selected = c == control);
             GetSelectForm().Invalidate();
+            ShowControlEvents(control);
+        }
+
+        /// <summary>
+        /// The event editor shows the events of the widget, or none.
+        /// </summary>
+        private void ShowControlEvents(ControlBasic control)
+        {
+            if (control == this.eventControl)
+            {
+                return;
+            }
+            this.eventControl = control;
+            this.eventEditForm.ClearEvent();
+            if (control != null)
+            {
+                this.eventEditForm.RefreshControl(control);
+                this.eventEditForm.RefreshControl();
+            }
         }
 
         /// <summary>
@@ -342,6 +426,8 @@ namespace HMI
             {
                 form = new PageUIShowForm(this, this, this.editForm, page, this.Project);
                 form.FormClosed += (s, e) => this.pageForms.Remove(page);
+                // A widget selected on the canvas shows its events in the event editor.
+                form.Controls.OfType<DrawArea>().First().MouseDown += (s, e) => ShowControlEvents(page.SelectedControls.LastOrDefault());
                 // A page tab that comes to the front (its tab clicked) is the one being edited.
                 form.VisibleChanged += (s, e) =>
                 {

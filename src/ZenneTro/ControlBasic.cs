@@ -1,20 +1,25 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using HMI.Protocol;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
+using ZenneTro.Function;
 using ZenneTro.ZenneTroAttrStruct;
 
 namespace ZenneTro
 {
     /// <summary>
-    /// A widget on a page: its type, name, place, size and z-order.
+    /// A widget on a page: its type, name, place, size and z-order, and its event scripts. Each
+    /// event's entry is a ControlBasic of its own holding the script (EventText) and whether it
+    /// runs (Ena).
     /// </summary>
     public class ControlBasic
     {
         private static int selectCount;
         private bool selected;
+        private readonly ControlEventMap controls = new ControlEventMap();
 
         [JsonConverter(typeof(StringEnumConverter))]
         public ControlType Type { get; set; }
@@ -100,6 +105,78 @@ namespace ZenneTro
         public VALIDITY IsVailable(string value)
         {
             return string.IsNullOrEmpty(value) ? VALIDITY.NULL : VALIDITY.VALID;
+        }
+
+        /// <summary>
+        /// The events a widget runs scripts for: every event for every widget type, none for an
+        /// event's entry.
+        /// </summary>
+        [JsonIgnore]
+        public List<ControlEvent> ControlEvent
+        {
+            get
+            {
+                return Enum.IsDefined(typeof(ControlType), Type) ? Enum.GetValues(typeof(ControlEvent)).Cast<ControlEvent>().ToList() : new List<ControlEvent>();
+            }
+        }
+
+        /// <summary>
+        /// The entry of each event; a new entry starts with the event's starting code from the
+        /// program's INI file.
+        /// </summary>
+        public ControlEventMap Controls
+        {
+            get
+            {
+                foreach (ControlEvent item in ControlEvent)
+                {
+                    if (!controls.ContainsKey(item))
+                    {
+                        controls[item] = new ControlBasic { EventText = OperationINI.Read(Name, item.ToString()) };
+                    }
+                }
+                return controls;
+            }
+        }
+
+        public string EventText { get; set; }
+
+        public bool Ena { get; set; } = true;
+
+        [JsonIgnore]
+        public ControlType DoType
+        {
+            get { return Type; }
+        }
+
+        [JsonIgnore]
+        public int Layer
+        {
+            get { return ZIndex; }
+        }
+
+        /// <summary>
+        /// A widget's own events are the top level of the names its scripts use.
+        /// </summary>
+        [JsonIgnore]
+        public ControlBasic ControllerCore
+        {
+            get { return this; }
+        }
+
+        [JsonIgnore]
+        public ControlBasic ControlIniFile
+        {
+            get { return this; }
+        }
+
+        /// <summary>
+        /// The scripts of all the widget's events.
+        /// </summary>
+        [JsonIgnore]
+        public string CodeInside
+        {
+            get { return string.Join("\n", Controls.Values.Select(c => c.EventText)); }
         }
 
         public void OnMouseLeave(object sender, EventArgs e)

@@ -1,3 +1,5 @@
+using System;
+
 namespace ZenneTro
 {
     /// <summary>
@@ -8,6 +10,20 @@ namespace ZenneTro
         public static string Translate(string key)
         {
             return key;
+        }
+
+        /// <summary>
+        /// Looks back from index for c. The line's start counts as found at -1 unless onlyChar is
+        /// set, so a word at the start of a line is bounded too.
+        /// </summary>
+        public static bool FoundCharBack(string line, int index, char c, out int foundIndex, bool onlyChar)
+        {
+            foundIndex = Math.Min(index, line.Length - 1);
+            while (foundIndex >= 0 && line[foundIndex] != c)
+            {
+                foundIndex--;
+            }
+            return foundIndex >= 0 || !onlyChar;
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 // Stand-in for the XZ.Edit completion list: a list box laid over the editor's window, below the
 // typed character, so that typing stays in the editor. It lists the items whose text starts with the
-// word typed after the last dot; double-click, Enter or Tab puts the chosen text in place of that word.
+// word typed after the last dot, and hides while none does; double-click, Enter or Tab puts the chosen
+// text in place of that word.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -76,7 +77,7 @@ namespace XZ.Edit.Forms
             {
                 filter = "";
             }
-            Visible = visible && top != null;
+            Visible = visible && top != null && Items.Count > 0;
         }
 
         public void cw_Activate()
@@ -109,6 +110,10 @@ namespace XZ.Edit.Forms
             Items.Clear();
             Items.AddRange(data.Where(d => d.Text.StartsWith(word, StringComparison.OrdinalIgnoreCase)).ToArray());
             cw_Activate();
+            if (Items.Count == 0)
+            {
+                Visible = false;
+            }
         }
     }
 }

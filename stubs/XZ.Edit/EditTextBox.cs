@@ -133,9 +133,12 @@ namespace XZ.Edit
             SelectedText = text;
         }
 
+        /// <summary>
+        /// The editor takes every key itself, before its form's dialog keys.
+        /// </summary>
         protected override bool IsInputKey(Keys keyData)
         {
-            return (keyData == Keys.Escape && CompletionWindow != null && CompletionWindow.Visible) || base.IsInputKey(keyData);
+            return true;
         }
 
         protected override void OnKeyDown(KeyEventArgs e)

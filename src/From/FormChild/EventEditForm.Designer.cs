@@ -85,21 +85,7 @@ namespace HMI.From.FormChild
             // 
             // ilAutocomplete
             // 
-            this.ilAutocomplete.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ilAutocomplete.ImageStream")));
             this.ilAutocomplete.TransparentColor = System.Drawing.Color.Transparent;
-            this.ilAutocomplete.Images.SetKeyName(0, "icons_0.bmp");
-            this.ilAutocomplete.Images.SetKeyName(1, "icons_1.bmp");
-            this.ilAutocomplete.Images.SetKeyName(2, "icons_2.bmp");
-            this.ilAutocomplete.Images.SetKeyName(3, "icons_3.bmp");
-            this.ilAutocomplete.Images.SetKeyName(4, "icons_4.bmp");
-            this.ilAutocomplete.Images.SetKeyName(5, "icons_5.bmp");
-            this.ilAutocomplete.Images.SetKeyName(6, "icons_6.bmp");
-            this.ilAutocomplete.Images.SetKeyName(7, "icons_7.bmp");
-            this.ilAutocomplete.Images.SetKeyName(8, "icons_8.bmp");
-            this.ilAutocomplete.Images.SetKeyName(9, "icons_9.bmp");
-            this.ilAutocomplete.Images.SetKeyName(10, "icons_10.bmp");
-            this.ilAutocomplete.Images.SetKeyName(11, "icons_11.bmp");
-            this.ilAutocomplete.Images.SetKeyName(12, "icons_12.bmp");
             // 
             // button1
             // 

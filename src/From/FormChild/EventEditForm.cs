@@ -1,4 +1,3 @@
-using ZenneTro.ZenneTroForm;
 using ZenneTro.FunctionInterface;
 using ZenneTro;
 using ZenneTro.Function;
@@ -12,7 +11,6 @@ using XZ.Edit;
 using System.IO;
 using XZ.Edit.Entity;
 using XZ.Edit.Interfaces;
-using ZenneTro.ZenneTroForm.EventControl;
 using FarsiLibrary.Win;
 
 using XZ.Edit.Forms;
@@ -142,8 +140,42 @@ namespace HMI.From.FormChild
             this._lock = true;
         }
 
+        /// <summary>
+        /// Closes every event tab.
+        /// </summary>
         public void ClearEvent()
         {
+            while (this.tsFiles.TabCount > 0)
+            {
+                TabPage tab = this.tsFiles.TabPages[0];
+                this.tsFiles.TabPages.Remove(tab);
+                tab.Dispose();
+            }
+            tsFiles_TabStripItemSelectionChanged(null);
+            this.editTxbs.Clear();
+            this.eventEditMenus.Clear();
+        }
+
+        /// <summary>
+        /// Selects the widget on its page, which shows its events here, and opens the event at the
+        /// line.
+        /// </summary>
+        public void SetEvent(int page_id, string control_id, ControlEvent event_id, int line)
+        {
+            ZenneTro.ZenneTroPage.ATKPageUIList page = this.main.Project.PageList.Pages.Find(p => p.ID == page_id);
+            this.main.SelectControl(page, page.Controls.Find(c => c.Name == control_id));
+            EventPosition(event_id, line);
+        }
+
+        /// <summary>
+        /// Opens the API menu of the editor in front.
+        /// </summary>
+        public void ShowApiList()
+        {
+            if (this.tsFiles.SelectedItem != null)
+            {
+                this.eventEditMenus[this.tsFiles.SelectedIndex].ShowApiMenu();
+            }
         }
 
         private void EventEditForm_Load(object sender, EventArgs e)
@@ -197,6 +229,13 @@ namespace HMI.From.FormChild
             tb.BorderStyle = BorderStyle.None;
             tb.InsertCharEvent += new XZ.Edit.EditTextBox.InsertCharEventHandler(editTextBox_InsertCharEvent);
             tb.DocumentChangedEventHandler += new XZ.Edit.EditTextBox.DocumentChangedHandler(editTextBox_DocumentChangedEventHandler);
+            // Each editor carries its menu at its top right.
+            HMI.From.FormChild.EventEdit.EventFormControl.EventEditMenu em = CreatEventEditMenu();
+            em.InsertAPIEvent += Menu_InsertAPI;
+            em.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            em.Left = tb.Width - em.Width;
+            tb.Controls.Add(em);
+            this.eventEditMenus.Add(em);
             this.editTxbs.Add(tb);
             return tb;
         }
@@ -249,6 +288,15 @@ namespace HMI.From.FormChild
         }
 
         /// <summary>
+        /// An API picked from the toolbar's menu goes in at the caret.
+        /// </summary>
+        private void Menu_InsertAPI(object o, EventArgs e)
+        {
+            EditTextBox tb = (EditTextBox)((EventEdit.EventFormControl.EventEditMenu)o).Parent;
+            tb.SelectedText = ((Doc.BlockDefine)e).Api;
+        }
+
+        /// <summary>
         /// Only re-enables the editor that DisEditTxb turned off; it sets no lock flag on the form.
         /// </summary>
         private void Menu_LockEvent(object o, EventArgs e)
@@ -282,6 +330,7 @@ namespace HMI.From.FormChild
         private void CreatEventTab(String eventName, ControlEvent eventIndex, String code)
         {
             TabStripItem ti = new TabStripItem();
+            ti.Text = eventName;
             ti.Controls.Add(CrentEditTextBox(eventName, eventIndex, code));
             this.tsFiles.AddTab(ti);
         }
@@ -342,15 +391,14 @@ namespace HMI.From.FormChild
                 return false;
             }
 
-            // On a dot, the word between the previous space and the dot is taken as the object
-            // name. For "  abc." with the dot at index 5, a space at 1 gives Substring(1, 3),
-            // which is " ab" as written.
+            // On a dot, the word between the previous space (or the line's start) and the dot is
+            // taken as the object name: for "  abc." with the dot at index 5, "abc".
             if (c == '.')
             {
                 int indexStart = 0;
                 if (Language.FoundCharBack(edit.GetLineStr(charLocation.Y), (index - 1), ' ', out indexStart, false))
                 {
-                    String str = edit.GetLineStr(charLocation.Y).Substring(indexStart, (index - indexStart - 1));
+                    String str = edit.GetLineStr(charLocation.Y).Substring(indexStart + 1, (index - indexStart - 1));
                     //刷新API 提示
                     EditTip_Dot(tb.LineString, str, index - 1);
                 }
@@ -411,10 +459,11 @@ namespace HMI.From.FormChild
                 EditTip_DotAfter(lineString, str, start);
             }
 
-            List<CompletionData> Completions;
+            List<CompletionData> Completions = null;
 
             // A name that is a key of this control's event map lists that event's members; the
-            // name of the project's tc_All gives the top level of the controller core.
+            // name of the project's tc_All gives the top level of the controller core; any other
+            // name gives no list.
             if (this.zenneTro.Controls.ContainsKey(str))
             {
                 Completions = GetControlProperty_LevelTwo(this.zenneTro.Controls[str], "");
@@ -433,14 +482,14 @@ namespace HMI.From.FormChild
                     //正则表达式 方式安全查找 点的前一个字符是否是字母 或数字
                     Regex reg = new Regex("[0-9a-zA-Z_]+");
 
-                    // Any other identifier only runs an assignment search; the result is not used
-                    // and the completion list is left as it was.
+                    // Any other identifier only runs an assignment search; the result is not used.
                     if (reg.IsMatch(str))
                     {
                         GetPropertyName(str);
                     }
                 }
             }
+            this.completionData = Completions;
         }
 
         private int FindFirstDot(LineString lineString, int index)
@@ -554,8 +603,18 @@ namespace HMI.From.FormChild
         }
         #endregion
 
+        /// <summary>
+        /// Brings the event's tab to the front with the caret at the start of the 0-based line.
+        /// </summary>
         public void EventPosition(ControlEvent controlEvent, int Line)
         {
+            EditTextBox tb = this.editTxbs.Find(t => controlEvent.Equals(t.Tag));
+            if (tb != null)
+            {
+                this.tsFiles.SelectedItem = (TabStripItem)tb.Parent;
+                tb.Focus();
+                tb.CaretPosition = new Point(0, Line);
+            }
         }
 
         /// <summary>
@@ -615,8 +674,18 @@ namespace HMI.From.FormChild
 
         #region event
 
+        /// <summary>
+        /// The completion list belongs to the editor it was made for, so the tab now in front
+        /// gets a new one.
+        /// </summary>
         private void tsFiles_TabStripItemSelectionChanged(TabStripItemChangedEventArgs e)
         {
+            if (this.cw != null)
+            {
+                this.cw.Dispose();
+                this.cw = null;
+                TipFlag = false;
+            }
         }
 
         #region 弹出菜单后 热键事件

@@ -1,11 +1,7 @@
 using System;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using Blockly.CodeBlocks;
-using Blockly.Language;
 using HMI.OtherFunction.AppConfigInfo;
-using HMI.OtherFunction.MultipleLanguage;
-using LogReport;
 using WeifenLuo.WinFormsUI.Docking;
 using ZenneTro.ATKDemoManage;
 

@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using System.ComponentModel;
+using System.ComponentModel.Design;
 using System.Drawing;
 
 using ZenneTro;

@@ -173,6 +173,63 @@ namespace ZenneTro.ProjectInfo
             return HMI.From.FormSub.EmulatorConfig.Read(ProjectPath);
         }
 
+        /// <summary>
+        /// The function settings, edited in the system settings panel.
+        /// </summary>
+        public FunctionSet FunctionSet { get; set; } = new FunctionSet();
+
+        /// <summary>
+        /// Whether the project changed since it was opened or saved.
+        /// </summary>
+        [JsonIgnore]
+        public bool Modified { get; set; }
+
+        [JsonIgnore]
+        public ProjectManage Document
+        {
+            get { return this; }
+        }
+
+        [JsonIgnore]
+        public ProjectDir_Property DirSet
+        {
+            get { return new ProjectDir_Property(ProjectFilePath); }
+        }
+
+        public void Modefy()
+        {
+            Modified = true;
+        }
+
+        /// <summary>
+        /// The page being edited: a script names a widget's events after the page's name.
+        /// </summary>
+        [JsonIgnore]
+        public ATKPageUIList tc_All
+        {
+            get { return CurPage; }
+        }
+
+        /// <summary>
+        /// Whether the project has its file.
+        /// </summary>
+        [JsonIgnore]
+        public bool PV_070asndbsn_OpenSqlFileFlag
+        {
+            get { return ProjectPath != null; }
+        }
+
+        /// <summary>
+        /// Shows the list of the scripts' API; set by the main window.
+        /// </summary>
+        [JsonIgnore]
+        public System.Action ApiList { get; set; }
+
+        public void ShowCsv()
+        {
+            ApiList?.Invoke();
+        }
+
         public void Action_AddPage(string uid)
         {
             Actions.Add("AddPage " + uid);
@@ -232,6 +289,7 @@ namespace ZenneTro.ProjectInfo
         public void Save()
         {
             File.WriteAllText(ProjectPath, JsonConvert.SerializeObject(this, Formatting.Indented));
+            Modified = false;
         }
     }
 }

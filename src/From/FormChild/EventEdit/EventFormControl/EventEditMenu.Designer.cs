@@ -66,6 +66,7 @@ namespace HMI.From.FormChild.EventEdit.EventFormControl
             this.btn_CancleNote.TabStop = false;
             this.btn_CancleNote.Text = "   ";
             this.btn_CancleNote.UseVisualStyleBackColor = false;
+            this.btn_CancleNote.Click += new System.EventHandler(this.btn_CancleNote_Click);
             // 
             // btn_Note
             // 
@@ -81,6 +82,7 @@ namespace HMI.From.FormChild.EventEdit.EventFormControl
             this.btn_Note.TabStop = false;
             this.btn_Note.Text = "   ";
             this.btn_Note.UseVisualStyleBackColor = false;
+            this.btn_Note.Click += new System.EventHandler(this.btn_Note_Click);
             // 
             // btn_Cmd
             // 

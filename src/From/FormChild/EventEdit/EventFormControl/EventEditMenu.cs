@@ -48,6 +48,7 @@ namespace HMI.From.FormChild.EventEdit.EventFormControl
 
         public bool _lock = false;
         private IEdit edit;
+        private int menuLeft;
 
         public IEdit Edit
         {
@@ -112,6 +113,41 @@ namespace HMI.From.FormChild.EventEdit.EventFormControl
             // Only the flag flips here; the icon changes only through SetLock.
             _lock = !_lock;
             OnLockEvent(null);
+        }
+
+        /// <summary>
+        /// Adds an item to the row under the buttons; a click on it runs click with the item as
+        /// the sender.
+        /// </summary>
+        public void AddMenu(string text, EventHandler click)
+        {
+            MenuItem item = new MenuItem { AutoSize = true, Padding = new Padding(2, 4, 2, 4), ForeColor = SystemColors.ControlText, Text = text };
+            item.Click += click;
+            AddToMenuRow(item);
+        }
+
+        /// <summary>
+        /// A line that parts the last item from the next.
+        /// </summary>
+        public void AddMenuLineToRightTop()
+        {
+            AddToMenuRow(new Label { BackColor = Color.Gray, Size = new Size(1, 20), Margin = new Padding(0) });
+        }
+
+        private void AddToMenuRow(Control control)
+        {
+            control.Location = new Point(menuLeft, btn_Find.Bottom);
+            Controls.Add(control);
+            menuLeft = control.Right;
+            Size = new Size(Math.Max(Width, menuLeft), Math.Max(Height, control.Bottom));
+        }
+
+        /// <summary>
+        /// Opens the API menu under its button.
+        /// </summary>
+        public void ShowApiMenu()
+        {
+            contextMenu.Show(btn_Cmd, new Point(0, btn_Cmd.Height));
         }
 
         public void SetLock(bool _lock) {

@@ -1,0 +1,26 @@
+namespace ZenneTro
+{
+    /// <summary>
+    /// The keys of the system settings' texts.
+    /// </summary>
+    public enum SC
+    {
+        messageWarn,
+        control_Text,
+        message_OptionDiffent,
+        FormChild_SysConfig,
+        message_TextTooLong,
+        message_TextLineBreak,
+    }
+
+    /// <summary>
+    /// Texts by key. The program has no text table, so a key is its own text.
+    /// </summary>
+    public static class SysResource
+    {
+        public static string GetString(SC key)
+        {
+            return key.ToString();
+        }
+    }
+}
