@@ -110,6 +110,9 @@ namespace HMI
             this.outputWindow = new OutputForm(this, this.eventEditForm);
             this.sysConfigForm = new SysConfigForm(this);
             this.sysConfigForm.SetLanguage();
+            // Closing these panels hides them; their menu items show them again.
+            this.eventEditForm.HideOnClose = true;
+            this.sysConfigForm.HideOnClose = true;
             AddPanelMenu(this.fileMenu, () => MenuShow = true);
             AddPanelMenu(this.homeForm, () => this.homeForm.Show(this.dockPanel, DockState.Document));
             AddPanelMenu(this.pageManageForm, () => this.pageManageForm.Show(this.dockPanel, DockState.DockLeft));

@@ -77,6 +77,12 @@ namespace HMI.Tests
                     Assert.Equal(new[] { "Press", "Release" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
                     Assert.Equal(new object[] { ControlEvent.Press, ControlEvent.Release }, Editors(main).Select(t => t.Tag));
                     Assert.Equal(new[] { "", "Page.PageSet" }, Editors(main).Select(t => t.Text));
+
+                    // Its close button hides the panel, which its menu item shows again.
+                    main.eventEditForm.Pane.CloseActiveContent();
+                    main.menuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "事件编辑").PerformClick();
+                    Assert.False(main.eventEditForm.IsHidden);
+                    Assert.Equal(2, Editors(main).Count);
                 }
             }
             finally
