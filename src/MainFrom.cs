@@ -7,6 +7,7 @@ using HMI.From;
 using HMI.From.FormChild;
 using HMI.From.FormCM.FormCMSysTem;
 using HMI.From.FormFileMenu;
+using HMI.From.FormSub.FileComDownLoad;
 using HMI.From.FormMenu;
 using HMI.From.FormSub;
 using HMI.OtherFunction.ProjectHistory;
@@ -126,6 +127,7 @@ namespace HMI
             this.menuStrip.Items.Add(new ToolStripMenuItem("仿真器", null, (s, e) => ShowEmulator()));
             // Closing the main window closes the emulator, which saves its settings.
             this.FormClosing += (s, e) => this.emulatorHost?.Close();
+            AddPanelMenu(new COMDownLoadForm(this), ShowDownLoad);
             this.homeForm.Show(this.dockPanel, DockState.Document);
             MenuShow = true;
             this.Load += new EventHandler(MainFrom_Load);
@@ -399,6 +401,47 @@ namespace HMI
         {
             this.layoutForm.Show();
             this.layoutHost.Show(this.dockPanel, new System.Drawing.Rectangle(this.Right - 560, this.Bottom - 420, 540, 400));
+        }
+
+        /// <summary>
+        /// The serial download of the open project, as a dialog.
+        /// </summary>
+        private void ShowDownLoad()
+        {
+            if (this.Project != null)
+            {
+                using (COMDownLoadForm form = new COMDownLoadForm(this))
+                {
+                    form.ShowDialog(this);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The title names the project file; its path holds the name.
+        /// </summary>
+        public void SetWindowText(string name, string path)
+        {
+            this.Text = "HMI - " + path;
+        }
+
+        /// <summary>
+        /// The window whose settings follow a project: the main window itself.
+        /// </summary>
+        public MainFrom ApplicationForm
+        {
+            get { return this; }
+        }
+
+        /// <summary>
+        /// The given project becomes the open one, unless it already is.
+        /// </summary>
+        public void LoadProjectSetting(ProjectManage project)
+        {
+            if (this.Project != project)
+            {
+                RefreshProject(1, project);
+            }
         }
 
         private void ShowToolBox()

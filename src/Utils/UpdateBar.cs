@@ -23,12 +23,29 @@ namespace HMI.Utils
             this.main = form;
             this.progressBar = progressBar;
             this.lab_bar = lab_bar;
+            this.updateBarDelegate = new UpdateBarDelegate(UpdateBarValue);
+        }
+
+        /// <summary>
+        /// A bar that fills the panel.
+        /// </summary>
+        public UpdateBar(Panel panel) : this(panel.FindForm(), new ProgressBar { Dock = DockStyle.Fill }, null)
+        {
+            panel.Controls.Add(this.progressBar);
+        }
+
+        /// <summary>
+        /// Percent done, from any thread.
+        /// </summary>
+        public int Value
+        {
+            set { UpdateProgressBar(value); }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateBarValue(int bar)
         {
-            return;
+            this.progressBar.Value = System.Math.Max(0, System.Math.Min(100, bar));
         }
 
         /// <summary>
@@ -47,7 +64,7 @@ namespace HMI.Utils
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateProgressBar(int bar)
         {
-            return;
+            this.progressBar.Invoke(this.updateBarDelegate, bar);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -57,4 +74,5 @@ namespace HMI.Utils
         }
     }
 
+    delegate void UpdateBarDelegate(int bar);
 }

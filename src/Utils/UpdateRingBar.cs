@@ -70,4 +70,5 @@ namespace HMI.Utils
         }
     }
 
+    delegate void UpdateRingBarDelegate(int bar);
 }

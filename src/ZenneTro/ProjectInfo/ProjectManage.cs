@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using AIO;
 using Newtonsoft.Json;
 using ZenneTro.FunctionInterface;
 using ZenneTro.ZenneTroPage;
@@ -121,6 +122,49 @@ namespace ZenneTro.ProjectInfo
         public List<ControlBasic> ControlList
         {
             get { return CurPage != null ? CurPage.Controls : new List<ControlBasic>(); }
+        }
+
+        /// <summary>
+        /// Baud rate of the serial download to the device.
+        /// </summary>
+        public UartBaud Baud { get; set; } = UartBaud.BAUD_115200;
+
+        /// <summary>
+        /// The project's version, sent to the device with a download (at most 4 characters).
+        /// </summary>
+        public string Version { get; set; }
+
+        /// <summary>
+        /// The device application the project is made for.
+        /// </summary>
+        public EdgeInfo Edge { get; set; } = new EdgeInfo();
+
+        /// <summary>
+        /// Head of the image last sent to the device.
+        /// </summary>
+        [JsonIgnore]
+        public EM_COM_HEAD_PARAM_PARSER Head = new EM_COM_HEAD_PARAM_PARSER();
+
+        // The download reaches the project's settings and image as project.MiscParams.DLHead.AppFW: all are
+        // the project itself.
+        [JsonIgnore]
+        public ProjectManage AppFW;
+
+        public ProjectManage()
+        {
+            this.AppFW = this;
+        }
+
+        [JsonIgnore]
+        public ProjectManage MiscParams
+        {
+            get { return this; }
+        }
+
+        [JsonIgnore]
+        public ProjectManage DLHead
+        {
+            get { return this; }
         }
 
         // The project's settings and model under the emulator's names: the project itself.

@@ -1,5 +1,3 @@
-using HMI.From.FormSub.FileComDownLoad.ProtocolFile.Struct;
-using HMI.From.FormSub.Emulator.Communication.EmulatorProtocol;
 namespace HMI.From.FormSub.FileComDownLoad
 {
     /// <summary>

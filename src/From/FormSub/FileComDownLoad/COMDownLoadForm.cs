@@ -2,6 +2,7 @@ using HMI.Utils;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO.Ports;
 using System.Windows.Forms;
 using HMI.From.FormSub.FileComDownLoad.SerialMessage;
 using System.Runtime.InteropServices;
@@ -78,6 +79,8 @@ namespace HMI.From.FormSub.FileComDownLoad
             // The baud rate entry is cast directly to UartBaud, so every item in the baud rate
             // list has to be a UartBaud value.
             this.downFile = new ComDownFile(cmb_SerialPort.SelectedItem.ToString(),(UartBaud)cmb_BaudRate.SelectedItem);
+            this.downFile.project = this.mainFrom.Project;
+            this.downFile.LogInfo = logInfo;
             
             // The progress bar and log are reset before the worker starts, so each transfer begins
             // from empty output.
@@ -129,6 +132,19 @@ namespace HMI.From.FormSub.FileComDownLoad
         private void cmb_SerialPort_Click(object sender, EventArgs e)
         {
       
+        }
+
+        /// <summary>
+        /// A port typed by hand (a pseudo-terminal, say) joins the list and is chosen.
+        /// </summary>
+        private void cmb_SerialPort_Leave(object sender, EventArgs e)
+        {
+            string portName = this.cmb_SerialPort.Text;
+            if (portName.Length > 0)
+            {
+                this.AddCom(portName);
+                this.cmb_SerialPort.SelectedItem = portName;
+            }
         }
         //监听设备变化事件
         protected override void WndProc(ref Message m)
@@ -265,6 +281,17 @@ namespace HMI.From.FormSub.FileComDownLoad
             // and completion handlers must not run before the form has loaded.
             updateBar = new UpdateBar(panel1);
             logInfo = new UpdateLogInfo(rtb_Log);
+            logInfo.UpdateBar = updateBar;
+            // Device-change messages never come outside Windows: the list starts from the ports there are.
+            foreach (string portName in SerialPort.GetPortNames())
+            {
+                this.AddCom(portName);
+            }
+            foreach (UartBaud baud in Enum.GetValues(typeof(UartBaud)))
+            {
+                this.cmb_BaudRate.Items.Add(baud);
+            }
+            this.cmb_BaudRate.SelectedItem = this.mainFrom.Project.MiscParams.Baud;
         }
 
         protected override void Dispose(bool disposing)
@@ -302,13 +329,14 @@ namespace HMI.From.FormSub.FileComDownLoad
             // 
             // cmb_SerialPort
             // 
-            this.cmb_SerialPort.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cmb_SerialPort.DropDownStyle = ComboBoxStyle.DropDown;
             this.cmb_SerialPort.FormattingEnabled = true;
             this.cmb_SerialPort.Location = new Point(71, 12);
             this.cmb_SerialPort.Name = "cmb_SerialPort";
             this.cmb_SerialPort.Size = new Size(121, 20);
             this.cmb_SerialPort.TabIndex = 1;
             this.cmb_SerialPort.Click += new EventHandler(this.cmb_SerialPort_Click);
+            this.cmb_SerialPort.Leave += new EventHandler(this.cmb_SerialPort_Leave);
             // 
             // label2
             // 

@@ -10,18 +10,13 @@ using System.Drawing;
 using AIO;
 using ZenneTro;
 using ZenneTro.ProjectInfo;
-using ZenneTro.ProjectInfo.DataStructure;
-using ZenneTro.Edit;
-using ZenneTro.ProjectInfo.Material;
-using ZenneTro.ProjectInfo.Material.Text;
 using HMI.Utils;
 using HMI.From.FormSub.FileComDownLoad.SerialMessage;
-using HMI.From.FormSub.Emulator.Protocal;
 using HMI;
 using HMI.From.FormSub.Emulator.Communication;
-using HMI.From.FormSub.Emulator.Protocal.SpecHmi;
 using System.Runtime;
 using HMI.DataStructure;
+using Lang = HMI.OtherFunction.AppConfigInfo.Language;
 
 
 
@@ -77,7 +72,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
             set { logInfo = value; }
         }
 
-        public ZenneTro.Edit.Project project;
+        public ProjectManage project;
         private bool UpdateFwApp = false;
 
         private int projectBaud = 0;    //工程匹配波特率
@@ -116,6 +111,46 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
         {
             this.manageEmulator = new ManageEmulatorNetInternalMeans();
             this.dataModel = new GetDataModel();
+        }
+
+        // The download window's way in: the port and baud it was given, and the project once it is on
+        // the device.
+        private readonly string portName;
+        private readonly UartBaud uartBaud;
+
+        public ComDownFile(string portName, UartBaud baud) : this()
+        {
+            this.portName = portName;
+            this.uartBaud = baud;
+        }
+
+        public ProjectManage ApplicationProject { get; private set; }
+
+        /// <summary>
+        /// Connects to the device on the port, sends the project's image and closes the port.
+        /// </summary>
+        public FileDownState SendFileBuff()
+        {
+            try
+            {
+                if (!ConnDev(this.portName, (int)this.uartBaud))
+                {
+                    return FileDownState.Err_ConnDev;
+                }
+                FileDownState state = DownLoadFile(this.uartBaud);
+                if (state == FileDownState.DOWN_OK)
+                {
+                    this.ApplicationProject = this.project;
+                }
+                return state;
+            }
+            finally
+            {
+                if (this.hmiDev != null)
+                {
+                    Close();
+                }
+            }
         }
 
         private void InitHmiDev()
@@ -312,7 +347,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
             FrameEntity receiveFrame_ = new FrameEntity();
             List<Byte> sendBuff = new List<byte>();
             // Block payload is a subcommand byte, a four-byte big-endian offset, then the raw
-            // block. fileOffset is reset in StartSendData and never moved afterwards.
+            // block. SendFileData() sets fileOffset to the block's place in the image.
             sendBuff.Add(AIO.EmControlDataDef.EM_COM_CHILE_CMD_UPDATE);
             sendBuff.Add((byte)(this.fileOffset >> 24));
             sendBuff.Add((byte)(this.fileOffset >> 16));
@@ -363,9 +398,9 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                         imageVersion = System.Text.Encoding.Default.GetString(soltaraImageAppVer).MaskHexVersion();
                         // A missing project version or a matching one counts as up to date. Only a
                         // mismatch leads on to the prompt or the init command.
-                        if (this.project.System.Info == null
-                            || this.project.System.Info.Edge == null
-                            || this.project.System.Info.Edge.Version == imageVersion)
+                        if (this.project.Info == null
+                            || this.project.Info.Edge == null
+                            || this.project.Info.Edge.Version == imageVersion)
                             return true;
                         DialogResult isDown = this.LogInfo.LogForm.FormShowLog(new UpdateLogInfo.ShowLogForm().ShowForm_DownloadModelNotChanged);
                         if (isDown == DialogResult.OK)
@@ -398,9 +433,9 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                         soltaraImageAppVer = new byte[this.receFrame.Data_len - 5];
                         Array.Copy(this.receFrame.Data, 5, soltaraImageAppVer, 0, soltaraImageAppVer.Length);
                         imageVersion = System.Text.Encoding.Default.GetString(soltaraImageAppVer).MaskHexVersion();
-                        if (this.project.System.Info == null
-                            || this.project.System.Info.Edge == null
-                            || this.project.System.Info.Edge.Version == imageVersion)
+                        if (this.project.Info == null
+                            || this.project.Info.Edge == null
+                            || this.project.Info.Edge.Version == imageVersion)
                             return true;
                         else
                         {
@@ -428,9 +463,9 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                         soltaraImageAppVer = new byte[this.receFrame.Data_len - 5];
                         Array.Copy(this.receFrame.Data, 5, soltaraImageAppVer, 0, soltaraImageAppVer.Length);
                         imageVersion = System.Text.Encoding.Default.GetString(soltaraImageAppVer).MaskHexVersion();
-                        if (this.project.System.Info == null
-                            || this.project.System.Info.Edge == null
-                            || this.project.System.Info.Edge.Version == imageVersion)
+                        if (this.project.Info == null
+                            || this.project.Info.Edge == null
+                            || this.project.Info.Edge.Version == imageVersion)
                             return true;
                         DialogResult dRes = this.LogInfo.LogForm.FormShowLog(new UpdateLogInfo.ShowLogForm().ShowForm_DownloadModelNotChanged);
                         if (dRes == DialogResult.OK)
@@ -635,6 +670,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
             {
                 while (total > 0 && !this.ExitFlag)
                 {
+                    this.fileOffset = currentOffset;
                     if (total >= blockSizeMax)
                     {
                         buffBlock = new byte[blockSizeMax];
@@ -657,7 +693,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
 
                             if ((retryCount++) > UartCommTypeDef.DEV_LINK_NUMBER)
                             {
-                                this.logInfo.ForPlan(false, (int)(this.fileOffset - total + 1));
+                                this.logInfo.ForPlan(false, (int)(this.fileSize - total + 1));
                                 return false;
                             }
                         }
@@ -666,7 +702,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                         // The ushort cast keeps only the low 16 bits, so it changes the step only
                         // when the block size is 65536 or more.
                         currentOffset += (ushort)blockSizeMax;
-                        this.logInfo.ForPlan((int)(this.fileOffset - total + (ushort)blockSizeMax), this.fileOffset);
+                        this.logInfo.ForPlan((int)(this.fileSize - total + (ushort)blockSizeMax), this.fileSize);
                         total -= (ushort)blockSizeMax;
 
                     }
@@ -679,12 +715,12 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                             System.Threading.Thread.Sleep(UartCommTypeDef.DEV_CMD_DELAY_TIME);
                             if ((retryCount++) > UartCommTypeDef.DEV_LINK_NUMBER)
                             {
-                                this.logInfo.ForPlan(false, (int)(this.fileOffset - total + 1));
+                                this.logInfo.ForPlan(false, (int)(this.fileSize - total + 1));
                                 return false;
                             }
                         }
 
-                        this.logInfo.ForPlan((int)(this.fileOffset - total + total), this.fileOffset);
+                        this.logInfo.ForPlan((int)(this.fileSize - total + total), this.fileSize);
                         total -= total;
                     }
                 }
@@ -716,6 +752,17 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
             }
             frame.Addr = (byte)UartCommTypeDef.UART_PROTOCAL_ADDR_BROAD;
             frame.Func = fun;
+            frame.Seq = seq;
+
+            // The 16-bit data length holds at most 0xFFFF bytes: longer data goes on in further frames
+            // of the same command, each with the next sequence number.
+            if (data != null && data.Length >= 0xFFFF)
+            {
+                if (!SendCmdGetResult(fun, re, null, data.Take(0xFFFE).ToArray(), rep, ref frame))
+                    return false;
+                seq++;
+                return SendCmdGetResult(fun, re, waitCmds, data.Skip(0xFFFE).ToArray(), true, ref frame);
+            }
 
             if (data != null)
             {
@@ -812,9 +859,6 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
             {
                 case EmulatorModelType.LowVersion://七代屏
                 case EmulatorModelType.REMOTE_SIMULATION:
-                    // LowVersion and remote simulation go to SendCmd, which does not transmit, so
-                    // the reply checked is whatever receFrame already holds.
-                    return SendCmd(cmd[0], cmd[1], waitCmd, new byte[] { cmd[2] }, ref frame);
                 case EmulatorModelType.MSV2:  //MSV2数据格式   15 数据长度   111数据   15crc
                 case EmulatorModelType.MSV3:  //三合一
                     return SendCmdGetResult(cmd[0], cmd[1], waitCmd, new byte[] { (byte)(cmd[2] & 0xFF) }, seq == this.seq, ref frame);
@@ -832,7 +876,6 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
             switch (this.manageEmulator.ECommType)
             {
                 case EmulatorModelType.LowVersion:
-                    return SendCmd(cmd[0], cmd[1], waitCmd, new byte[] { cmd[2] }, ref frame);
                 case EmulatorModelType.MSV2:
                 case EmulatorModelType.MSV3:
                 case EmulatorModelType.REMOTE_SIMULATION:
@@ -853,7 +896,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                 case EmulatorModelType.MSV2:
 
                     if (this.BaudRate > 0)
-                        timeout = buffLenght / this.BaudRate * 10 * 1000 + 9;
+                        timeout = (int)(buffLenght * 10 * 1000L / this.BaudRate) + 9;
 
                     return timeout;
 
@@ -994,7 +1037,6 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                                     this.LogInfo.ForDownLoad(false, logInfo.UnChanged, "");
                                     return FileDownState.DOWN_OK;
                                 }
-                                this.LogInfo.LogForm.FormShowLog(new UpdateLogInfo.ShowLogForm().ShowForm_UnChanged_NeedDown);
                             }
                         }
                         break;
@@ -1052,7 +1094,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                 imageVersion = System.Text.Encoding.Default.GetString(soltaraImageAppVer).MaskHexVersion();
                 // No null checks are made here, unlike in FileUpdateCheck, so a project without
                 // Info or Edge throws.
-                if (this.project.System.Info.Edge.Version == imageVersion)
+                if (this.project.Info.Edge.Version == imageVersion)
                 {
                     if (this.LogInfo.LogForm.FormShowLog(new UpdateLogInfo.ShowLogForm().ShowForm_DownloadModelNotChanged) == DialogResult.OK)
                     {

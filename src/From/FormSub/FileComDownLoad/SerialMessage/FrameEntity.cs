@@ -46,6 +46,34 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
             get { return crc16; }
             set { crc16 = value; }
         }
+
+        // The names ManageProtocal gives the same fields.
+        public byte MasterAddr
+        {
+            get { return addr; }
+            set { addr = value; }
+        }
+        public byte FuncCode
+        {
+            get { return func; }
+            set { func = value; }
+        }
+        public int Sequence
+        {
+            get { return seq; }
+            set { seq = (byte)value; }
+        }
+        public int DataLen
+        {
+            get { return data_len; }
+            set { data_len = (ushort)value; }
+        }
+        public int Crc
+        {
+            get { return crc16; }
+            set { crc16 = (ushort)value; }
+        }
+        public int ActionNum { get; set; }
         public int frameLenght //整帧大小
         {
             get

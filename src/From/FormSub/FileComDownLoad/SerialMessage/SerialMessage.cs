@@ -55,5 +55,17 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
     Err_End = 14,
     //     错误信息  未知错误
     Err_Unknown = 15,
+
+        // The names the download engine (ComDownFile) gives the same states, and its own.
+        DOWN_OK = FileDownLoad_Ok,
+        RECEIVE_FW_HEAD_ERROR = Err_FileHeard,
+        FW_DATA_ERROR = Err_SendFileData,
+        FW_DATA_DOWN_ERROR = Err_End,
+        CHECK_BASIC_FAULT = Err_FileUpdateCheck,
+        EMODE_ERROR = Err_CheckFwInfo,
+        DOWN_RESTART = 16,
+        UDPATE_APP_AFTER_INIT = 17,
+        UP_FILE_ERROR = 18,
+        FORCE_EXIT = 19,
     }
 }

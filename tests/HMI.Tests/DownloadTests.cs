@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AIO;
+using HMI.Conn;
+using HMI.DataStructure;
+using HMI.From.FormSub.FileComDownLoad;
+using HMI.From.FormSub.FileComDownLoad.SerialMessage;
+using HMI.Utils;
+using Xunit;
+using ZenneTro;
+using ZenneTro.ProjectInfo;
+using static HMI.Tests.TestSupport;
+using Timer = System.Windows.Forms.Timer;
+
+namespace HMI.Tests
+{
+    public class DownloadTests : IDisposable
+    {
+        /// <summary>
+        /// A pty pair (socat) with the device stand-in on its device end, or nothing there.
+        /// </summary>
+        sealed class DeviceLink : IDisposable
+        {
+            public readonly string Dir = TempDir();
+            private readonly List<Process> processes = new List<Process>();
+
+            public DeviceLink(bool answer)
+            {
+                processes.Add(Start("socat", "pty,raw,echo=0,link=" + Host + " pty,raw,echo=0,link=" + Path.Combine(Dir, "dev")));
+                while (!File.Exists(Host) || !File.Exists(Path.Combine(Dir, "dev")))
+                {
+                    Thread.Sleep(50);
+                }
+                if (answer)
+                {
+                    processes.Add(Start("python3", Path.Combine(Repo(), "stubs", "HmiDevice", "hmi_device.py") + " " + Path.Combine(Dir, "dev") + " " + Image));
+                }
+            }
+
+            public string Host => Path.Combine(Dir, "host");
+            public string Image => Path.Combine(Dir, "image");
+
+            private static string Repo()
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(dir, "stubs")))
+                {
+                    dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+                }
+                return dir;
+            }
+
+            private static Process Start(string file, string args)
+            {
+                ProcessStartInfo info = new ProcessStartInfo(file, args) { UseShellExecute = false };
+                info.EnvironmentVariables.Remove("LD_PRELOAD");
+                return Process.Start(info);
+            }
+
+            public void Dispose()
+            {
+                foreach (Process process in processes.Where(p => !p.HasExited))
+                {
+                    process.Kill();
+                    process.WaitForExit();
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            Identity.CurrentCOMDevice = COMDevice.SoltaraThree;
+        }
+
+        /// <summary>
+        /// Opens the download window from the main menu, types the port and presses Download; answers
+        /// every question with OK (their texts go to asked); returns the log once the download is over.
+        /// </summary>
+        static string Download(MainFrom main, string port, List<string> asked, Action<COMDownLoadForm> prepare = null)
+        {
+            string log = null;
+            COMDownLoadForm form = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && !(f is COMDownLoadForm));
+                if (box != null)
+                {
+                    asked.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                    box.DialogResult = DialogResult.OK;
+                }
+                else if (form == null)
+                {
+                    form = Application.OpenForms.OfType<COMDownLoadForm>().FirstOrDefault();
+                    if (form != null)
+                    {
+                        prepare?.Invoke(form);
+                        ComboBox ports = Field<ComboBox>(form, "cmb_SerialPort");
+                        ports.Text = port;
+                        Call(form, "cmb_SerialPort_Leave", ports, EventArgs.Empty);
+                        // Pressed once this tick is over: a message box it shows is answered by the next ticks.
+                        form.BeginInvoke(new Action(Field<Button>(form, "btn_DownLoad").PerformClick));
+                    }
+                }
+                else if (!Field<BackgroundWorker>(form, "bg_DownLoadFile").IsBusy)
+                {
+                    timer.Dispose();
+                    log = Field<RichTextBox>(form, "rtb_Log").Text;
+                    Field<Button>(form, "btn_Exit").PerformClick();
+                }
+            };
+            timer.Start();
+            main.menuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "串口下载").PerformClick();
+            return log;
+        }
+
+        [Fact]
+        public void DownloadSendsTheProjectImageToTheDevice()
+        {
+            using (DeviceLink device = new DeviceLink(true))
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                main.Text = "HMI";
+                List<string> asked = new List<string>();
+                string log = Download(main, device.Host, asked);
+                byte[] image = File.ReadAllBytes(main.Project.ProjectPath);
+                Assert.Contains(image.Length + "/" + image.Length, log);
+                Assert.EndsWith("DOWN_OK\n", log);
+                Assert.Equal(image, File.ReadAllBytes(device.Image));
+                Assert.Contains(main.Project.ProjectPath, main.Text);
+                Assert.Empty(asked);
+            }
+        }
+
+        [Fact]
+        public void SilentDeviceFailsTheConnectionAndTheWindowStaysUsable()
+        {
+            using (DeviceLink device = new DeviceLink(false))
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                List<string> asked = new List<string>();
+                Assert.EndsWith("Download Cable Connect Invalid.\n", Download(main, device.Host, asked));
+                Assert.Empty(asked);
+                Assert.False(File.Exists(device.Image));
+                Assert.EndsWith("Download Cable Connect Invalid.\n", Download(main, device.Host, asked));
+            }
+        }
+
+        [Fact]
+        public void NoPortAsksForOne()
+        {
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                List<string> asked = new List<string>();
+                // Every port is unplugged.
+                Assert.Equal("", Download(main, "", asked, form =>
+                {
+                    foreach (object port in Field<ComboBox>(form, "cmb_SerialPort").Items.Cast<object>().ToList())
+                    {
+                        Call(form, "DelCom", port.ToString());
+                    }
+                    Assert.Null(Field<ComboBox>(form, "cmb_SerialPort").SelectedItem);
+                }));
+                Assert.Equal(new[] { "无串口设备！" }, asked);
+            }
+        }
+
+        [Fact]
+        public void LargeImageGoesWholeInBlocksAtTheirOffsets()
+        {
+            Identity.CurrentCOMDevice = COMDevice.ETP;
+            string path = Path.Combine(TempDir(), "large.atk");
+            ProjectManage project = ProjectManage.New(path);
+            while (project.PageList.PageCount < 400)
+            {
+                project.PageList.AddPage(project.HBFSet);
+            }
+            project.Save();
+            using (DeviceLink device = new DeviceLink(true))
+            using (MainFrom main = ShowMain(path))
+            {
+                byte[] image = File.ReadAllBytes(path);
+                Assert.True(image.Length > 0x10000);
+                Assert.EndsWith("DOWN_OK\n", Download(main, device.Host, new List<string>()));
+                Assert.Equal(image, File.ReadAllBytes(device.Image));
+            }
+        }
+
+        [Fact]
+        public void UnchangedImageAsksOnce()
+        {
+            using (DeviceLink device = new DeviceLink(true))
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                // An image that already carries its own head after the first 28 bytes.
+                byte[] head = { EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY, EmControlDataDef.EM_SYS_EVENT_FM_HEAD_INFO_REQ, 0, 0, 0, 38, 0, 0, 0, 1 };
+                File.WriteAllBytes(main.Project.ProjectPath, new byte[28].Concat(head).ToArray());
+                List<string> asked = new List<string>();
+                Assert.EndsWith("DOWN_OK\n", Download(main, device.Host, asked));
+                Assert.Equal(new[] { "UnChanged_NeedDown" }, asked);
+            }
+        }
+
+        [Fact]
+        public void LowVersionDeviceTakesTheDownload()
+        {
+            Identity.CurrentCOMDevice = COMDevice.Soltara;
+            using (DeviceLink device = new DeviceLink(true))
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                List<string> asked = new List<string>();
+                Assert.EndsWith("DOWN_OK\n", Download(main, device.Host, asked));
+                Assert.Equal(File.ReadAllBytes(main.Project.ProjectPath), File.ReadAllBytes(device.Image));
+                // The device's application (1.0) is not the project's (0): asked before and after.
+                Assert.Equal(new[] { "DownloadModelNotChanged", "DownloadModelNotChanged" }, asked);
+            }
+        }
+
+        [Fact]
+        public void FrameRoundTripCarriesItsCrc()
+        {
+            Assert.Equal(0x4B37, CRC.CRC16_2(System.Text.Encoding.ASCII.GetBytes("123456789"), 9));
+            FrameEntity frame = new FrameEntity { Addr = 0xFF, Func = 0x30, Seq = 2, Data_len = 3, Data = new byte[] { 1, 2, 3 } };
+            byte[] bytes = frame.ConvertFrameEntityToBytes();
+            Assert.Equal(new byte[] { 0xAA, 0, 7, 0xFF, 0x30, 2, 0, 3, 1, 2, 3 }, bytes.Take(11));
+            ushort crc = CRC.CRC16_2(bytes, 11);
+            Assert.Equal(new byte[] { (byte)(crc >> 8), (byte)crc, 0x55 }, bytes.Skip(11));
+            FrameEntity parsed = new FrameEntity();
+            parsed.ConvertByteToFrameEntity(bytes);
+            Assert.Equal(new object[] { (byte)0xFF, (byte)0x30, (byte)2, (ushort)3, crc }, new object[] { parsed.Addr, parsed.Func, parsed.Seq, parsed.Data_len, parsed.Crc16 });
+            Assert.Equal(frame.Data, parsed.Data);
+            Assert.Throws<ArgumentException>(() => parsed.ConvertByteToFrameEntity(bytes.Take(12).ToArray()));
+        }
+
+        [Fact]
+        public void TimeoutCoversTheImageAtTheBaud()
+        {
+            ComDownFile down = new ComDownFile();
+            Assert.Equal(9, Call(down, "GetTimeOut", 70000));
+            Identity.CurrentCOMDevice = COMDevice.ETP;
+            Assert.Equal(9, Call(down, "GetTimeOut", 70000));
+            down.BaudRate = 460800;
+            Assert.Equal(70000 * 10000 / 460800 + 9, Call(down, "GetTimeOut", 70000));
+            Assert.Equal(9 + 2, Call(down, "GetTimeOut", 100));
+            Identity.CurrentCOMDevice = COMDevice.Soltara;
+            Assert.Equal(200, Call(down, "GetTimeOut", 70000));
+        }
+
+        [Fact]
+        public void VersionAndHeadBytes()
+        {
+            Assert.Equal(1.2, "V1.2".MaskHexVersion());
+            Assert.Equal(0, "none".MaskHexVersion());
+            EM_COM_HEAD_PARAM_PARSER head = new EM_COM_HEAD_PARAM_PARSER { HMI_Image_Size = 70000, HMI_Image_Section_Count = 1 };
+            Assert.Equal(new byte[] { 2, 0, 1, 0x11, 0x70, 0, 0, 0, 1 }, IBytesConverter.SerializeObject(new DL_InfoProjectHead(head).Head));
+            Assert.Null(IBytesConverter.SerializeObject(null));
+        }
+    }
+}
