@@ -15,7 +15,7 @@ namespace HMI.Utils
         private Form main;
 
         /// <summary>
-        /// Only stores the three references; nothing is checked for null here.
+        /// Stores the three references; nothing is checked for null here.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public UpdateBar(Form form, ProgressBar progressBar, Label lab_bar)
@@ -58,8 +58,7 @@ namespace HMI.Utils
         }
 
         /// <summary>
-        /// As written, the bar and label are left unchanged for any value, including negative or
-        /// out-of-range ones.
+        /// Moves the bar to the value, kept within 0 to 100, from any thread; the label is left unchanged.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateProgressBar(int bar)

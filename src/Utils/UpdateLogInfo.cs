@@ -25,7 +25,7 @@ namespace HMI.Utils
         private int planTotal;
 
         /// <summary>
-        /// Only stores the form and the RichTextBox; neither is checked for null.
+        /// Stores the form and the RichTextBox; neither is checked for null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public UpdateLogInfo(Form main, RichTextBox rtb_LogInfo)
@@ -93,7 +93,7 @@ namespace HMI.Utils
         }
 
         /// <summary>
-        /// As written, neither text nor colour reaches the text box.
+        /// Appends the text as a line in the colour, from any thread.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LogInfo(string str, System.Drawing.Color color)

@@ -174,6 +174,33 @@ namespace ZenneTro.ProjectInfo
             get { return this; }
         }
 
+        /// <summary>
+        /// The image that a download sends: the project's own file, as nothing produces another.
+        /// </summary>
+        [JsonIgnore]
+        public string DataForProduced
+        {
+            get { return ProjectPath; }
+        }
+
+        [JsonIgnore]
+        public string LoaderForProduced
+        {
+            get { return ProjectPath; }
+        }
+
+        [JsonIgnore]
+        public string FilePath
+        {
+            get { return ProjectPath; }
+        }
+
+        [JsonIgnore]
+        public string ProjectName
+        {
+            get { return Path.GetFileNameWithoutExtension(ProjectPath); }
+        }
+
         [JsonIgnore]
         public ProjectManage ProjectModel
         {
