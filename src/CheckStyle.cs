@@ -16,5 +16,7 @@ namespace HMI
         style4,
         style5,
         style6,
+        ChecA,
+        UncheA,
     }
 }

@@ -10,6 +10,7 @@ using HMI.From.FormFileMenu;
 using HMI.From.FormSub.FileComDownLoad;
 using HMI.From.FormMenu;
 using HMI.From.FormSub;
+using HMI.From.FormSub.Emulator;
 using HMI.OtherFunction.ProjectHistory;
 using HMI.Protocol;
 using HMI.Theme;
@@ -128,6 +129,8 @@ namespace HMI
             // Closing the main window closes the emulator, which saves its settings.
             this.FormClosing += (s, e) => this.emulatorHost?.Close();
             AddPanelMenu(new COMDownLoadForm(this), ShowDownLoad);
+            this.menuStrip.Items.Add(new ToolStripMenuItem(LanguageMgr.ConvertText(typeof(FormFileMenu_Demo).Name), null, (s, e) => ShowDemo()));
+            FormManager.GetInstance().MdiParent = this;
             this.homeForm.Show(this.dockPanel, DockState.Document);
             MenuShow = true;
             this.Load += new EventHandler(MainFrom_Load);
@@ -556,7 +559,33 @@ namespace HMI
                 case "保存":
                     SaveProject();
                     break;
+                case "设置":
+                    using (FormFileMenu_SoftwareConfig config = new FormFileMenu_SoftwareConfig(this))
+                    {
+                        config.ShowDialog(this);
+                    }
+                    AppConfigInfo.Instance.SaveConfig();
+                    break;
             }
+        }
+
+        /// <summary>
+        /// The demo dialog, which closes once a demo is opened.
+        /// </summary>
+        public void ShowDemo()
+        {
+            using (FormFileMenu_Demo demo = new FormFileMenu_Demo(this))
+            {
+                demo.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// The device model of the series and model names picked for a demo.
+        /// </summary>
+        public HWInfoModel ControlDialogInit(string serial, string model)
+        {
+            return new HWInfoModel { Name = model, Description = serial, HWVer = new List<int>() };
         }
 
         public bool SaveProject()

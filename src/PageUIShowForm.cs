@@ -114,6 +114,24 @@ namespace HMI
             
         }
 
+        /// <summary>
+        /// The canvas that shows the page.
+        /// </summary>
+        public DrawArea ContentForm
+        {
+            get { return drawArea; }
+        }
+
+        /// <summary>
+        /// Whether the widgets' event scripts are offered as blocks.
+        /// </summary>
+        public bool IsShowScript { get; set; }
+
+        public void ResetLanguage()
+        {
+            LanguageMgr.SetLanguageToForm(this);
+        }
+
         public void SelectTool(int index)
         {
             //确保鼠标停留在本界面，否则事件无法触发

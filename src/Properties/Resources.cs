@@ -1275,5 +1275,11 @@ namespace HMI.Properties {
                 return null;
             }
         }
+        
+        internal static System.Drawing.Bitmap NoDemo {
+            get {
+                return null;
+            }
+        }
     }
 }

@@ -1,4 +1,9 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
 using WeifenLuo.WinFormsUI.Docking;
+using ZenneTro;
 
 namespace HMI.Theme
 {
@@ -59,15 +64,43 @@ namespace HMI.Theme
             int index = Properties.Settings.Default.ThemeIndex;
             return themes[index >= 0 && index < themes.Length ? index : 0];
         }
+        /// <summary>
+        /// Gives the dock panel sTb the theme tTb. A theme is applied only to a dock panel without
+        /// panes, so its contents leave it and come back in the layout saved before.
+        /// </summary>
         public static void UpdateTheme(object sTb, object tTb)
         {
+            DockPanel dockPanel = (DockPanel)sTb;
+            if (dockPanel.Theme == tTb)
+            {
+                return;
+            }
+            // The layout names each content by its type, which several share: they come back in
+            // the order they were saved.
+            Queue<IDockContent> contents = new Queue<IDockContent>(dockPanel.Contents);
+            using (MemoryStream layout = new MemoryStream())
+            {
+                dockPanel.SaveAsXml(layout, Encoding.UTF8, true);
+                contents.ToList().ForEach(c => c.DockHandler.DockPanel = null);
+                dockPanel.FloatWindows.ToList().ForEach(w => w.Dispose());
+                dockPanel.Theme = (ThemeBase)tTb;
+                layout.Position = 0;
+                dockPanel.LoadFromXml(layout, s => contents.Dequeue(), false);
+            }
         }
 
         /// <summary>
-        /// ThemeBases holds three entries, so only 0 to 2 are positions in it.
+        /// ThemeBases holds three entries, so only 0 to 2 are positions in it. The index is stored
+        /// as the user setting and the main window takes the theme.
         /// </summary>
         public static void UpdateTheme(int sIndex)
         {
+            Properties.Settings.Default.ThemeIndex = sIndex;
+            Properties.Settings.Default.Save();
+            if (FormManager.GetInstance().MdiParent != null)
+            {
+                UpdateTheme(FormManager.GetInstance().MdiParent.dockPanel, GetTheme());
+            }
         }
     }
 }

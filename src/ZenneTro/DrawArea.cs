@@ -111,6 +111,33 @@ namespace ZenneTro
         }
 
         /// <summary>
+        /// The page's texts are drawn in the font.
+        /// </summary>
+        public void SetFont(Font font)
+        {
+            Font = font;
+            Invalidate();
+        }
+
+        /// <summary>
+        /// Drops the tool picked and not yet placed.
+        /// </summary>
+        public void Undo()
+        {
+            CurTool = atk_tool.TOOL_SELECT;
+            CursorHideFlag = false;
+        }
+
+        /// <summary>
+        /// The program's texts and formats follow the culture of the language ("zh-CN", "en-US").
+        /// </summary>
+        public void ReCodeInit(string culture)
+        {
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(culture);
+            Invalidate();
+        }
+
+        /// <summary>
         /// Places a widget where the mouse is; the tool is then used up.
         /// </summary>
         private void Place(ControlType type)

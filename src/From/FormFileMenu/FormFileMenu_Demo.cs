@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using MyLicNameSpace;
 using ZenneTro;
 using ZenneTro.ProjectInfo;
 using ZenneTro.ATKDemoManage;
@@ -23,7 +22,7 @@ namespace HMI.From.FormFileMenu
 
         private ZenneTro.ATKDemoManage.DemoManage demoManage;
         private MainFrom main;
-        private ZenneTro.ProjectInfo.HardWareInfo hardWareInfo;
+        private HMI.From.FormSub.Emulator.HardWareInfo hardWareInfo;
         private List<DemoShowControl> control_factory;
         private List<DemoShowControl> control_control;
 
@@ -55,7 +54,7 @@ namespace HMI.From.FormFileMenu
             this.demoManage = WindsorBase.Instance.Resolve<DemoManage>();
             MyLanguageChange.GetLanguageTitleName(this.bgwork_download, this.GetType());
 
-            hardWareInfo = WindsorBase.Instance.Resolve<ZenneTro.ProjectInfo.HardWareInfo>();
+            hardWareInfo = WindsorBase.Instance.Resolve<HMI.From.FormSub.Emulator.HardWareInfo>();
 
             //关闭访问线程检测
             Control.CheckForIllegalCrossThreadCalls = false;
@@ -101,6 +100,14 @@ namespace HMI.From.FormFileMenu
             demoManage.HPDemoKit.FpgaFware.DownLoadStart();
         }
 
+        /// <summary>
+        /// Says how the kit link and the firmware download ended.
+        /// </summary>
+        private void bgwork_download_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            this.label5.Text = e.Error != null ? e.Error.Message : LanguageMgr.ConvertText("下载完成");
+        }
+
         private List<DemoShowControl> GetDemoShowControl_Factory()
         {
             // Each call replaces the stored list, so the field always holds the entries last added
@@ -108,6 +115,7 @@ namespace HMI.From.FormFileMenu
             control_factory = new List<DemoShowControl>();
 
             DemoShowControl demoControl = new DemoShowControl("DemoKit", true);
+            demoControl.OpenDemoEvent += DemoControl_OpenDemoEvent;
 
             control_factory.Add(demoControl);
 
@@ -119,6 +127,7 @@ namespace HMI.From.FormFileMenu
             control_control = new List<DemoShowControl>();
 
             DemoShowControl demoControl = new DemoShowControl("Manual_Control", false);
+            demoControl.OpenDemoEvent += DemoControl_OpenDemoEvent;
 
             control_control.Add(demoControl);
 
@@ -283,6 +292,7 @@ namespace HMI.From.FormFileMenu
             // bgwork_download
             // 
             this.bgwork_download.DoWork += new DoWorkEventHandler(this.bgwork_download_DoWork);
+            this.bgwork_download.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.bgwork_download_RunWorkerCompleted);
             // 
             // FormFileMenu_Demo
             // 

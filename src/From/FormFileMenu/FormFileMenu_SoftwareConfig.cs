@@ -5,7 +5,13 @@ using System.Text;
 using System.Windows.Forms;
 using ZenneTro;
 using System.Linq;
-using System.ComponentModel.Design;
+using IDesignerHost = ZenneTro.ZenneTroPage.ATKPageUIList;
+using QuamezoDesignerForm = ZenneTro.ZenneTroPage.ATKPageUIList;
+using MdiWinForm = HMI.PageUIShowForm;
+using HmiScreenShow_From = HMI.PageUIShowForm;
+using ScreenSimulation_From = HMI.From.FormSub.FormEmulator;
+using Zenvelor_Main_From = HMI.MainFrom;
+using Language = HMI.OtherFunction.AppConfigInfo.Language;
 using System.IO;
 using WeifenLuo.WinFormsUI.Docking;
 using GalmeVel;
@@ -156,10 +162,10 @@ namespace HMI.From.FormFileMenu
                         }
                     }
                     MyUtils.SetLanguage(ZenneTro.AppConfigInfo.Instance.Language);
-                    ZenneTro.AppConfigInfo.Language language = ((ComboBoxItemData)cmb_Language.SelectedItem).Language;
+                    Language language = ((ComboBoxItemData)cmb_Language.SelectedItem).Language;
                     // English gets wider docked panes (240 left and right, 340 bottom) than other
                     // languages (180 and 250).
-                    if (language == AppConfigInfo.Language.EN_US)
+                    if (language == Language.English)
                     {
                         ((Zenvelor_Main_From)FormManager.GetInstance().MdiParent).dockPanel.DockLeftPortion = 240;
                         ((Zenvelor_Main_From)FormManager.GetInstance().MdiParent).dockPanel.DockRightPortion = 240;
@@ -184,10 +190,10 @@ namespace HMI.From.FormFileMenu
 
                     LanguageMgr.SetLanguageToForm(this);
 
-                    // Only two culture tags are produced: "en-US" for EN_US and "zh-CN" for every
+                    // Only two culture tags are produced: "en-US" for English and "zh-CN" for every
                     // other language.
                     StringBuilder sb = new StringBuilder();
-                    sb.Append((ZenneTro.AppConfigInfo.Language.EN_US == ZenneTro.AppConfigInfo.Instance.Language ? "en-US" : "zh-CN"));
+                    sb.Append((Language.English == ZenneTro.AppConfigInfo.Instance.Language ? "en-US" : "zh-CN"));
 
                     for (int i = 0; i < ((Zenvelor_Main_From)FormManager.GetInstance().MdiParent).dockPanel.Contents.Count; i++)
                     {
@@ -197,12 +203,18 @@ namespace HMI.From.FormFileMenu
                         }
                     }
 
-                    // The lists are rebuilt so their texts come out in the new language. The font
-                    // handler is then called directly, which reopens every demo page with the
-                    // chosen font.
+                    // The lists are rebuilt so their texts come out in the new language, with
+                    // their handlers detached. The font handler is then called directly, which
+                    // reopens every demo page with the chosen font.
+                    cmb_FontFamily.SelectedIndexChanged -= Cmb_FontFamily_SelectedIndexChanged;
+                    cmb_Language.SelectedIndexChanged -= Cmb_Language_SelectedIndexChanged;
+                    cmb_SoftworeTheme.SelectedIndexChanged -= Cmb_SoftworeTheme_SelectedIndexChanged;
                     InitFont();
                     InitLanguage();
                     InitTheme();
+                    cmb_FontFamily.SelectedIndexChanged += Cmb_FontFamily_SelectedIndexChanged;
+                    cmb_Language.SelectedIndexChanged += Cmb_Language_SelectedIndexChanged;
+                    cmb_SoftworeTheme.SelectedIndexChanged += Cmb_SoftworeTheme_SelectedIndexChanged;
                     Cmb_FontFamily_SelectedIndexChanged(cmb_FontFamily, new EventArgs());
 
 
@@ -240,10 +252,12 @@ namespace HMI.From.FormFileMenu
                 }
                 else
                 {
-                    // On cancel the selection goes back to the stored language. This relies on
-                    // ZH_CN being at index 0 and any other language at index 1, as in
+                    // On cancel the selection goes back to the stored language, without a second
+                    // prompt. This relies on Chinese being at index 0 and any other language at index 1, as in
                     // InitLanguage.
-                    cmb_Language.SelectedIndex = ZenneTro.AppConfigInfo.Instance.Language == ZenneTro.AppConfigInfo.Language.ZH_CN ? 0 : 1;
+                    cmb_Language.SelectedIndexChanged -= Cmb_Language_SelectedIndexChanged;
+                    cmb_Language.SelectedIndex = ZenneTro.AppConfigInfo.Instance.Language == Language.Chinese ? 0 : 1;
+                    cmb_Language.SelectedIndexChanged += Cmb_Language_SelectedIndexChanged;
                 }
             }
             catch (Exception ex)
@@ -335,15 +349,15 @@ namespace HMI.From.FormFileMenu
                 // Hyphens are stripped from the file name before it is parsed as a Language
                 // member. Enum.Parse throws for a name that matches no member, which stops the
                 // list from being filled.
-                boxItem.Language = (ZenneTro.AppConfigInfo.Language)(Enum.Parse(typeof(ZenneTro.AppConfigInfo.Language),
+                boxItem.Language = (Language)(Enum.Parse(typeof(Language),
                                   s.Trim().Replace("-", string.Empty)));
                 boxItem.Text = LanguageMgr.ConvertText("Language" + s.Trim().Replace("-", string.Empty));
                 boxItem.Value = s;
                 cmb_Language.Items.Add(boxItem);
             }
-            // Index 0 stands for ZH_CN and index 1 for any other language, so the order of the
+            // Index 0 stands for Chinese and index 1 for any other language, so the order of the
             // file names decides which entry is shown.
-            cmb_Language.SelectedIndex = ZenneTro.AppConfigInfo.Instance.Language == ZenneTro.AppConfigInfo.Language.ZH_CN ? 0 : 1;
+            cmb_Language.SelectedIndex = ZenneTro.AppConfigInfo.Instance.Language == Language.Chinese ? 0 : 1;
         }
 
         /// <summary>
@@ -458,7 +472,9 @@ namespace HMI.From.FormFileMenu
                     AppConfigInfo.DemoPath = dialog.SelectedPath + @"\";
                     AppConfigInfo.Instance.SaveConfig();
                     //修改字库导入的路径
-                    FontStyleMgr.FLashHzkFontPath = FontStyleMgr.ORIGIN_FLASH_HZK_FONT_PATH.Replace(AppConfigInfo.DemoPath, txb_demopath.Text);
+                    // The old folder in the path gives way to the new one; with no folder before, the
+                    // path stays the original.
+                    FontStyleMgr.FLashHzkFontPath = txb_demopath.Text.Length == 0 ? FontStyleMgr.ORIGIN_FLASH_HZK_FONT_PATH : FontStyleMgr.ORIGIN_FLASH_HZK_FONT_PATH.Replace(txb_demopath.Text, AppConfigInfo.DemoPath);
                     FontStyleMgr.HZKPath = dialog.SelectedPath;
 
                     // Changing the text raises txb_demopath_TextChanged, which reloads the pages
@@ -482,7 +498,7 @@ namespace HMI.From.FormFileMenu
                 // The path is rebuilt from the file name alone, so the font directory becomes the
                 // folder typed in the box. For example, the file "a.control" in "D:\demo" gives
                 // "D:\demo".
-                string path0 = txb_demopath.Text + @"\" + demopaths[0].Split('\\')[demopaths[0].Split('\\').Length - 1];
+                string path0 = Path.Combine(txb_demopath.Text, Path.GetFileName(demopaths[0]));
                 FontStyleMgr.FLashHzkFontPath = FontStyleMgr.ORIGIN_FLASH_HZK_FONT_PATH.Replace(AppConfigInfo.DemoPath, txb_demopath.Text);
                 FontStyleMgr.HZKPath = Path.GetDirectoryName(path0);
                 // Every MDI child is closed before the demo pages are added, so only the demo
@@ -490,7 +506,7 @@ namespace HMI.From.FormFileMenu
                 FormManager.GetInstance().MdiParent.MdiChildren.ToList().ForEach(c => { c.Close(); });
                 for (int i = 0; i < demopaths.Length; i++)
                 {
-                    string path1 = txb_demopath.Text + @"\" + demopaths[i].Split('\\')[demopaths[i].Split('\\').Length - 1];
+                    string path1 = Path.Combine(txb_demopath.Text, Path.GetFileName(demopaths[i]));
                     IDesignerHost idh = MyUtils.OpenControlFile(path1);
                     QuamezoDesignerForm wcf = idh.RootComponent as QuamezoDesignerForm;
                     FormManager.GetInstance().AddPage(idh, wcf);

@@ -997,6 +997,14 @@ namespace HMI.From.FormSub
         #endregion
 
         /// <summary>
+        /// The captions in the current language, once the settings changed it.
+        /// </summary>
+        public void ResetLanguage()
+        {
+            LanguageMgr.SetLanguageToForm(this);
+        }
+
+        /// <summary>
         /// 构造方法
         /// </summary>
         /// <param name="mainFrom"></param>

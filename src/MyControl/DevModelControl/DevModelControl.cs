@@ -7,25 +7,26 @@ namespace HMI.MyControl.DevModelControl
 {
     public partial class DevModelControl : UserControl
     {
-        public ZenneTro.ProjectInfo.HWInfoModel hWInfoModel;
+        public HMI.From.FormSub.Emulator.HWInfoModel hWInfoModel;
         public DevModelControl()
         {
             InitializeComponent();
         }
 
-        public void ShowDev(ZenneTro.ProjectInfo.HWInfoModel hWInfo)
+        public void ShowDev(HMI.From.FormSub.Emulator.HWInfoModel hWInfo)
         {
             hWInfoModel = hWInfo;
-            this.lab_Name.Text = hWInfo.models;
-            this.lab_Describe.Text = hWInfo.description;
-            foreach (var item in hWInfo.hwVers)
-            {
-                this.cmb_HwVer.Items.Add(item);
-            }
+            this.lab_Name.Text = hWInfo?.Name;
+            this.lab_Describe.Text = hWInfo?.Description;
+            this.cmb_HwVer.Items.Clear();
             // Preselecting index 0 raises SelectedIndexChanged. With no versions, -1 leaves the
             // list blank.
-            if (hWInfoModel != null && hWInfoModel.hwVers.Count>0)
+            if (hWInfoModel != null && hWInfoModel.HWVer.Count>0)
             {
+                foreach (var item in hWInfo.HWVer)
+                {
+                    this.cmb_HwVer.Items.Add(item);
+                }
                 cmb_HwVer.SelectedIndex = 0;
             }
             else

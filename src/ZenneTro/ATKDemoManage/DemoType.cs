@@ -4,11 +4,12 @@ using System.Xml.Serialization;
 namespace ZenneTro.ATKDemoManage
 {
     /// <summary>
-    /// factory is 0, so a default or unset value reads as factory.
+    /// Factory is 0, so a default or unset value reads as Factory.
     /// </summary>
     public enum DemoType
     {
-        factory,
-        control,
+        Factory,
+        User,
+        Comparison,
     }
 }

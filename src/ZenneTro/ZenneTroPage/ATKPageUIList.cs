@@ -59,6 +59,15 @@ namespace ZenneTro.ZenneTroPage
         }
 
         /// <summary>
+        /// A page read from a page file is its own design root.
+        /// </summary>
+        [JsonIgnore]
+        public ATKPageUIList RootComponent
+        {
+            get { return this; }
+        }
+
+        /// <summary>
         /// The selected widgets in the order they were selected.
         /// </summary>
         [JsonIgnore]

@@ -1,5 +1,4 @@
 using ZenneTro;
-using HMI.Node.UserLib;
 using System;
 using System.Collections.Generic;
 

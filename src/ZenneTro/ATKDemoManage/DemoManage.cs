@@ -5,11 +5,11 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.IO;
 using System.Windows.Forms;
-using XZExControl;
-using XZEdit;
+using XZLIB;
+using Resource = HMI.Properties.Resources;
 
 
-namespace ZenneTro.BELMEZADemoManage
+namespace ZenneTro.ATKDemoManage
 {
     /// <summary>
     /// Demo模块，包括原厂实例和用户实例
@@ -45,6 +45,11 @@ namespace ZenneTro.BELMEZADemoManage
         DemoModels demoModels_Net;
         List<DemoModel> demoModels;
         #endregion 模块变量
+
+        /// <summary>
+        /// The link to the demo kit and its FPGA firmware.
+        /// </summary>
+        public HP.DemoKit.HPDemoKit HPDemoKit { get; } = new HP.DemoKit.HPDemoKit();
 
         public DemoManage()
         {

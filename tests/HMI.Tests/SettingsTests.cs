@@ -1,0 +1,364 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using HMI.From.FormFileMenu;
+using HMI.From.FormSub.Emulator;
+using HMI.MyControl;
+using HMI.MyControl.DemoShow;
+using Language = HMI.OtherFunction.AppConfigInfo.Language;
+using HMI.Theme;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+using ZenneTro;
+using ZenneTro.ATKDemoManage;
+using ZenneTro.ATKDemoManage.DemoBase;
+using static HMI.Tests.TestSupport;
+
+namespace HMI.Tests
+{
+    public class SettingsTests : IDisposable
+    {
+        private readonly int themeIndex = Properties.Settings.Default.ThemeIndex;
+        private readonly List<string> boxes = new List<string>();
+
+        /// <summary>
+        /// The program reads its config folder beside the running executable, which for the tests
+        /// is the test host's: it gets the shipped files there, and the settings start unsaved.
+        /// </summary>
+        public SettingsTests()
+        {
+            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config");
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(Application.StartupPath, "config") + file.Substring(from.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to, true);
+            }
+            File.Delete(AppConfigInfo.ConfigPath);
+            Reload();
+        }
+
+        public void Dispose()
+        {
+            File.Delete(AppConfigInfo.ConfigPath);
+            Reload();
+            Properties.Settings.Default.ThemeIndex = themeIndex;
+        }
+
+        private static void Reload()
+        {
+            typeof(AppConfigInfo).GetField("instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+        }
+
+        private static Form Modal()
+        {
+            return Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+        }
+
+        /// <summary>
+        /// Runs the steps one a timer tick while the program's dialogs are up; a step that
+        /// returns false is tried again on the next tick.
+        /// </summary>
+        private static void Steps(params Func<bool>[] steps)
+        {
+            int next = 0;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                if (next >= steps.Length)
+                {
+                    timer.Dispose();
+                    return;
+                }
+                int i = next++;
+                if (!steps[i]())
+                {
+                    next = i;
+                }
+            };
+            timer.Start();
+        }
+
+        private Func<bool> Box(DialogResult answer)
+        {
+            return () =>
+            {
+                Form box = Modal();
+                if (box == null || box.GetType().Name != "MessageBoxForm")
+                {
+                    return false;
+                }
+                boxes.Add(Field<string>(box, "msgbox_text"));
+                box.DialogResult = answer;
+                return true;
+            };
+        }
+
+        /// <summary>
+        /// Acts on the dialog once it is up, after the timer tick: Mono does not tick a timer again
+        /// while its tick waits on a message box that the action opens.
+        /// </summary>
+        private static Func<bool> In<T>(Action<T> act) where T : Form
+        {
+            return () =>
+            {
+                T form = Modal() as T;
+                if (form != null)
+                {
+                    form.BeginInvoke(new Action(() => act(form)));
+                }
+                return form != null;
+            };
+        }
+
+        private static Func<bool> Close<T>() where T : Form
+        {
+            return In<T>(f => f.Close());
+        }
+
+        private static void Pick(Form form, string combo, int index)
+        {
+            Field<ComboBox>(form, combo).SelectedIndex = index;
+        }
+
+        private static string DemoFolder()
+        {
+            string dir = TempDir();
+            File.WriteAllText(Path.Combine(dir, "Old.control"), "{ \"size\": \"320, 240\", \"Controls\": [ { \"Type\": \"BTN\", \"Name\": \"BTN1\", \"Width\": 100, \"Height\": 40 } ] }");
+            return dir;
+        }
+
+        private static PageUIShowForm DemoPage(MainFrom main, string name)
+        {
+            return main.dockPanel.Documents.OfType<PageUIShowForm>().Single(f => f.Text == name);
+        }
+
+        [Fact]
+        public void FontFamilyReopensDemoPagesInThatFontAndWarnsOfAMissingHzkFile()
+        {
+            string dir = DemoFolder();
+            AppConfigInfo.DemoPath = dir;
+            FontStyleMgr.HZKPath = dir;
+            File.WriteAllText(Path.Combine(dir, "宋体.HZK"), "");
+            using (MainFrom main = ShowMain())
+            {
+                // Opening the dialog shows the folder's pages once (宋体 is there), then 微软雅黑 is
+                // picked, whose .HZK file is not.
+                Steps(In<FormFileMenu_SoftwareConfig>(f => Pick(f, "cmb_FontFamily", 1)), Box(DialogResult.OK),
+                    In<FormFileMenu_SoftwareConfig>(f => Pick(f, "cmb_FontFamily", 0)), Close<FormFileMenu_SoftwareConfig>());
+                main.ActionCommand("设置");
+                Assert.Single(boxes);
+                Assert.Contains("微软雅黑.HZK", boxes[0]);
+                Assert.Same(FontStyleMgr.FindFont("宋体").Font, DemoPage(main, "Old").ContentForm.Font);
+                Assert.Single(main.dockPanel.Documents.OfType<PageUIShowForm>());
+            }
+        }
+
+        [Fact]
+        public void LanguageIsStoredAfterConfirmAndRestoredOnCancelWithOnePromptEach()
+        {
+            using (MainFrom main = ShowMain())
+            {
+                FormFileMenu_SoftwareConfig config = null;
+                int cancelled = -1;
+                Steps(In<FormFileMenu_SoftwareConfig>(f => { config = f; Pick(f, "cmb_Language", 1); }), Box(DialogResult.Cancel),
+                    In<FormFileMenu_SoftwareConfig>(f => cancelled = Field<ComboBox>(f, "cmb_Language").SelectedIndex),
+                    In<FormFileMenu_SoftwareConfig>(f => Pick(f, "cmb_Language", 1)), Box(DialogResult.OK), Box(DialogResult.OK),
+                    Close<FormFileMenu_SoftwareConfig>());
+                main.ActionCommand("设置");
+                // Cancel, then OK and the font handler's one note that no demo folder is set.
+                Assert.Equal(0, cancelled);
+                Assert.Equal(3, boxes.Count);
+                Assert.Contains("演示界面目录未设", boxes[2]);
+                Assert.Equal(Language.English, AppConfigInfo.Instance.Language);
+                Assert.Equal(Language.English, LanguageMgr.CurrentLanguage);
+                Assert.Equal(240, main.dockPanel.DockLeftPortion);
+                Assert.Equal(1, Field<ComboBox>(config, "cmb_Language").SelectedIndex);
+            }
+        }
+
+        [Fact]
+        public void ThemeChoiceRethemesTheDockPanelAndKeepsItsPanels()
+        {
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                Func<string> layout = () => string.Join("|", main.dockPanel.Contents.OfType<DockContent>().Select(c => c.Text + c.DockState + c.Visible));
+                string before = layout();
+                Steps(In<FormFileMenu_SoftwareConfig>(f => Pick(f, "cmb_SoftworeTheme", 2)), Close<FormFileMenu_SoftwareConfig>());
+                main.ActionCommand("设置");
+                Assert.Same(((ThemeBase[])ThemeManage.ThemeBases)[2], main.dockPanel.Theme);
+                Assert.Equal(2, Properties.Settings.Default.ThemeIndex);
+                Assert.Equal(before, layout());
+            }
+        }
+
+        [Fact]
+        public void CheckButtonsSetTheirFlagsAndTheSettingsFileKeepsThem()
+        {
+            string caption = null;
+            using (MainFrom main = ShowMain())
+            {
+                Steps(In<FormFileMenu_SoftwareConfig>(f =>
+                {
+                    foreach (string name in new[] { "mbck_enableScriptBlockly", "mbck_enableCoord", "mbck_enableControlID", "mbck_mouserCenter" })
+                    {
+                        Call(Field<myButtonCheck>(f, name), "OnClick", EventArgs.Empty);
+                    }
+                    Call(Field<myButtonCheck>(f, "mbck_mouserCenter"), "OnClick", EventArgs.Empty);
+                    caption = Field<myButtonCheck>(f, "mbck_enableScriptBlockly").Text;
+                }), Close<FormFileMenu_SoftwareConfig>());
+                main.ActionCommand("设置");
+                Assert.Equal("勾选可开启脚本块功能", caption);
+            }
+            Reload();
+            Assert.True(AppConfigInfo.Instance.IsEnableBlocky && AppConfigInfo.Instance.IsEnableCoord && AppConfigInfo.Instance.IsEnableControlID);
+            Assert.False(AppConfigInfo.Instance.IsMouserCenter);
+        }
+
+        [Fact]
+        public void DemoFolderIsSavedItsPagesOpenAndTheTemplatesAreCopied()
+        {
+            string dir = DemoFolder();
+            string saved = Environment.CurrentDirectory;
+            // The templates are read from the working folder, the repository's root.
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists("template"))
+            {
+                Environment.CurrentDirectory = "..";
+            }
+            try
+            {
+                using (MainFrom main = ShowMain())
+                {
+                    Steps(In<FormFileMenu_SoftwareConfig>(f => Field<Button>(f, "button1").PerformClick()),
+                        () =>
+                        {
+                            Form browser = Modal();
+                            if (browser == null || browser.GetType().Name != "DialogForm")
+                            {
+                                return false;
+                            }
+                            typeof(FolderBrowserDialog).GetField("selectedPath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(Field<CommonDialog>(browser, "owner"), dir);
+                            browser.DialogResult = DialogResult.OK;
+                            return true;
+                        },
+                        Box(DialogResult.OK), Close<FormFileMenu_SoftwareConfig>());
+                    main.ActionCommand("设置");
+                    Assert.Contains(".HZK", boxes.Single());
+                    Assert.Single(main.dockPanel.Documents.OfType<PageUIShowForm>(), p => p.Text == "Old");
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = saved;
+            }
+            Assert.True(File.Exists(Path.Combine(dir, "Main.control")) && File.Exists(Path.Combine(dir, "Number.control")));
+            Reload();
+            Assert.Equal(dir, AppConfigInfo.DemoPath);
+        }
+
+        [Fact]
+        public void SettingsRoundTripThroughTheSettingsFile()
+        {
+            AppConfigInfo.Instance.Language = Language.English;
+            AppConfigInfo.Instance.FontFamily = "宋体";
+            AppConfigInfo.DemoPath = "/demo/";
+            AppConfigInfo.Instance.IsEnableCoord = true;
+            AppConfigInfo.Instance.SaveConfig();
+            Reload();
+            Assert.Equal(Language.English, AppConfigInfo.Instance.Language);
+            Assert.Equal("宋体", AppConfigInfo.Instance.FontFamily);
+            Assert.Equal("/demo/", AppConfigInfo.DemoPath);
+            Assert.True(AppConfigInfo.Instance.IsEnableCoord);
+        }
+
+        [Fact]
+        public void LanguagesAreTheLangFilesInOrderAndChineseComesFirst()
+        {
+            File.WriteAllText(Path.Combine(AppConfigInfo.LanguagePath, "Chinese_X.lang"), "");
+            try
+            {
+                Assert.Equal(new[] { "Chinese", "Chinese_X", "English" }, LanguageMgr.GetLanguageList(AppConfigInfo.LanguagePath));
+            }
+            finally
+            {
+                File.Delete(Path.Combine(AppConfigInfo.LanguagePath, "Chinese_X.lang"));
+            }
+            using (MainFrom main = ShowMain())
+            using (FormFileMenu_SoftwareConfig config = new FormFileMenu_SoftwareConfig(main))
+            {
+                ComboBox languages = Field<ComboBox>(config, "cmb_Language");
+                Assert.Equal(new[] { Language.Chinese, Language.English }, languages.Items.Cast<ComboBoxItemData>().Select(i => i.Language).ToArray());
+                Assert.Equal(0, languages.SelectedIndex);
+            }
+        }
+
+        [Fact]
+        public void ThemeIndexFollowsTheThemeEnum()
+        {
+            using (MainFrom main = ShowMain())
+            {
+                foreach (SoftwareTheme theme in Enum.GetValues(typeof(SoftwareTheme)))
+                {
+                    PublicUtils.ChangeAppTheme(theme.ToString(), theme);
+                    Assert.Same(((ThemeBase[])ThemeManage.ThemeBases)[(int)theme], main.dockPanel.Theme);
+                    Assert.Equal(theme, AppConfigInfo.Instance.SoftwareTheme);
+                }
+            }
+        }
+
+        [Fact]
+        public void DemoDialogBindsItsCombosReportsTheKitLinkAndOpensADemo()
+        {
+            DemoManage demoManage = WindsorBase.Instance.Resolve<DemoManage>();
+            string[] combos = null;
+            string report = null;
+            bool linkOpen = false;
+            using (MainFrom main = ShowMain())
+            {
+                Steps(() =>
+                {
+                    FormFileMenu_Demo demo = Modal() as FormFileMenu_Demo;
+                    if (demo == null || Field<Label>(demo, "label5").Text.Length == 0)
+                    {
+                        return false;
+                    }
+                    combos = new[] { Field<ComboBox>(demo, "cmb_DevSerial").Text, Field<ComboBox>(demo, "cmb_DevModel").Text };
+                    report = Field<Label>(demo, "label5").Text;
+                    linkOpen = demoManage.HPDemoKit.LinkEnabel;
+                    DemoShowControl tile = Field<FlowLayoutPanel>(demo, "panel_factory").Controls.OfType<DemoShowControl>().Single();
+                    demo.BeginInvoke(new Action(() => Call(tile.Controls.OfType<Label>().First(), "OnClick", EventArgs.Empty)));
+                    return true;
+                });
+                main.menuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "FormFileMenu_Demo").PerformClick();
+            }
+            Assert.Equal(new[] { "HPDemoKit", "DEMOKIT" }, combos);
+            Assert.Equal("No demo kit connected", report);
+            Assert.True(linkOpen);
+            Assert.False(demoManage.HPDemoKit.LinkEnabel);
+            Assert.Equal(DemoMode.HP_DEMOKIT, DemoMode.Mode);
+            Assert.Equal("DEMOKIT", DemoMode.DemoModel.Name);
+            Assert.Equal("HPDemoKit", DemoMode.DemoModel.Description);
+        }
+
+        [Fact]
+        public void DeviceCardShowsTheModelOnceAndCopesWithNone()
+        {
+            using (HMI.MyControl.DevModelControl.DevModelControl card = new HMI.MyControl.DevModelControl.DevModelControl())
+            {
+                HWInfoModel model = new HWInfoModel { Name = "HMI7", Description = "7 inch", HWVer = new List<int> { 1, 2 } };
+                card.ShowDev(model);
+                card.ShowDev(model);
+                ComboBox versions = Field<ComboBox>(card, "cmb_HwVer");
+                Assert.Equal(new object[] { 1, 2 }, versions.Items.Cast<object>().ToArray());
+                Assert.Equal(0, versions.SelectedIndex);
+                Assert.Equal("HMI7", Field<Label>(card, "lab_Name").Text);
+                card.ShowDev(null);
+                Assert.Empty(versions.Items);
+                Assert.Equal("", Field<Label>(card, "lab_Name").Text);
+            }
+        }
+    }
+}
