@@ -4,16 +4,8 @@ using ZenneTro;
 
 namespace GalmeVel
 {
-    // The transfer monitor and memory dictionary windows the settings reset after a language
-    // change. The main window has no such panels, so none is ever shown.
-    public class TransferMonitor_From : DockContent
-    {
-        public void ResetLanguage()
-        {
-            LanguageMgr.SetLanguageToForm(this);
-        }
-    }
-
+    // The memory dictionary window the settings reset after a language change. The main window
+    // has no such panel, so none is ever shown.
     public class MemoryDictionary_From : DockContent
     {
         public MemoryTable lrc_Control1 = new MemoryTable();

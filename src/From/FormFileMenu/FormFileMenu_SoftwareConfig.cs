@@ -10,6 +10,7 @@ using QuamezoDesignerForm = ZenneTro.ZenneTroPage.ATKPageUIList;
 using MdiWinForm = HMI.PageUIShowForm;
 using HmiScreenShow_From = HMI.PageUIShowForm;
 using ScreenSimulation_From = HMI.From.FormSub.FormEmulator;
+using TransferMonitor_From = HMI.From.FormSub.FileComDownLoad.COMDownLoadForm;
 using Zenvelor_Main_From = HMI.MainFrom;
 using Language = HMI.OtherFunction.AppConfigInfo.Language;
 using System.IO;

@@ -51,6 +51,14 @@ namespace HMI.From.FormSub.FileComDownLoad
             public uint dbch_reserved;
         }
         #endregion
+        /// <summary>
+        /// The captions in the current language, once the settings changed it.
+        /// </summary>
+        public void ResetLanguage()
+        {
+            ZenneTro.LanguageMgr.SetLanguageToForm(this);
+        }
+
         public COMDownLoadForm(MainFrom main)
         {
             InitializeComponent();
