@@ -11,6 +11,8 @@ using HMI.From.FormSub.FileComDownLoad;
 using HMI.From.FormMenu;
 using HMI.From.FormSub;
 using HMI.From.FormSub.Emulator;
+using HMI.From.ResourcesForm;
+using HMI.Module;
 using HMI.OtherFunction.ProjectHistory;
 using HMI.Protocol;
 using HMI.Theme;
@@ -19,6 +21,7 @@ using ZenneTro;
 using ZenneTro.CustomizeControl;
 using ZenneTro.FunctionInterface;
 using ZenneTro.ProjectInfo;
+using ZenneTro.ResourceManage;
 using ZenneTro.UI;
 using ZenneTro.ZenneTroPage;
 
@@ -82,6 +85,24 @@ namespace HMI
         public SysConfigForm sysConfigForm;
 
         private CommandComboForm commandView;
+        /// The main window last made: the resource panels reach the page being edited through it.
+        /// </summary>
+        public static MainFrom FormControlSelect;
+
+        /// <summary>
+        /// The property panel of the main window last made.
+        /// </summary>
+        public static FrmProperty PropertyForm;
+
+        public StatusStrip statusStrip;
+        private ToolStripStatusLabel statusLabel;
+        private readonly FrmProperty propertyForm;
+        private readonly ShowPicForm picForm;
+
+        /// <summary>
+        /// How pictures added to the picture dialog are compressed.
+        /// </summary>
+        public From.ResourcesAttrForm.PicSetting picSetting = new From.ResourcesAttrForm.PicSetting();
 
         private readonly DummyControlForm fileMenu;
         private readonly HomeForm homeForm;
@@ -131,6 +152,14 @@ namespace HMI
             AddPanelMenu(new COMDownLoadForm(this), ShowDownLoad);
             this.menuStrip.Items.Add(new ToolStripMenuItem(LanguageMgr.ConvertText(typeof(FormFileMenu_Demo).Name), null, (s, e) => ShowDemo()));
             FormManager.GetInstance().MdiParent = this;
+            FormControlSelect = this;
+            PropertyForm = this.propertyForm = new FrmProperty(this);
+            this.picForm = new ShowPicForm(this);
+            // Closed panels keep their state and come back from the menu.
+            this.propertyForm.HideOnClose = this.picForm.HideOnClose = true;
+            this.tv_pro.AfterSelect += (s, e) => this.picForm.SelectLib(e.Node.Name);
+            AddPanelMenu(this.propertyForm, () => this.propertyForm.Show(this.dockPanel, DockState.DockRight));
+            AddPanelMenu(this.picForm, ShowPictures);
             this.homeForm.Show(this.dockPanel, DockState.Document);
             MenuShow = true;
             this.Load += new EventHandler(MainFrom_Load);
@@ -140,17 +169,22 @@ namespace HMI
         {
             this.dockPanel = new DockPanel();
             this.menuStrip = new MenuStrip();
+            this.statusStrip = new StatusStrip();
+            this.statusLabel = new ToolStripStatusLabel();
+            this.statusStrip.Items.Add(this.statusLabel);
             this.SuspendLayout();
             this.dockPanel.Dock = DockStyle.Fill;
             this.dockPanel.DocumentStyle = DocumentStyle.DockingWindow;
             this.dockPanel.DockLeftPortion = 0.45;
             this.dockPanel.DockBottomPortion = 0.35;
+            this.dockPanel.DockRightPortion = 0.35;
             this.dockPanel.Theme = ThemeManage.GetTheme();
             this.menuStrip.Dock = DockStyle.Top;
             this.IsMdiContainer = true;
             this.Controls.Add(this.c_QuickMenu1);
             this.Controls.Add(this.dockPanel);
             this.Controls.Add(this.menuStrip);
+            this.Controls.Add(this.statusStrip);
             this.MainMenuStrip = this.menuStrip;
             this.ClientSize = new System.Drawing.Size(1280, 800);
             this.StartPosition = FormStartPosition.CenterScreen;
@@ -336,8 +370,11 @@ namespace HMI
             if (mode == 1)
             {
                 ShowControlEvents(null);
+                // The pictures of the project that closes stay in it.
+                this.picForm.Save_FormClose();
                 this.Project = project;
                 this.sysConfigForm.NewProject(project);
+                this.picForm.NewProject(project);
                 if (project != null)
                 {
                     project.PageUI = this.pageManageForm;
@@ -348,6 +385,11 @@ namespace HMI
                     this.pageManageForm.Show(this.dockPanel, DockState.DockLeft);
                     ShowToolBox();
                     ShowLayout();
+                    ShowPictures();
+                }
+                else
+                {
+                    this.picForm.Hide();
                 }
             }
             return 1;
@@ -365,6 +407,84 @@ namespace HMI
             else
             {
                 this.outputWindow.Show(this.dockPanel, DockState.DockBottom);
+            }
+        }
+
+        /// <summary>
+        /// The picture library panel, under the property panel, showing the library chosen in the project
+        /// tree; only while a project is open.
+        /// </summary>
+        private void ShowPictures()
+        {
+            if (this.Project != null)
+            {
+                this.picForm.SelectLib(ProTree.SelectLib);
+                ES_Tree.UpdateTreeNodeImage(this.tv_pro, this.tabProperty);
+                this.propertyForm.Show(this.dockPanel, DockState.DockRight);
+                if (this.picForm.DockPanel == null)
+                {
+                    this.picForm.Show(this.propertyForm.Pane, DockAlignment.Bottom, 0.6);
+                }
+                else
+                {
+                    this.picForm.Show();
+                }
+            }
+        }
+
+        public TreeView tv_pro
+        {
+            get { return this.propertyForm.tv_pro; }
+        }
+
+        public TabControl tabProperty
+        {
+            get { return this.propertyForm.tabProperty; }
+        }
+
+        /// <summary>
+        /// The picture dialog's attribute view is the property panel.
+        /// </summary>
+        public FrmProperty AssetWidget
+        {
+            get { return this.propertyForm; }
+        }
+
+        /// <summary>
+        /// The widgets selected on the page being edited.
+        /// </summary>
+        public List<ControlBasic> AllControl
+        {
+            get { return this.Project?.CurPage?.SelectedControls ?? new List<ControlBasic>(); }
+        }
+
+        /// <summary>
+        /// The editors that take the focus from a text box before the picture selection changes.
+        /// </summary>
+        public Control FlexControl
+        {
+            get { return this.propertyForm.controlGrid; }
+        }
+
+        public Control MEthernetIPControl
+        {
+            get { return this.propertyForm.controlGrid; }
+        }
+
+        /// <summary>
+        /// Puts a picture widget showing the picture at index of the library on the page being
+        /// edited, at the picture's size.
+        /// </summary>
+        public void AddPic(int index)
+        {
+            DrawArea area = GetSelectForm();
+            List<PicModel> pics = t_Pic.GetLib();
+            if (area != null && index >= 0 && index < pics.Count)
+            {
+                ControlBasic control = area.AddControl(ControlType.PICTURE, true);
+                control.PictureID = pics[index].PicID;
+                control.Width = pics[index].ImageWidth;
+                control.Height = pics[index].ImageHeight;
             }
         }
 
@@ -395,6 +515,50 @@ namespace HMI
                 this.eventEditForm.RefreshControl(control);
                 this.eventEditForm.RefreshControl();
             }
+        }
+
+        /// <summary>
+        /// Shows the property panel at the tab of that index, the widget tab holding the last
+        /// selected widget.
+        /// </summary>
+        public void ShowRightMenuForm(int index)
+        {
+            this.propertyForm.controlGrid.SelectedObject = AllControl.LastOrDefault();
+            this.propertyForm.tabProperty.SelectedIndex = index;
+            this.propertyForm.Show(this.dockPanel, DockState.DockRight);
+        }
+
+        public void ShowRightMenu()
+        {
+            ShowRightMenuForm(this.propertyForm.tabProperty.SelectedIndex);
+        }
+
+        public DialogResult Show(string text, string caption)
+        {
+            return MessageBox.Show(this, text, caption);
+        }
+
+        public DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return MessageBox.Show(this, text, caption, buttons, icon);
+        }
+
+        /// <summary>
+        /// The status bar's text.
+        /// </summary>
+        public string StatusInfo
+        {
+            set { this.statusLabel.Text = value; }
+        }
+
+        /// <summary>
+        /// Marks the open project changed (a star in the title) and shows the text, its {0} being
+        /// the project's file, in the status bar.
+        /// </summary>
+        public void Set_States(bool changed, string text)
+        {
+            this.Text = "HMI - " + this.Project?.ProjectPath + (changed ? " *" : "");
+            StatusInfo = string.Format(text, this.Project?.ProjectPath);
         }
 
         /// <summary>
@@ -595,6 +759,7 @@ namespace HMI
                 return false;
             }
             this.Project.Save();
+            this.Text = "HMI - " + this.Project.ProjectPath;
             Utils.MainHelper.SaveFileCount++;
             return true;
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -12,6 +13,14 @@ namespace HMI.MyControl
         private float lineHeight;
         private float lineWidth;
         private LinePoint linePoint = LinePoint.Center;
+        private int min;
+        private int max = 100;
+        private int value;
+
+        /// <summary>
+        /// Raised when Value changes, if IsCreateEvn is set.
+        /// </summary>
+        public event EventHandler ValueChanged;
 
         public MyLineControl()
         {
@@ -59,6 +68,53 @@ namespace HMI.MyControl
             get { return linePoint; }
             set { linePoint = value; Invalidate(); }
         }
+
+        /// <summary>
+        /// A vertical line runs from the top, as LinePoint.Top.
+        /// </summary>
+        public Direction Direction
+        {
+            get { return linePoint == LinePoint.Top ? Direction.Vertical : Direction.Horizontal; }
+            set { lineLocation = value == Direction.Vertical ? LinePoint.Top : LinePoint.Center; }
+        }
+
+        public int LoopCount { get; set; }
+
+        public int Min
+        {
+            get { return min; }
+            set { min = value; Value = this.value; }
+        }
+
+        public int Max
+        {
+            get { return max; }
+            set { max = value; Value = this.value; }
+        }
+
+        /// <summary>
+        /// A position between Min and Max, kept inside them.
+        /// </summary>
+        public int Value
+        {
+            get { return value; }
+            set
+            {
+                int v = Math.Max(min, Math.Min(max, value));
+                if (v != this.value)
+                {
+                    this.value = v;
+                    if (IsCreateEvn)
+                    {
+                        ValueChanged?.Invoke(this, EventArgs.Empty);
+                    }
+                }
+            }
+        }
+
+        public bool IsCreateEvn { get; set; } = true;
+
+        public bool IsCreateCtrl { get; set; }
 
         protected override void OnPaint(PaintEventArgs e)
         {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using HMI.OtherFunction.MultipleLanguage;
 
 
 namespace HMI.MyControl
@@ -16,5 +15,9 @@ namespace HMI.MyControl
         Small,
         //     列表
         List,
+        //     图片铺满控件，文字在上
+        DisposeImg,
+        //     图片在左，文字在右
+        InsertImg,
     }
 }

@@ -1281,5 +1281,29 @@ namespace HMI.Properties {
                 return null;
             }
         }
+        
+        internal static System.Drawing.Bitmap pic_AddItem {
+            get {
+                return Resources_Add;
+            }
+        }
+        
+        internal static System.Drawing.Bitmap pic_DelItem {
+            get {
+                return Resources_Del;
+            }
+        }
+        
+        internal static System.Drawing.Bitmap pic_DelAllItem {
+            get {
+                return Resources_AllDel;
+            }
+        }
+        
+        internal static System.Drawing.Bitmap pic_ReplaceItem {
+            get {
+                return Resources_Replace;
+            }
+        }
     }
 }

@@ -36,6 +36,12 @@ namespace ZenneTro
 
         public int ZIndex { get; set; }
 
+        /// <summary>
+        /// The id of the library picture that the widget shows; 0 for none.
+        /// </summary>
+        [JsonProperty(DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public int PictureID { get; set; }
+
         [JsonIgnore]
         public Rectangle Bounds
         {

@@ -8,14 +8,11 @@ using System.Linq;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using ZenneTro;
-using HMI.Model;
 using HMI.MyControl;
 using HMI.Module;
-using HMI.CollectionClass;
 using ZenneTro.ResourceManage;
-using ZenneTro.CollectionClass;
 using HMI.Configuration;
-using ZenneTro.ScriptRunTime._8PLC.设备;
+using ZenneTro.ProjectInfo;
 using System.ComponentModel.Design;
 using System.IO;
 using Microsoft.Win32;
@@ -120,9 +117,9 @@ namespace HMI.From.ResourcesForm
 		protected override void OnMouseDoubleClick(MouseEventArgs e)
 		{
 			base.OnMouseDoubleClick(e);
-			// Double-click only acts when the panel is docked and the scroll bar is shown. The
-			// selected picture is then handed to the control selector.
-			if (!(ProTree.SelectLib == "DeviceS") && myScrollBar_Pic.Visible && !IsFloat)
+			// Double-click only acts when the panel is docked, whether or not the scroll bar is
+			// shown. The selected picture is then handed to the control selector.
+			if (!(ProTree.SelectLib == "DeviceS") && !IsFloat)
 			{
 				MainFrom.FormControlSelect.AddPic(_selectIndex);
 				mainForm.ShowRightMenuForm(2);
@@ -151,9 +148,9 @@ namespace HMI.From.ResourcesForm
 						continue;
 					}
 					_mouseSelectIndex = i;
-					string text = string.Empty;
-					// The tooltip path is rebuilt from the library name. FileInfo.Length throws if
-					// that file does not exist.
+					string text = picList[i].Path;
+					// For the common and native libraries the tooltip path is rebuilt from the
+					// library name. FileInfo.Length throws if that file does not exist.
 					if (ProTree.SelectLib.Equals("CommonPic"))
 					{
 						text = project.ProjectFilePath + "ResManage\\CommonPic\\" + picList[i].Name;
@@ -313,6 +310,7 @@ namespace HMI.From.ResourcesForm
 			// The form paints its full background itself. All three display modes go through
 			// DrawFrame, which picks the per-item drawer.
 			g.Clear(color);
+			CalculateCoord();
 			switch (showModel)
 			{
 			case PicShowModel.Big:
@@ -368,7 +366,7 @@ namespace HMI.From.ResourcesForm
 			_imgInfoHeight = 25;
 			// 108 / _width is integer division and is 0 for a width of 120 or 400, so the column
 			// count is Width / _width. Example: Width 900 with Big gives 2 columns.
-			int num3 = (base.Width - 108 / _width) / _width;
+			int num3 = Math.Max((base.Width - 108 / _width) / _width, 1);
 			// Leftover width split into num3 + 1 gaps. Example: (900 − 800) / 3 = 33 px.
 			_l_interval = (base.Width - num3 * _width) / (num3 + 1);
 			// Left offset of the first tile. Example: (33 − 20) / 2 = 6 px.
@@ -424,8 +422,8 @@ namespace HMI.From.ResourcesForm
 				{
 					int num7 = picList.Count % num3;
 					_startIndex = 0;
-					_endIndex = (num7 != 0) ? (num7 * (picList.Count / num3 - 1) + num7) : (num3 * (picList.Count / num3));
-					int num8 = (int)Math.Ceiling((double)(_endIndex / num3));
+					_endIndex = (num7 != 0) ? (num3 * (picList.Count / num3) + num7) : (num3 * (picList.Count / num3));
+					int num8 = (int)Math.Ceiling((double)_endIndex / num3);
 					_maxHeight = num8 * (_height + _imgInfoHeight) + num8 * _l_interval;
 					_lineNum = _height + _imgInfoHeight + _l_interval;
 					_scrollMaxValue = _maxHeight - base.Height;
@@ -472,7 +470,7 @@ namespace HMI.From.ResourcesForm
 			int num = 0;
 			int num2 = 0;
 			_imgInfoHeight = 25;
-			int num3 = (base.Width - 108 / _width) / _width;
+			int num3 = Math.Max((base.Width - 108 / _width) / _width, 1);
 			_l_interval = (base.Width - num3 * _width) / (num3 + 1);
 			int num4 = (_l_interval - 20) / 2;
 			for (int i = 0; i < picList.Count; i++)
@@ -514,8 +512,8 @@ namespace HMI.From.ResourcesForm
 				{
 					int num7 = picList.Count % num3;
 					_startIndex = 0;
-					_endIndex = (num7 != 0) ? (num7 * (picList.Count / num3 - 1) + num7) : (num3 * (picList.Count / num3));
-					int num8 = (int)Math.Ceiling((double)(_endIndex / num3));
+					_endIndex = (num7 != 0) ? (num3 * (picList.Count / num3) + num7) : (num3 * (picList.Count / num3));
+					int num8 = (int)Math.Ceiling((double)_endIndex / num3);
 					_maxHeight = num8 * (_height + _imgInfoHeight) + num8 * _l_interval;
 					_lineNum = _height + _imgInfoHeight + _l_interval;
 					_scrollMaxValue = _maxHeight - base.Height;
@@ -793,7 +791,7 @@ namespace HMI.From.ResourcesForm
 				g.DrawString("No\nImage", new Font(Font.FontFamily, 9f, FontStyle.Bold), imgNameBrush, pic.Bounds, sf);
 			}
 			// The name is drawn in the bottom 25 px of the tile.
-			g.DrawString(pic.Name, new Font(Font.FontFamily, 9f), imgNameBrush, new RectangleF(pic.Bounds.X, pic.Bounds.Y + pic.Bounds.Height - 25 - _scrollValue, pic.Bounds.Width, 25f), sf);
+			g.DrawString(pic.Name, new Font(Font.FontFamily, 9f), imgNameBrush, new RectangleF(pic.Bounds.X, num2 + pic.Bounds.Height - 25, pic.Bounds.Width, 25f), sf);
 		}
 
 		private void DrawPic_List(Graphics g, PicModel pic, int index)
@@ -853,7 +851,7 @@ namespace HMI.From.ResourcesForm
 				num = destRect.Width;
 				num2 = destRect.Height;
 			}
-			else if (!(num4 > num3))
+			else if (num4 > num3)
 			{
 				num = destRect.Width;
 				num2 = Convert.ToInt32(Math.Floor((float)num / (float)img.Width * (float)img.Height));
@@ -971,12 +969,12 @@ namespace HMI.From.ResourcesForm
 			}
 			for (int i = 0; i < array.Length; i++)
 			{
-				PicModel picModel = new PicModel();
+				PicModel picModel = new PicModel { PicID = GetNewPicID() };
 				// Names are compared by exact, case-sensitive Equals.
 				if (picList.Find((PicModel f) => f.Name.Equals(new FileInfo(array[i]).Name)) == null)
 				{
 					picModel.Name = new FileInfo(array[i]).Name;
-					picModel.Path = ProTree.SelectLib.Split('|')[0].Equals("NativePic") ? Application.StartupPath + "\\ResManage\\PublicResource\\" + ProTree.SelectLib + "\\" + picModel.Name : project + "ResManage\\" + ProTree.SelectLib + "\\" + picModel.Name;
+					picModel.Path = LibFile(picModel.Name);
 					FileInfo fileInfo = new FileInfo(array[i]).CopyTo(picModel.Path, overwrite: true);
 					if (fileInfo != null)
 					{
@@ -1007,11 +1005,11 @@ namespace HMI.From.ResourcesForm
 						}
 					}
 					picModel.Name = new FileInfo(array[i]).Name;
-					picModel.Path = array[i].Split('|')[0].Equals("NativePic") ? Application.StartupPath + "\\NativeResource\\" + array[i] : project + "ResManage\\" + picModel.Name;
+					picModel.Path = LibFile(picModel.Name);
+					new FileInfo(array[i]).CopyTo(picModel.Path, overwrite: true);
 					using (Image image2 = Image.FromFile(array[i]))
 					{
 						picModel.Name = new FileInfo(array[i]).Name;
-						picModel.Path = new FileInfo(array[i]).FullName;
 						picModel.Width = image2.Width;
 						picModel.Height = image2.Height;
 					}
@@ -1030,7 +1028,7 @@ namespace HMI.From.ResourcesForm
 		/// </summary>
 		private void Delete()
 		{
-			PicModel picModel = null;
+			List<PicModel> removed = new List<PicModel>();
 			foreach (PicModel picFile in t_Pic.GetAllPicFiles())
 			{
 				if (picFile.Select)
@@ -1047,7 +1045,7 @@ namespace HMI.From.ResourcesForm
 					if (num <= 0)
 					{
 						picList.Remove(picFile);
-						picModel = picFile;
+						removed.Add(picFile);
 						continue;
 					}
 					mainForm.Show("请检查,所选图片有被引用!请先删除相关引用再删除图片!", "提示");
@@ -1065,9 +1063,9 @@ namespace HMI.From.ResourcesForm
 				}
 			}
 			变更状态_图片(ProTree.SelectLib);
-			// Only the file of the last picture removed in the loop is deleted. Any delete error
-			// is swallowed.
-			if (picModel != null && File.Exists(picModel.Path))
+			// The files of the pictures removed in the loop are deleted. Any delete error is
+			// swallowed.
+			foreach (PicModel picModel in removed.Where(f => File.Exists(f.Path)))
 			{
 				try
 				{
@@ -1243,8 +1241,13 @@ namespace HMI.From.ResourcesForm
 						break;
 					}
 				}
+				if (picModel2 == null)
+				{
+					mainForm.Show("请选一个图片!", "提示");
+					return;
+				}
 				picModel.Name = new FileInfo(openFileDialog.FileName).Name;
-				picModel.Path = openFileDialog.FileName.Split('|')[0].Equals("NativePic") ? Application.StartupPath + "\\PublicResource\\NativeResource\\" + openFileDialog.FileName : project + "ResManage\\" + picModel.Name;
+				picModel.Path = LibFile(picModel.Name);
 				FileInfo fileInfo = new FileInfo(openFileDialog.FileName).CopyTo(picModel.Path, overwrite: true);
 				if (fileInfo != null)
 				{

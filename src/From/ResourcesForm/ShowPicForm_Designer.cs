@@ -99,12 +99,14 @@ namespace HMI.From.ResourcesForm
             // panel_Main
             // 
             this.panel_Main.Controls.Add(this.myScrollBar_Pic);
+            this.panel_Main.Dock = System.Windows.Forms.DockStyle.Right;
             this.panel_Main.Name = "panel_Main";
-            this.panel_Main.Size = new System.Drawing.Size(100, 30);
+            this.panel_Main.Size = new System.Drawing.Size(18, 400);
             this.panel_Main.TabIndex = 1;
             // 
             // myScrollBar_Pic
             // 
+            this.myScrollBar_Pic.Dock = System.Windows.Forms.DockStyle.Fill;
             this.myScrollBar_Pic.LargeChange = 10;
             this.myScrollBar_Pic.Location = new System.Drawing.Point(0, 0);
             this.myScrollBar_Pic.Maximum = 300;

@@ -57,6 +57,13 @@ namespace ZenneTro.ProjectInfo
         public PageInfoList PageList { get; set; } = new PageInfoList();
 
         /// <summary>
+        /// The pictures of each picture library by the library's name in the project tree, once
+        /// t_Pic has read them from the project's picture table.
+        /// </summary>
+        [JsonIgnore]
+        public Dictionary<string, List<PicModel>> PicLibrary { get; set; }
+
+        /// <summary>
         /// The page being edited.
         /// </summary>
         [JsonIgnore]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Newtonsoft.Json;
+using ZenneTro.ResourceManage;
 
 namespace ZenneTro.ZenneTroPage
 {
@@ -137,6 +138,11 @@ namespace ZenneTro.ZenneTroPage
             {
                 RectangleF r = new RectangleF(c.Left * scale, c.Top * scale, c.Width * scale, c.Height * scale);
                 g.FillRectangle(Brushes.AliceBlue, r);
+                Image picture = c.PictureID != 0 ? t_Pic.FindPic(c.PictureID)?.Img : null;
+                if (picture != null)
+                {
+                    g.DrawImage(picture, r);
+                }
                 Pen pen = c.Selected ? Pens.Blue : c.MouseOver ? Pens.Orange : Pens.Gray;
                 g.DrawRectangle(pen, r.X, r.Y, r.Width, r.Height);
                 g.DrawString(c.Type + " " + c.Name, font, Brushes.Black, r);

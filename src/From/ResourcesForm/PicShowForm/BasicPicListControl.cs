@@ -196,7 +196,7 @@ namespace HMI.From.ResourcesForm.PicShowForm
             int width_img = (int)(this.Parent.Width) * 4 / 5;
             if (selectPic != null)
             {
-                Panel pic;
+                Control pic;
                 pic = new ShowPicAndTxt();
                 pic.Name = "pic_" + (this.picControls.Count + 1).ToString();
                 //获取LOGO图片，如果是横图，按照高度计算，如果是竖图按照宽度计算
@@ -249,7 +249,7 @@ namespace HMI.From.ResourcesForm.PicShowForm
 
             this.myScrollBar_Pic.BarColor = Color.FromArgb(255, 204, 229, 255);
 
-            this.myScrollBar_Pic.Direction = System.Windows.Forms.ScrollBarOrientation.Vertical;
+            this.myScrollBar_Pic.Direction = HMI.MyControl.Direction.Vertical;
             this.myScrollBar_Pic.DirectVisibale = false;
             this.myScrollBar_Pic.Dock = DockStyle.Right;
             this.myScrollBar_Pic.Location = new Point(0, 0);
