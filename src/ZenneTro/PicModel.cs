@@ -19,6 +19,8 @@ namespace ZenneTro
         public static int STH_B = 120;
 
         private Image img;
+        private int width;
+        private int height;
         private int imageWidth;
         private int imageHeight;
 
@@ -50,24 +52,32 @@ namespace ZenneTro
         }
 
         /// <summary>
-        /// Pixel size of the file.
+        /// Pixel size of the file. The first size given is also the size the picture is shown at.
         /// </summary>
-        public int Width { get; set; }
+        public int Width
+        {
+            get { return width; }
+            set { width = value; imageWidth = imageWidth > 0 ? imageWidth : value; }
+        }
 
-        public int Height { get; set; }
+        public int Height
+        {
+            get { return height; }
+            set { height = value; imageHeight = imageHeight > 0 ? imageHeight : value; }
+        }
 
         /// <summary>
-        /// The size the picture is shown at; the file's size until it is set.
+        /// The size the picture is shown at.
         /// </summary>
         public int ImageWidth
         {
-            get { return imageWidth > 0 ? imageWidth : Width; }
+            get { return imageWidth; }
             set { imageWidth = value; }
         }
 
         public int ImageHeight
         {
-            get { return imageHeight > 0 ? imageHeight : Height; }
+            get { return imageHeight; }
             set { imageHeight = value; }
         }
 

@@ -47,6 +47,35 @@ namespace HMI.Tests
         }
 
         /// <summary>
+        /// Answers the next file dialog with the given files, typed into it and opened, then the
+        /// message box that follows, if an answer is given for it.
+        /// </summary>
+        public static void AnswerFileDialog(string[] files, DialogResult? messageBox = null)
+        {
+            Timer timer = new Timer { Interval = 300 };
+            Form seen = null;
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name == "DialogForm");
+                // The dialog takes its answer once it has settled on the screen.
+                if (box != null && box == seen)
+                {
+                    timer.Dispose();
+                    object dialog = box.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                    BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = files.Length == 1 ? files[0] : string.Join(" ", files.Select(f => "\"" + f + "\""));
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+                    if (messageBox != null)
+                    {
+                        AnswerMessageBox(messageBox.Value);
+                    }
+                }
+                seen = box;
+            };
+            timer.Start();
+        }
+
+        /// <summary>
         /// A copy of the demo project in a folder of its own.
         /// </summary>
         public static string DemoCopy()

@@ -1,0 +1,329 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using HMI.Configuration;
+using HMI.From.ResourcesForm;
+using HMI.MyControl;
+using HMI.Protocol;
+using Xunit;
+using ZenneTro;
+using ZenneTro.ProjectInfo;
+using static HMI.Tests.TestSupport;
+
+namespace HMI.Tests
+{
+    public class PictureTests
+    {
+        private static string Png(string dir, string name, int width, int height, Color color)
+        {
+            string path = Path.Combine(dir, name);
+            using (Bitmap bitmap = new Bitmap(width, height))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(color);
+                }
+                bitmap.Save(path);
+            }
+            return path;
+        }
+
+        /// <summary>
+        /// Answers the next message boxes in turn, each with its answer.
+        /// </summary>
+        private static void AnswerMessageBoxes(params DialogResult[] answers)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            Form answered = null;
+            int next = 0;
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f != answered);
+                if (box != null)
+                {
+                    answered = box;
+                    box.DialogResult = answers[next++];
+                    if (next == answers.Length)
+                    {
+                        timer.Dispose();
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        private static ShowPicForm Library(MainFrom main)
+        {
+            return Field<ShowPicForm>(main, "picForm");
+        }
+
+        private static List<PicModel> Pics(ShowPicForm library)
+        {
+            return Field<List<PicModel>>(library, "picList");
+        }
+
+        private static void Mouse(Control control, string method, MouseButtons button, PicModel pic, int clicks = 1)
+        {
+            Point p = new Point(pic.Bounds.X + pic.Bounds.Width / 2, pic.Bounds.Y + pic.Bounds.Height / 2);
+            Call(control, method, new MouseEventArgs(button, clicks, p.X, p.Y, 0));
+            Field<ContextMenuStrip>(control, "menu_MouseRight").Close();
+        }
+
+        private static void Click(ShowPicForm library, string item)
+        {
+            Field<ToolStripMenuItem>(library, item).PerformClick();
+            library.Refresh();
+        }
+
+        /// <summary>
+        /// The project's library of that name, chosen in the project tree, with the pictures added
+        /// through the panel's add button.
+        /// </summary>
+        private static ShowPicForm WithPictures(MainFrom main, string lib, params string[] files)
+        {
+            main.tv_pro.SelectedNode = main.tv_pro.Nodes[lib];
+            ShowPicForm library = Library(main);
+            if (files.Length > 0)
+            {
+                AnswerFileDialog(files);
+                Field<Button>(library, "btn_Add").PerformClick();
+            }
+            library.Refresh();
+            return library;
+        }
+
+        private static string[] Colours(string dir, int count)
+        {
+            return Enumerable.Range(0, count).Select(i => Png(dir, "p" + i + ".png", 40 + i * 10, 30, Color.FromArgb(i * 40, 100, 200))).ToArray();
+        }
+
+        [Fact]
+        public void TilesAreLaidOutPerViewAndClicksHitThem()
+        {
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                ShowPicForm library = WithPictures(main, "ResManage", Colours(TempDir(), 5));
+                List<PicModel> pics = Pics(library);
+                foreach (var view in new[] { Tuple.Create("大图ToolStripMenuItem", 400), Tuple.Create("小图ToolStripMenuItem", 120), Tuple.Create("列表ToolStripMenuItem", 0) })
+                {
+                    Click(library, view.Item1);
+                    int columns = view.Item2 == 0 ? 1 : Math.Min(5, Math.Max(library.Width / view.Item2, 1));
+                    Assert.Equal(columns, pics.Count(p => p.Bounds.Y == pics[0].Bounds.Y));
+                    Assert.Equal(5, pics.Select(p => p.Bounds.Location).Distinct().Count());
+                    Mouse(library, "OnMouseDown", MouseButtons.Left, pics[4]);
+                    Assert.Equal(4, Field<int>(library, "_selectIndex"));
+                    Mouse(library, "OnMouseDown", MouseButtons.Left, pics[1]);
+                    Assert.Equal(1, Field<int>(library, "_selectIndex"));
+                }
+                Assert.Equal(18, pics[1].Bounds.Y - pics[0].Bounds.Y);
+            }
+        }
+
+        [Fact]
+        public void ViewChoiceIsKeptForTheNextPanel()
+        {
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                ShowPicForm library = WithPictures(main, "CommonPic");
+                // Big view is offered only for the ResManage and DeviceImg libraries.
+                Click(library, "列表ToolStripMenuItem");
+                Click(library, "大图ToolStripMenuItem");
+                Assert.Equal(PicShowModel.List, MyConfig.PicShowModel);
+                Click(library, "小图ToolStripMenuItem");
+                using (ShowPicForm next = new ShowPicForm(main))
+                {
+                    Assert.True(Field<ToolStripMenuItem>(next, "小图ToolStripMenuItem").Checked);
+                    Assert.Equal(PicShowModel.Small, Field<PicShowModel>(next, "showModel"));
+                }
+            }
+        }
+
+        [Fact]
+        public void HoverShowsNamePathSizeAndBytes()
+        {
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                string dir = TempDir();
+                ShowPicForm library = WithPictures(main, "CommonPic", Png(dir, "logo.png", 64, 48, Color.Red));
+                PicModel pic = Pics(library)[0];
+                Mouse(library, "OnMouseMove", MouseButtons.None, pic);
+                ToolTip tip = (ToolTip)typeof(ToolTipPro).GetField("tip", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                string text = Field<Control>(tip, "tooltip_window").Text;
+                Assert.StartsWith("logo.png", text);
+                Assert.Contains(main.Project.ProjectFilePath + "ResManage\\CommonPic\\logo.png", text);
+                Assert.Contains("64X48", text);
+                Assert.Contains(new FileInfo(pic.Path).Length + " B", text);
+            }
+        }
+
+        [Fact]
+        public void AddCopiesIntoTheLibraryFolderAndAClashReplaces()
+        {
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                string dir = TempDir();
+                ShowPicForm library = WithPictures(main, "CommonPic", Png(dir, "a.png", 20, 10, Color.Red), Png(dir, "b.png", 30, 10, Color.Blue));
+                string folder = Path.Combine(main.Project.ProjectFilePath, "ResManage", "CommonPic");
+                Assert.Equal(new[] { "a.png", "b.png" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
+                Assert.Equal(new[] { "a.png", "b.png" }, Pics(library).Select(p => p.Name));
+                Assert.Equal(2, Pics(library).Select(p => p.PicID).Distinct().Count());
+                Assert.Contains("CommonPic (2)", main.tv_pro.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+                Png(dir, "a.png", 50, 40, Color.Green);
+                AnswerFileDialog(new[] { Path.Combine(dir, "a.png") }, DialogResult.Yes);
+                Field<Button>(library, "btn_Add").PerformClick();
+                PicModel replaced = Pics(library).Single(p => p.Name == "a.png");
+                Assert.Equal(2, Pics(library).Count);
+                Assert.Equal(Path.Combine(folder, "a.png"), replaced.Path);
+                Assert.Equal(new Size(50, 40), new Size(replaced.Width, replaced.Height));
+                using (Image copied = Image.FromFile(replaced.Path))
+                {
+                    Assert.Equal(50, copied.Width);
+                }
+            }
+        }
+
+        [Fact]
+        public void DeleteKeepsPicturesThatWidgetsUse()
+        {
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                string dir = TempDir();
+                ShowPicForm library = WithPictures(main, "CommonPic", Colours(dir, 4));
+                List<PicModel> pics = Pics(library);
+                PicModel used = pics[1];
+                main.Project.PageList[1].Controls[0].PictureID = used.PicID;
+
+                Mouse(library, "OnMouseDown", MouseButtons.Right, used);
+                AnswerMessageBox(DialogResult.OK);
+                Field<Button>(library, "btn_Del").PerformClick();
+                Assert.Contains(used, pics);
+
+                used.Select = false;
+                Mouse(library, "OnMouseDown", MouseButtons.Right, pics[0]);
+                Mouse(library, "OnMouseDown", MouseButtons.Right, pics[3]);
+                string[] gone = { pics[0].Path, pics[3].Path };
+                Field<Button>(library, "btn_Del").PerformClick();
+                Assert.Equal(new[] { "p1.png", "p2.png" }, pics.Select(p => p.Name));
+                Assert.DoesNotContain(gone, File.Exists);
+
+                AnswerMessageBoxes(DialogResult.Yes, DialogResult.OK);
+                Field<Button>(library, "btn_AllDel").PerformClick();
+                Assert.Equal(new[] { used }, pics);
+                Assert.True(File.Exists(used.Path));
+                Assert.Single(Directory.GetFiles(Path.GetDirectoryName(used.Path)));
+            }
+        }
+
+        [Fact]
+        public void ReplaceKeepsTheIdThatWidgetsUse()
+        {
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                string dir = TempDir();
+                ShowPicForm library = WithPictures(main, "CommonPic", Colours(dir, 3));
+                PicModel old = Pics(library)[1];
+                main.OpenPage(0);
+                Mouse(library, "OnMouseDown", MouseButtons.Left, old);
+                Mouse(library, "OnMouseDoubleClick", MouseButtons.Left, old, 2);
+                ControlBasic widget = main.Project.CurPage.Controls.Last();
+
+                Mouse(library, "OnMouseDown", MouseButtons.Right, old);
+                AnswerFileDialog(new[] { Png(dir, "new.png", 70, 20, Color.Black) });
+                Field<Button>(library, "btn_Replace").PerformClick();
+                PicModel now = Pics(library)[1];
+                Assert.Equal(new[] { "p0.png", "new.png", "p2.png" }, Pics(library).Select(p => p.Name));
+                Assert.Equal(old.PicID, now.PicID);
+                Assert.Equal(Path.Combine(Path.GetDirectoryName(old.Path), "new.png"), now.Path);
+                Assert.True(File.Exists(now.Path));
+                Assert.Equal(70, now.Img.Width);
+                Assert.Equal(1, main.AssetWidget.GetReferenceNum("PictureID", now.PicID.ToString()));
+                Assert.Same(now, ZenneTro.ResourceManage.t_Pic.FindPic(widget.PictureID));
+
+                // Nothing selected: the panel says so and copies nothing.
+                now.Select = false;
+                AnswerFileDialog(new[] { Png(dir, "other.png", 10, 10, Color.Black) }, DialogResult.OK);
+                Field<Button>(library, "btn_Replace").PerformClick();
+                Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(old.Path), "other.png")));
+            }
+        }
+
+        [Fact]
+        public void CompressionSizeAndRescaledImport()
+        {
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                string dir = TempDir();
+                ShowPicForm library = WithPictures(main, "ResManage", Png(dir, "photo.png", 200, 100, Color.Orange), Png(dir, "x.png", 10, 10, Color.Red));
+                PicModel pic = Pics(library)[0];
+                Mouse(library, "OnMouseDown", MouseButtons.Right, pic);
+
+                AnswerMessageBox(DialogResult.OK);
+                Field<ToolStripMenuItem>(library, "设置压缩质量ToolStripMenuItem").PerformClick();
+                Assert.Equal(Path.Combine(Path.GetDirectoryName(pic.Path), "photo_90.jpg"), pic.Path);
+                using (Image jpeg = Image.FromFile(pic.Path))
+                {
+                    Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg.Guid, jpeg.RawFormat.Guid);
+                }
+
+                // The file is changed outside: its size is read again, then the shown size follows.
+                Png(Path.GetDirectoryName(pic.Path), "photo_90.jpg", 100, 40, Color.Orange);
+                int width = pic.ImageWidth;
+                Field<ToolStripMenuItem>(library, "btn_reset_size").PerformClick();
+                Assert.Equal(new Size(100, 40), new Size(pic.Width, pic.Height));
+                Assert.Equal(width, pic.ImageWidth);
+                AnswerMessageBox(DialogResult.Yes);
+                Field<ToolStripMenuItem>(library, "btn_ResetLoad").PerformClick();
+                Assert.Equal(new Size(100, 50), new Size(pic.ImageWidth, pic.ImageHeight));
+                Assert.Equal(new Size(100, 50), pic.Img.Size);
+            }
+        }
+
+        [Fact]
+        public void DoubleClickPutsThePictureOnThePageAndRightClickShowsIt()
+        {
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                ShowPicForm library = WithPictures(main, "CommonPic", Colours(TempDir(), 2));
+                PicModel pic = Pics(library)[1];
+                main.OpenPage(2);
+                Mouse(library, "OnMouseDown", MouseButtons.Left, pic);
+                Mouse(library, "OnMouseDoubleClick", MouseButtons.Left, pic, 2);
+                ControlBasic widget = main.Project.PageList[2].Controls.Last();
+                Assert.Equal(ControlType.PICTURE, widget.Type);
+                Assert.Equal(pic.PicID, widget.PictureID);
+                Assert.Equal(new Size(pic.Width, pic.Height), widget.Bounds.Size);
+                Assert.Same(widget, main.AssetWidget.controlGrid.SelectedObject);
+
+                Mouse(library, "OnMouseDown", MouseButtons.Right, Pics(library)[0]);
+                Assert.Same(Pics(library)[0], main.AssetWidget.picGrid.SelectedObject);
+                Assert.Equal(1, main.tabProperty.SelectedIndex);
+            }
+        }
+
+        [Fact]
+        public void LibrariesComeBackWhenTheProjectIsOpenedAgain()
+        {
+            string path = DemoCopy();
+            string dir = TempDir();
+            using (MainFrom main = ShowMain(path))
+            {
+                WithPictures(main, "CommonPic", Colours(dir, 2));
+                WithPictures(main, "DeviceImg", Png(dir, "dev.png", 8, 8, Color.Red));
+                main.ClearData();
+                Assert.Null(main.Project);
+                Assert.True(Library(main).IsHidden);
+                main.OpenDoc(path, false);
+                main.tv_pro.SelectedNode = main.tv_pro.Nodes["CommonPic"];
+                Assert.Equal(new[] { "p0.png", "p1.png" }, Pics(Library(main)).Select(p => p.Name));
+                Assert.Equal(40, Pics(Library(main))[0].Img.Width);
+                main.tv_pro.SelectedNode = main.tv_pro.Nodes["DeviceImg"];
+                Assert.Equal("dev.png", Pics(Library(main)).Single().Name);
+            }
+        }
+    }
+}
