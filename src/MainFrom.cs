@@ -385,7 +385,11 @@ namespace HMI
                     this.pageManageForm.Show(this.dockPanel, DockState.DockLeft);
                     ShowToolBox();
                     ShowLayout();
-                    ShowPictures();
+                    // The library panel, when it shows, shows the new project's pictures.
+                    if (this.picForm.DockPanel != null && !this.picForm.IsHidden)
+                    {
+                        ShowPictures();
+                    }
                 }
                 else
                 {
@@ -411,8 +415,8 @@ namespace HMI
         }
 
         /// <summary>
-        /// The picture library panel, under the property panel, showing the library chosen in the project
-        /// tree; only while a project is open.
+        /// The picture library panel, a tab beside the property panel, showing the library chosen
+        /// in the project tree; only while a project is open.
         /// </summary>
         private void ShowPictures()
         {
@@ -421,14 +425,7 @@ namespace HMI
                 this.picForm.SelectLib(ProTree.SelectLib);
                 ES_Tree.UpdateTreeNodeImage(this.tv_pro, this.tabProperty);
                 this.propertyForm.Show(this.dockPanel, DockState.DockRight);
-                if (this.picForm.DockPanel == null)
-                {
-                    this.picForm.Show(this.propertyForm.Pane, DockAlignment.Bottom, 0.6);
-                }
-                else
-                {
-                    this.picForm.Show();
-                }
+                this.picForm.Show(this.dockPanel, DockState.DockRight);
             }
         }
 

@@ -85,8 +85,9 @@ namespace HMI.Tests
         /// </summary>
         private static ShowPicForm WithPictures(MainFrom main, string lib, params string[] files)
         {
-            main.tv_pro.SelectedNode = main.tv_pro.Nodes[lib];
             ShowPicForm library = Library(main);
+            main.menuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == library.Text).PerformClick();
+            main.tv_pro.SelectedNode = main.tv_pro.Nodes[lib];
             if (files.Length > 0)
             {
                 AnswerFileDialog(files);
@@ -231,6 +232,8 @@ namespace HMI.Tests
                 Mouse(library, "OnMouseDown", MouseButtons.Left, old);
                 Mouse(library, "OnMouseDoubleClick", MouseButtons.Left, old, 2);
                 ControlBasic widget = main.Project.CurPage.Controls.Last();
+                // The property panel came to the front; the library's tab is clicked again.
+                library.Activate();
 
                 Mouse(library, "OnMouseDown", MouseButtons.Right, old);
                 AnswerFileDialog(new[] { Png(dir, "new.png", 70, 20, Color.Black) });
@@ -318,6 +321,8 @@ namespace HMI.Tests
                 Assert.Null(main.Project);
                 Assert.True(Library(main).IsHidden);
                 main.OpenDoc(path, false);
+                Assert.True(Library(main).IsHidden);
+                WithPictures(main, "NativePic");
                 main.tv_pro.SelectedNode = main.tv_pro.Nodes["CommonPic"];
                 Assert.Equal(new[] { "p0.png", "p1.png" }, Pics(Library(main)).Select(p => p.Name));
                 Assert.Equal(40, Pics(Library(main))[0].Img.Width);
