@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using HMI.From;
@@ -13,6 +14,7 @@ using HMI.From.FormSub;
 using HMI.From.FormSub.Emulator;
 using HMI.From.ResourcesForm;
 using HMI.Module;
+using HMI.My;
 using HMI.OtherFunction.ProjectHistory;
 using HMI.Protocol;
 using HMI.Theme;
@@ -21,6 +23,7 @@ using ZenneTro;
 using ZenneTro.CustomizeControl;
 using ZenneTro.FunctionInterface;
 using ZenneTro.ProjectInfo;
+using ZenneTro.ResourcesInfoMessage;
 using ZenneTro.ResourceManage;
 using ZenneTro.UI;
 using ZenneTro.ZenneTroPage;
@@ -103,6 +106,14 @@ namespace HMI
         /// How pictures added to the picture dialog are compressed.
         /// </summary>
         public From.ResourcesAttrForm.PicSetting picSetting = new From.ResourcesAttrForm.PicSetting();
+        // The resource panels, with what they use of the main window.
+        public AudioForm AudioForm;
+        public VideoForm VideoForm;
+        public FontMesageForm FontForm;
+        public NotifyMessages tb_notifyMessage;
+        public ToolStripContainer toolStripContainer1 = new ToolStripContainer();
+        public ImageList MyImageList2 = new ImageList();
+        public ContextMenuStrip contextMenuStrip_Close = new ContextMenuStrip();
 
         private readonly DummyControlForm fileMenu;
         private readonly HomeForm homeForm;
@@ -160,6 +171,16 @@ namespace HMI
             this.tv_pro.AfterSelect += (s, e) => this.picForm.SelectLib(e.Node.Name);
             AddPanelMenu(this.propertyForm, () => this.propertyForm.Show(this.dockPanel, DockState.DockRight));
             AddPanelMenu(this.picForm, ShowPictures);
+            this.tb_notifyMessage = new NotifyMessages(this);
+            // Audio rows show a blank icon: the program's images are hidden resources.
+            this.MyImageList2.Images.Add(new Bitmap(16, 16));
+            this.contextMenuStrip_Close.Items.Add("关闭", null, (s, e) => (this.dockPanel.ActiveContent as DockContent)?.Hide());
+            this.AudioForm = new AudioForm(this) { HideOnClose = true };
+            this.VideoForm = new VideoForm(this);
+            this.FontForm = new FontMesageForm(this) { HideOnClose = true };
+            AddPanelMenu(this.AudioForm, () => ShowResourceForm(this.AudioForm));
+            AddPanelMenu(this.VideoForm, () => ShowResourceForm(this.VideoForm));
+            AddPanelMenu(this.FontForm, () => ShowResourceForm(this.FontForm));
             this.homeForm.Show(this.dockPanel, DockState.Document);
             MenuShow = true;
             this.Load += new EventHandler(MainFrom_Load);
@@ -395,6 +416,7 @@ namespace HMI
                 {
                     this.picForm.Hide();
                 }
+                ShowResources(project);
             }
             return 1;
         }
@@ -556,6 +578,36 @@ namespace HMI
         {
             this.Text = "HMI - " + this.Project?.ProjectPath + (changed ? " *" : "");
             StatusInfo = string.Format(text, this.Project?.ProjectPath);
+        }
+
+        /// <summary>
+        /// The resource panels show the open project's resources, and hide when none is open.
+        /// </summary>
+        private void ShowResources(ProjectManage project)
+        {
+            if (project == null)
+            {
+                this.AudioForm.Hide();
+                this.VideoForm.Hide();
+                this.FontForm.Hide();
+                return;
+            }
+            project.HmiEquipmentData.DPanel = this.dockPanel;
+            project.HmiEquipmentData.mainForm = this;
+            ShowResourceForm(this.AudioForm);
+            ShowResourceForm(this.VideoForm);
+            ShowResourceForm(this.FontForm);
+            this.AudioForm.NewProject(project);
+            this.VideoForm.NewProject(project);
+            this.FontForm.NewProject(project);
+        }
+
+        private void ShowResourceForm(DockContent form)
+        {
+            if (this.Project != null)
+            {
+                form.Show(this.dockPanel, DockState.DockRight);
+            }
         }
 
         /// <summary>
@@ -747,6 +799,88 @@ namespace HMI
         public HWInfoModel ControlDialogInit(string serial, string model)
         {
             return new HWInfoModel { Name = model, Description = serial, HWVer = new List<int>() };
+        }
+
+        public ProjectManage project
+        {
+            get { return this.Project; }
+        }
+
+        public HmiEquipment hmiEquipment
+        {
+            get { return this.Project?.HmiEquipmentData; }
+        }
+
+        // The project also keeps the undo steps, the font uses and the text attributes.
+        public ProjectManage eater
+        {
+            get { return this.Project; }
+        }
+
+        public ProjectManage dataSet
+        {
+            get { return this.Project; }
+        }
+
+        public MainFrom win_list
+        {
+            get { return this; }
+        }
+
+        public MainFrom dragFromNameFrom
+        {
+            get { return this; }
+        }
+
+        /// <summary>
+        /// The canvas of the current page, or the dock panel when none is open.
+        /// </summary>
+        public Control dragNameFrom
+        {
+            get { return (Control)GetSelectForm() ?? this.dockPanel; }
+        }
+
+        /// <summary>
+        /// The text of the last selected text widget on the current page.
+        /// </summary>
+        public MyRichText rtf
+        {
+            get { return new MyRichText(this.Project?.CurPage?.SelectedControls.LastOrDefault(c => c.Type == ControlType.TEXT), GetSelectForm()); }
+        }
+
+        /// <summary>
+        /// A copy of the project's font of that ID, named by its file; null when there is none.
+        /// </summary>
+        public FontModel GetFontByID(int id)
+        {
+            FontModel font = this.Project?.Fonts.Find(f => f.fontID == id);
+            return font == null ? null : new FontModel { fontID = font.fontID, fontName = font.fontName, fontSize = font.fontSize, showName = font.fontName };
+        }
+
+        /// <summary>
+        /// Opens the page of the text's widget and selects the widget.
+        /// </summary>
+        public void selectText(MyRichText text)
+        {
+            OpenPage(this.Project.PageList.GetIndex(this.Project.PageList.Pages.First(p => p.Controls.Contains(text.Widget))));
+            text.Widget.Selected = true;
+            GetSelectForm()?.Invalidate();
+        }
+
+        /// <summary>
+        /// Checks the menu item of the panel that came to the front.
+        /// </summary>
+        public void remarkWin(DockContent win)
+        {
+            foreach (ToolStripMenuItem item in this.menuStrip.Items.OfType<ToolStripMenuItem>())
+            {
+                item.Checked = item.Text == win.Text;
+            }
+        }
+
+        public void SaveData(bool showTip)
+        {
+            SaveProject();
         }
 
         public bool SaveProject()

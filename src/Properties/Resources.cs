@@ -710,6 +710,15 @@ namespace HMI.Properties {
         }
         
         /// <summary>
+        /// The font preview window's icon: null, like hmi_Logo.
+        /// </summary>
+        internal static System.Drawing.Icon preview {
+            get {
+                return null;
+            }
+        }
+        
+        /// <summary>
         /// The keyboard data, typed as byte[]. Any parser of this data must handle null before
         /// reading Length or indexing, because that access would throw.
         /// </summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using HMI.My;
 using HMI.Protocol;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
@@ -41,6 +42,27 @@ namespace ZenneTro
         /// </summary>
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Ignore)]
         public int PictureID { get; set; }
+
+        /// <summary>
+        /// The font of a text widget's text; none when null.
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public int? FontID { get; set; }
+
+        [JsonIgnore]
+        public wid_type widType
+        {
+            get { return (wid_type)Type; }
+        }
+
+        /// <summary>
+        /// A text widget's text; null for other widgets.
+        /// </summary>
+        [JsonIgnore]
+        public object widget
+        {
+            get { return Type == ControlType.TEXT ? new MyRichText(this) : null; }
+        }
 
         [JsonIgnore]
         public Rectangle Bounds

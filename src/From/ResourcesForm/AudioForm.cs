@@ -2,7 +2,6 @@ using ZenneTro;
 using ZenneTro.ProjectInfo;
 using ZenneTro.ResourcesInfoMessage;
 using HMI.MyControl;
-using MediaToolkit;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -35,6 +34,7 @@ namespace HMI.From.ResourcesForm
         public AudioForm(MainFrom main)
         {
             InitializeComponent();
+            this.mainFrom = main;
             // Variable draw mode makes the list raise MeasureItem for each row and leaves all
             // drawing to DrawItem.
             lb_Audio.DrawMode = DrawMode.OwnerDrawVariable;
@@ -61,16 +61,14 @@ namespace HMI.From.ResourcesForm
             // The text starts one pixel right of the icon. For example, a 32-pixel-wide icon at X
             // 0 puts the text at x 33.
             var x = 1 + e.Bounds.X + ZenneTro.HmiEquipment.imageFilesMallList.ImageSize.Width;
-            // The text box starts 40 pixels below the list's top edge, measured against this row's
-            // top. For example, a row at Y 0 gives y 40, and its height shrinks by the same
-            // amount.
-            var y = 40 - e.Bounds.Y;
+            // The text box is the row's own height.
+            var y = e.Bounds.Y;
 
             Font newFont = new Font(e.Font.FontFamily, e.Font.Size, e.Font.Style, GraphicsUnit.Pixel);
             // Far line alignment pins the text to the bottom of its box. EllipsisPath shortens
             // long names from the middle so that the file name stays visible.
             var alpha0 = new StringFormat { Alignment = StringAlignment.Near, Trimming = StringTrimming.EllipsisPath, LineAlignment = StringAlignment.Far };
-            e.Graphics.DrawString(listBox.Items[e.Index] as string, newFont, e.Index == listBox.SelectedIndex ? Brushes.Black : Brushes.Black, new RectangleF(x, y, e.Bounds.Width - x, e.Bounds.Height - y), alpha0);
+            e.Graphics.DrawString(listBox.Items[e.Index] as string, newFont, e.Index == listBox.SelectedIndex ? Brushes.Black : Brushes.Black, new RectangleF(x, y, e.Bounds.Width - x, e.Bounds.Height), alpha0);
 
         }
 
@@ -232,10 +230,8 @@ namespace HMI.From.ResourcesForm
                 ResourceMethods.ReplaceResources(VariableSets.ResourcesType.Audio, thre, mainFrom);
                 //将新的资源添加到项目中
                 ResourceMethods.AddResources(mainFrom, VariableSets.ResourcesType.Audio, out AudioModel audio, thre.ID, name, path);
-                //刷新UI
-                this.ShowAudioList();
                 //移除原来的UI Control
-                mainFrom.toolStripContainer1.ContentPanel.Controls.Remove(mainFrom.toolStripContainer1.ContentPanel.Find(thre.Name, false)[0]);
+                mainFrom.toolStripContainer1.ContentPanel.Controls.Remove(mainFrom.toolStripContainer1.ContentPanel.Controls.Find(thre.Name, false)[0]);
                 //添加新的UI Control
                 AudioNodeControl audioNodeControl = new AudioNodeControl(audio.AudioPath, audio.Name)
                 {
@@ -243,6 +239,8 @@ namespace HMI.From.ResourcesForm
                 };
                 mainFrom.toolStripContainer1.ContentPanel.Controls.Add(audioNodeControl);
                 this.audioList.Add(audio);
+                //刷新UI
+                this.ShowAudioList();
                 mainFrom.SaveData(false);
             }
         }
@@ -317,12 +315,13 @@ namespace HMI.From.ResourcesForm
                 return;
             }
             this.lb_Audio.Items.Clear();
+            ZenneTro.HmiEquipment.imageFilesMallList.Images.Clear();
             for (int j = 0; j < this.audioList.Count; j++)
             {
                 int index = this.audioList[j].index;
                 this.lb_Audio.Items.Add(audioList[j].ImageAudioNameToShow + " |   " + audioList[j].Name);
                 this.lb_Audio.Items[j] = this.audioList[j].ImageAudioNameToShow + " |   " + this.audioList[j].Name;
-                // One image is appended to the shared list for every row, in row order. DrawItem
+                // The shared list holds one image for every row, in row order. DrawItem
                 // depends on this order to match icons to rows.
                 ZenneTro.HmiEquipment.imageFilesMallList.Images.Add(this.mainFrom.MyImageList2.Images[index]);
             }
@@ -520,6 +519,7 @@ namespace HMI.From.ResourcesForm
             this.btn_Replace.Name = "btn_Replace";
             this.btn_Replace.Size = new System.Drawing.Size(66, 28);
             this.btn_Replace.TabIndex = 3;
+            this.btn_Replace.Text = "替换";
             this.btn_Replace.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btn_Replace.UseVisualStyleBackColor = true;
             this.btn_Replace.Click += new System.EventHandler(this.btn_Replace_Click);
@@ -534,6 +534,7 @@ namespace HMI.From.ResourcesForm
             this.btn_AllDel.Name = "btn_AllDel";
             this.btn_AllDel.Size = new System.Drawing.Size(66, 28);
             this.btn_AllDel.TabIndex = 2;
+            this.btn_AllDel.Text = "全部删除";
             this.btn_AllDel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btn_AllDel.UseVisualStyleBackColor = true;
             this.btn_AllDel.Click += new System.EventHandler(this.btn_DelAll_Click);
@@ -548,6 +549,7 @@ namespace HMI.From.ResourcesForm
             this.btn_Del.Name = "btn_Del";
             this.btn_Del.Size = new System.Drawing.Size(66, 28);
             this.btn_Del.TabIndex = 1;
+            this.btn_Del.Text = "删除";
             this.btn_Del.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btn_Del.UseVisualStyleBackColor = true;
             this.btn_Del.Click += new System.EventHandler(this.btn_Del_Click);
@@ -562,6 +564,7 @@ namespace HMI.From.ResourcesForm
             this.btn_Add.Name = "btn_Add";
             this.btn_Add.Size = new System.Drawing.Size(66, 28);
             this.btn_Add.TabIndex = 0;
+            this.btn_Add.Text = "添加";
             this.btn_Add.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btn_Add.UseVisualStyleBackColor = true;
             this.btn_Add.Click += new System.EventHandler(this.btn_Add_Click);
@@ -576,6 +579,7 @@ namespace HMI.From.ResourcesForm
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "AudioForm";
             this.Padding = new System.Windows.Forms.Padding(0);
+            this.Text = "音频";
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnKeyDown);
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -3,11 +3,13 @@ using ZenneTro.ZenneTroPage;
 using HMI.FunctionalForm;
 using HMI.My;
 using HMI.UIFormat;
+using ProjectInfo = ZenneTro.ProjectInfo;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
@@ -99,6 +101,11 @@ namespace HMI.From.ResourcesForm
             {
                 if (dg_Font.SelectedRows.Count > 0)
                 {
+                    // With a font row selected, only that font is taken off the text.
+                    if (mainFrom.rtf.has_Cahe(((ATKUsedFontInfo)dg_Font.SelectedRows[0].Tag).fontID))
+                    {
+                        mainFrom.rtf.ChangeAttribute(AttributeName.Font, TextExternsion.Ex_fdel(-1, mainFrom.rtf.SelectEnd, TextExternsion.Ex_Attribute(-1, mainFrom.rtf.SelectEnd)));
+                    }
                 }
                 else if (mainFrom.rtf.SelectEnd == mainFrom.rtf.TextLength)
                 {
@@ -220,7 +227,7 @@ namespace HMI.From.ResourcesForm
 
         public int GetNewFontID()
         {
-            return 0;
+            return project == null ? 0 : project.Fonts.Select(f => f.fontID + 1).DefaultIfEmpty(0).Max();
         }
         #endregion
 
@@ -279,6 +286,7 @@ namespace HMI.From.ResourcesForm
             {
                 string da_lib_path = System.IO.Path.Combine(project.project_path, "Font");
                 string da_lib_file = font.fontName;
+                System.IO.Directory.CreateDirectory(da_lib_path);
                 if (System.IO.File.Exists(font.file_path))
                 {
                     if (!isTip)
@@ -310,7 +318,7 @@ namespace HMI.From.ResourcesForm
                     }
                     UIBinaryFileData.Ex_FontLibFile(font, System.IO.Path.Combine(da_lib_path, da_lib_file));
                 }
-
+                project.AddFont(font);
             }
 
             return true;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using HMI.MyUserControl;
 using ZenneTro;
 using ZenneTro.ProjectInfo;
 using ZenneTro.ResourcesInfoMessage;

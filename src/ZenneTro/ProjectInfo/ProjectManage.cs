@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using AIO;
 using Newtonsoft.Json;
 using ZenneTro.FunctionInterface;
+using ZenneTro.ResourcesInfoMessage;
 using ZenneTro.ZenneTroPage;
 
 namespace ZenneTro.ProjectInfo
@@ -64,6 +65,44 @@ namespace ZenneTro.ProjectInfo
         public Dictionary<string, List<PicModel>> PicLibrary { get; set; }
 
         /// <summary>
+        /// The device the project is made for.
+        /// </summary>
+        public HmiEquipment HmiEquipmentData { get; set; } = new HmiEquipment();
+
+        [JsonIgnore]
+        public HmiEquipment device
+        {
+            get { return HmiEquipmentData; }
+        }
+
+        public List<AudioModel> AudioModels { get; set; } = new List<AudioModel>();
+
+        /// <summary>
+        /// The folder under the project's folder that holds the videos and their "&lt;ID&gt;.xg" files.
+        /// </summary>
+        [JsonIgnore]
+        public string VideosPath
+        {
+            get { return "Videos" + Path.DirectorySeparatorChar; }
+        }
+
+        /// <summary>
+        /// The fonts copied into the project's Font folder.
+        /// </summary>
+        public List<FontModel> Fonts { get; set; } = new List<FontModel>();
+
+        /// <summary>
+        /// The fonts at the sizes that the project uses.
+        /// </summary>
+        public List<Tag_advocabularyFont> font_list { get; set; } = new List<Tag_advocabularyFont>();
+
+        /// <summary>
+        /// Attribute values of the texts, by their father's ID.
+        /// </summary>
+        [JsonIgnore]
+        public List<AttributeValues> AttributeValues { get; } = new List<AttributeValues>();
+
+        /// <summary>
         /// The page being edited.
         /// </summary>
         [JsonIgnore]
@@ -117,6 +156,24 @@ namespace ZenneTro.ProjectInfo
         public ProjectManage description
         {
             get { return this; }
+        }
+
+        [JsonIgnore]
+        public ProjectManage Resources
+        {
+            get { return this; }
+        }
+
+        [JsonIgnore]
+        public ProjectManage pageSystem
+        {
+            get { return this; }
+        }
+
+        [JsonIgnore]
+        public List<ATKPageUIList> pageList
+        {
+            get { return PageList.Pages; }
         }
 
         [JsonIgnore]
@@ -316,6 +373,43 @@ namespace ZenneTro.ProjectInfo
         public void Action_DelPage(string uid)
         {
             Actions.Add("DelPage " + uid);
+        }
+
+        /// <summary>
+        /// Starts an undo step; its actions are recorded when it is committed.
+        /// </summary>
+        public void BeginComEater()
+        {
+        }
+
+        public void commit(string action)
+        {
+            Actions.Add(action);
+        }
+
+        /// <summary>
+        /// Keeps a font copied into the Font folder (in place of one of the same ID) and uses it at
+        /// its size.
+        /// </summary>
+        public void AddFont(FontModel font)
+        {
+            Fonts.RemoveAll(f => f.fontID == font.fontID);
+            Fonts.Add(font);
+            if (!font_list.Any(f => f.fontID == font.fontID && f.size == font.fontSize))
+            {
+                font_list.Add(new Tag_advocabularyFont { fontID = font.fontID, size = font.fontSize });
+            }
+        }
+
+        /// <summary>
+        /// Uses the tag's font at its size with its cache mode: a use of the same font and size
+        /// takes the tag's place rather than being added twice.
+        /// </summary>
+        public Tag_advocabularyFont AddNoCoverFont(Tag_advocabularyFont tag, string ext)
+        {
+            font_list.RemoveAll(f => f.fontID == tag.fontID && f.size == tag.size);
+            font_list.Add(tag);
+            return tag;
         }
 
         /// <summary>

@@ -86,6 +86,31 @@ namespace ZenneTro.ZenneTroPage
             get { return this; }
         }
 
+        // The page also renders its widgets, under the names the font panel uses.
+        [JsonIgnore]
+        public ATKPageUIList eater
+        {
+            get { return this; }
+        }
+
+        [JsonIgnore]
+        public ATKPageUIList objRenderer
+        {
+            get { return this; }
+        }
+
+        [JsonIgnore]
+        public List<ControlBasic> wid_list
+        {
+            get { return Controls; }
+        }
+
+        /// <summary>
+        /// The page's attribute values by name.
+        /// </summary>
+        [JsonIgnore]
+        public Dictionary<AttributeName, AttributeValues> attribute_obj { get; } = new Dictionary<AttributeName, AttributeValues>();
+
         [JsonIgnore]
         public ControlBasic[] Child
         {

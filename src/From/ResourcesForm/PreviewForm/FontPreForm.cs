@@ -29,9 +29,10 @@ namespace HMI.From.ResourcesForm.PreviewForm
         #region 函数
         public FontPreForm(FontModel font)
         {
+            // Set first: under Mono the designer's auto-scaling already raises SizeChanged.
+            this.font = font;
             InitializeComponent();
             this.Icon = Properties.Resources.preview;
-            this.font = font;
         }
         /// <summary>
         /// 界面绘制前计算
@@ -175,6 +176,17 @@ namespace HMI.From.ResourcesForm.PreviewForm
             {
                 this.btn_Down_Click(sender, e);
             }
+        }
+
+        // The buttons would take Up and Down to move the focus before KeyDown is raised.
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Up || keyData == Keys.Down)
+            {
+                FontPreForm_KeyDown(this, new KeyEventArgs(keyData));
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         #endregion

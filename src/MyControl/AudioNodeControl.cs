@@ -1,0 +1,18 @@
+using System.Windows.Forms;
+
+namespace HMI.MyControl
+{
+    /// <summary>
+    /// An audio resource's node in the main window's work area.
+    /// </summary>
+    public class AudioNodeControl : Control
+    {
+        public string AudioPath { get; }
+
+        public AudioNodeControl(string path, string name)
+        {
+            this.AudioPath = path;
+            this.Text = name;
+        }
+    }
+}
