@@ -594,9 +594,19 @@ namespace HMI
             }
             project.HmiEquipmentData.DPanel = this.dockPanel;
             project.HmiEquipmentData.mainForm = this;
-            ShowResourceForm(this.AudioForm);
-            ShowResourceForm(this.VideoForm);
-            ShowResourceForm(this.FontForm);
+            foreach (DockContent form in new DockContent[] { this.AudioForm, this.VideoForm, this.FontForm })
+            {
+                // They wait at the right edge, where the emulator docks, until their menu item
+                // docks them.
+                if (form.DockPanel == null)
+                {
+                    form.Show(this.dockPanel, DockState.DockRightAutoHide);
+                }
+                else
+                {
+                    form.Show();
+                }
+            }
             this.AudioForm.NewProject(project);
             this.VideoForm.NewProject(project);
             this.FontForm.NewProject(project);

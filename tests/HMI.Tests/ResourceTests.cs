@@ -186,6 +186,7 @@ namespace HMI.Tests
 
                 // A right click on a video whose file is gone says so.
                 File.Delete(Path.Combine(videos, "v3.mp4"));
+                list.SelectedIndex = 0;
                 string message = Message(() => Call(form, "lb_Videos_MouseDown", list, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)));
                 Assert.Equal("视频文件不存在：" + Path.Combine(videos, "v3.mp4"), message);
 
