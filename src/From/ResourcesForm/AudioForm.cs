@@ -345,8 +345,8 @@ namespace HMI.From.ResourcesForm
         /// <param name="project"></param>
         public void NewProject(ProjectManage project)
         {
-            // Without a parent form, nothing is bound. mainFrom, project and audioList stay unset,
-            // and the button handlers depend on them.
+            // Without a parent form, nothing is bound. project and audioList stay unset, and the
+            // button handlers depend on them.
             if(this.ParentForm == null)
             {
                 return;
