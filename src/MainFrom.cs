@@ -101,6 +101,7 @@ namespace HMI
         private ToolStripStatusLabel statusLabel;
         private readonly FrmProperty propertyForm;
         private readonly ShowPicForm picForm;
+        private readonly From.ResourcesAttrForm.ShowPicForm picDialog;
 
         /// <summary>
         /// How pictures added to the picture dialog are compressed.
@@ -168,7 +169,23 @@ namespace HMI
             this.picForm = new ShowPicForm(this);
             // Closed panels keep their state and come back from the menu.
             this.propertyForm.HideOnClose = this.picForm.HideOnClose = true;
-            this.tv_pro.AfterSelect += (s, e) => this.picForm.SelectLib(e.Node.Name);
+            // The project tree opens a library in the library panel, and the project's own
+            // pictures in the picture dialog.
+            this.tv_pro.AfterSelect += (s, e) =>
+            {
+                if (e.Node.Name != "PicList")
+                {
+                    ProTree.SelectLib = e.Node.Name;
+                    ShowPictures();
+                }
+            };
+            this.tv_pro.NodeMouseClick += (s, e) =>
+            {
+                if (e.Node.Name == "PicList")
+                {
+                    ShowPicDialog();
+                }
+            };
             AddPanelMenu(this.propertyForm, () => this.propertyForm.Show(this.dockPanel, DockState.DockRight));
             AddPanelMenu(this.picForm, ShowPictures);
             this.tb_notifyMessage = new NotifyMessages(this);
@@ -181,6 +198,8 @@ namespace HMI
             AddPanelMenu(this.AudioForm, () => ShowResourceForm(this.AudioForm));
             AddPanelMenu(this.VideoForm, () => ShowResourceForm(this.VideoForm));
             AddPanelMenu(this.FontForm, () => ShowResourceForm(this.FontForm));
+            this.picDialog = new From.ResourcesAttrForm.ShowPicForm(this);
+            AddPanelMenu(this.picDialog, ShowPicDialog);
             this.homeForm.Show(this.dockPanel, DockState.Document);
             MenuShow = true;
             this.Load += new EventHandler(MainFrom_Load);
@@ -393,12 +412,17 @@ namespace HMI
                 ShowControlEvents(null);
                 // The pictures of the project that closes stay in it.
                 this.picForm.Save_FormClose();
+                if (this.Project != null)
+                {
+                    this.picDialog.Save_FormClose();
+                }
                 this.Project = project;
                 this.sysConfigForm.NewProject(project);
                 this.picForm.NewProject(project);
                 if (project != null)
                 {
                     project.PageUI = this.pageManageForm;
+                    this.picDialog.NewProject(project);
                     project.ApiList = this.eventEditForm.ShowApiList;
                     // Under the canvas: the event editor, the output on its right.
                     this.eventEditForm.Show(this.dockPanel, DockState.DockBottom);
@@ -449,6 +473,45 @@ namespace HMI
                 this.propertyForm.Show(this.dockPanel, DockState.DockRight);
                 this.picForm.Show(this.dockPanel, DockState.DockRight);
             }
+        }
+
+        /// <summary>
+        /// The picture dialog of the open project.
+        /// </summary>
+        private void ShowPicDialog()
+        {
+            if (this.Project != null)
+            {
+                this.picDialog.ShowDialog(this);
+            }
+        }
+
+        public ProjectManage mainProject
+        {
+            get { return this.Project; }
+        }
+
+        /// <summary>
+        /// The open project's resource folder.
+        /// </summary>
+        public ResourcesStorage ResourcesStorage
+        {
+            get { return new ResourcesStorage(this.Project.ProjectPath); }
+        }
+
+        /// <summary>
+        /// The picture dialog's pictures are stored in the project's resource folder, new ones
+        /// compressed as picSetting says; new ones take their image's size.
+        /// </summary>
+        public void CreateAttProject(ProjectManage project)
+        {
+            foreach (PicModel pic in project.PicList.Where(p => p.Width == 0))
+            {
+                pic.Width = pic.Pic.Width;
+                pic.Height = pic.Pic.Height;
+            }
+            new ResourcesStorage(project.ProjectPath).SaveResLib(project.PicList, this.picSetting);
+            Set_States(true, "{0}");
         }
 
         public TreeView tv_pro

@@ -26,8 +26,9 @@ namespace HMI.From
             this.main = main;
             foreach (string lib in new[] { "CommonPic", "NativePic", "ResManage", "DeviceImg", "DeviceS" })
             {
-                tv_pro.Nodes.Add(lib, lib);
+                tv_pro.Nodes.Add(lib, lib).Tag = lib;
             }
+            tv_pro.Nodes.Add("PicList", "显示图片").Tag = "显示图片";
             AddPage("工程", tv_pro);
             AddPage("图片", picGrid);
             AddPage("控件", controlGrid);

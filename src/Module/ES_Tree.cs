@@ -10,8 +10,8 @@ namespace HMI.Module
     public static class ES_Tree
     {
         /// <summary>
-        /// Each library node of the project tree shows the first picture of its library and
-        /// how many it holds.
+        /// Each node of the project tree shows the first picture of its library (or of the
+        /// project's own list) and how many it holds.
         /// </summary>
         public static void UpdateTreeNodeImage(TreeView tree, TabControl tab)
         {
@@ -20,10 +20,10 @@ namespace HMI.Module
             tree.ImageList.Images.Clear();
             foreach (TreeNode node in tree.Nodes)
             {
-                List<PicModel> pics = libs.ContainsKey(node.Name) ? libs[node.Name] : new List<PicModel>();
-                tree.ImageList.Images.Add(node.Name, pics.Select(p => p.Img).FirstOrDefault(i => i != null) ?? new Bitmap(16, 16));
+                List<PicModel> pics = node.Name == "PicList" ? MainFrom.FormControlSelect.Project.PicList : libs.ContainsKey(node.Name) ? libs[node.Name] : new List<PicModel>();
+                tree.ImageList.Images.Add(node.Name, pics.Select(p => p.Img ?? p.Pic).FirstOrDefault(i => i != null) ?? new Bitmap(16, 16));
                 node.ImageKey = node.SelectedImageKey = node.Name;
-                node.Text = node.Name + " (" + pics.Count + ")";
+                node.Text = node.Tag + " (" + pics.Count + ")";
             }
         }
     }

@@ -64,6 +64,32 @@ namespace ZenneTro
             get { return Type == ControlType.TEXT ? new MyRichText(this) : null; }
         }
 
+        /// <summary>
+        /// The name of the picture dialog's picture that the widget shows, or of its state's.
+        /// The dialog renames and clears these only in enabled widgets.
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string selectPicIndex { get; set; }
+
+        public List<ControlState> stateList { get; set; } = new List<ControlState>();
+
+        public bool ShouldSerializestateList()
+        {
+            return stateList.Count > 0;
+        }
+
+        [System.ComponentModel.DefaultValue(true)]
+        [JsonProperty(DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
+        public bool enable { get; set; } = true;
+
+        /// <summary>
+        /// A state of the widget (pressed, on, ...) with its own picture.
+        /// </summary>
+        public class ControlState
+        {
+            public string selectPicIndex { get; set; }
+        }
+
         [JsonIgnore]
         public Rectangle Bounds
         {

@@ -6,7 +6,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using HMI.Configuration;
+using HMI.From.ResourcesAttrForm;
 using HMI.From.ResourcesForm;
+using ShowPicForm = HMI.From.ResourcesForm.ShowPicForm;
 using HMI.MyControl;
 using HMI.Protocol;
 using Xunit;
@@ -33,7 +35,8 @@ namespace HMI.Tests
         }
 
         /// <summary>
-        /// Answers the next message boxes in turn, each with its answer.
+        /// Answers the next message boxes in turn, each with its answer (other dialogs may be
+        /// open under them).
         /// </summary>
         private static void AnswerMessageBoxes(params DialogResult[] answers)
         {
@@ -42,7 +45,7 @@ namespace HMI.Tests
             int next = 0;
             timer.Tick += (s, e) =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f != answered);
+                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.GetType().Name == "MessageBoxForm" && f != answered);
                 if (box != null)
                 {
                     answered = box;
@@ -329,6 +332,140 @@ namespace HMI.Tests
                 main.tv_pro.SelectedNode = main.tv_pro.Nodes["DeviceImg"];
                 Assert.Equal("dev.png", Pics(Library(main)).Single().Name);
             }
+        }
+
+        /// <summary>
+        /// Opens the picture dialog from its menu item and runs the body while it shows; the
+        /// dialog is closed after it.
+        /// </summary>
+        private static void InDialog(MainFrom main, Action<From.ResourcesAttrForm.ShowPicForm> body)
+        {
+            From.ResourcesAttrForm.ShowPicForm dialog = Field<From.ResourcesAttrForm.ShowPicForm>(main, "picDialog");
+            Exception failure = null;
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Dispose();
+                try
+                {
+                    body(dialog);
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+                dialog.Close();
+            };
+            timer.Start();
+            main.menuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == dialog.Text).PerformClick();
+            if (failure != null)
+            {
+                throw new Exception("in the dialog", failure);
+            }
+        }
+
+        private static void Press(Form dialog, PicModel pic, MouseButtons button = MouseButtons.Left)
+        {
+            Field<Panel>(dialog, "panel_Main").Refresh();
+            Call(dialog, "OnMouseDown", new MouseEventArgs(button, 1, pic.LX + 10, pic.LY - 100, 0));
+            Field<ContextMenuStrip>(dialog, "menu_MouseRight").Close();
+        }
+
+        [Fact]
+        public void DialogKeepsTheProjectsPicturesAndTheWidgetsThatUseThem()
+        {
+            string path = DemoCopy();
+            string dir = TempDir();
+            string res = Path.Combine(Path.GetDirectoryName(path), "Res");
+            using (MainFrom main = ShowMain(path))
+            {
+                ProjectManage project = main.Project;
+                ControlBasic used = project.PageList[0].Controls[0];
+                ControlBasic off = project.PageList[0].Controls[1];
+                InDialog(main, dialog =>
+                {
+                    AnswerFileDialog(new[] { Png(dir, "a.png", 30, 20, Color.Red) });
+                    Field<Button>(dialog, "btn_Add").PerformClick();
+                    AnswerFileDialog(new[] { Png(dir, "b.png", 40, 20, Color.Blue) });
+                    Field<Button>(dialog, "btn_Add").PerformClick();
+                    List<PicModel> pics = project.PicList;
+                    PicModel a = pics[0];
+                    Assert.Equal(new[] { 1, 101 }, pics.Select(p => p.PicID));
+                    Assert.True(File.Exists(Path.Combine(res, a.PicName)));
+                    int.Parse(Path.GetFileNameWithoutExtension(a.PicName));
+
+                    project.PageList[0].backgroundPic = used.selectPicIndex = off.selectPicIndex = a.PicName;
+                    used.stateList.Add(new ControlBasic.ControlState { selectPicIndex = a.PicName });
+                    off.enable = false;
+                    Press(dialog, a);
+                    Assert.Equal(1, a.State);
+                    Assert.Same(a, main.AssetWidget.picGrid.SelectedObject);
+
+                    AnswerFileDialog(new[] { Png(dir, "c.png", 50, 20, Color.Green) });
+                    Field<Button>(dialog, "btn_Replace").PerformClick();
+                    PicModel c = pics[0];
+                    Assert.Equal(1, c.PicID);
+                    Assert.NotEqual(a.PicName, c.PicName);
+                    Assert.Equal(c.PicName, project.PageList[0].backgroundPic);
+                    Assert.Equal(new[] { c.PicName, c.PicName }, new[] { used.selectPicIndex, used.stateList[0].selectPicIndex });
+                    Assert.Equal(a.PicName, off.selectPicIndex);
+
+                    // Pictures added after the compression setting are stored with it.
+                    Timer answer = new Timer { Interval = 300 };
+                    answer.Tick += (s, e) =>
+                    {
+                        ShowPicSetForm set = Application.OpenForms.OfType<ShowPicSetForm>().FirstOrDefault();
+                        if (set != null)
+                        {
+                            answer.Dispose();
+                            Field<NumericUpDown>(set, "num_Quality").Value = 40;
+                            set.DialogResult = DialogResult.OK;
+                            AnswerMessageBoxes(DialogResult.OK);
+                        }
+                    };
+                    answer.Start();
+                    Field<ToolStripMenuItem>(dialog, "设置压缩质量ToolStripMenuItem").PerformClick();
+                    Assert.Equal(40, main.picSetting.PicQualityValue);
+                    AnswerFileDialog(new[] { Png(dir, "d.png", 60, 20, Color.Black) });
+                    Field<Button>(dialog, "btn_Add").PerformClick();
+                    using (Image stored = Image.FromFile(Path.Combine(res, pics[2].PicName)))
+                    {
+                        Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg.Guid, stored.RawFormat.Guid);
+                    }
+
+                    // A size changed in the property panel is restored from the library.
+                    c.Width = 5;
+                    Press(dialog, c);
+                    Field<ToolStripMenuItem>(dialog, "btn_reset_size").PerformClick();
+                    Assert.Equal(50, c.Width);
+
+                    Field<ToolStripMenuItem>(dialog, "列表ToolStripMenuItem").PerformClick();
+                    Field<Panel>(dialog, "panel_Main").Refresh();
+                    Call(dialog, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 200, 35 + 35 + 5, 0));
+                    Assert.Equal(1, pics[1].State);
+                    used.selectPicIndex = pics[1].PicName;
+                    string b = Path.Combine(res, pics[1].PicName);
+                    Call(dialog, "ProcessDialogKey", Keys.Delete);
+                    Assert.Equal(2, pics.Count);
+                    Assert.False(File.Exists(b));
+                    Assert.Equal("", used.selectPicIndex);
+                    Assert.Equal(pics.Select(p => p.PicName), ReadNames(path));
+
+                    AnswerMessageBoxes(DialogResult.OK);
+                    Field<Button>(dialog, "btn_AllDel").PerformClick();
+                    Assert.Empty(pics);
+                    Assert.Equal("", used.stateList[0].selectPicIndex);
+                    Assert.Equal(a.PicName, off.selectPicIndex);
+                    Assert.Empty(ReadNames(path));
+                });
+            }
+        }
+
+        private static string[] ReadNames(string path)
+        {
+            ProjectManage project = ProjectManage.Open(path);
+            project.PicManage("/Res/");
+            return project.PicList.Select(p => p.PicName).ToArray();
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using HMI.MyControl;
 using ZenneTro;
-using HMI.Lin;
 
 namespace HMI.From.ResourcesAttrForm
 {
@@ -220,6 +219,12 @@ namespace HMI.From.ResourcesAttrForm
             this.panel_Main.Name = "panel_Main";
             this.panel_Main.Size = new System.Drawing.Size(382, 361);
             this.panel_Main.TabIndex = 8;
+            this.panel_Main.Paint += new System.Windows.Forms.PaintEventHandler(this.panel_Main_Paint);
+            this.panel_Main.MouseDown += (s, e) => this.OnMouseDown(e);
+            this.panel_Main.MouseMove += (s, e) => this.OnMouseMove(e);
+            this.panel_Main.MouseLeave += (s, e) => this.OnMouseLeave(e);
+            this.panel_Main.MouseDoubleClick += (s, e) => this.OnMouseDoubleClick(e);
+            this.panel_Main.MouseWheel += (s, e) => this.OnMouseWheel(e);
             // 
             // myLineControl3
             // 
@@ -262,7 +267,6 @@ namespace HMI.From.ResourcesAttrForm
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(528, 478);
-            this.Controls.Add(this.panel_Main);
             this.Controls.Add(this.btn_Replace);
             this.Controls.Add(this.btn_AllDel);
             this.Controls.Add(this.btn_Del);
@@ -271,6 +275,8 @@ namespace HMI.From.ResourcesAttrForm
             this.Controls.Add(this.myLineControl3);
             this.Controls.Add(this.myLineControl2);
             this.Controls.Add(this.myLineControl1);
+            // Under the scroll bar, which sits over its right edge.
+            this.Controls.Add(this.panel_Main);
             this.DoubleBuffered = true;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -355,6 +361,16 @@ namespace HMI.From.ResourcesAttrForm
             SFbrus.Dispose();
             col=  Color.FromArgb(180, 190, 201);
             pen = new Pen(col);
+        }
+
+        /// <summary>
+        /// The pictures are laid out for the list as it is now and drawn on the picture area.
+        /// </summary>
+        private void panel_Main_Paint(object sender, PaintEventArgs e)
+        {
+            CalculateCoord();
+            DrawFrame(e.Graphics);
+            DrawPic(e.Graphics);
         }
 
         protected override void OnPaintBackground(PaintEventArgs e)

@@ -6,7 +6,8 @@ using ZenneTro;
 using ZenneTro.ProjectInfo;
 using HMI.MyControl;
 using System.Drawing;
-using HMI.Lin;
+using trendbase = ZenneTro.ZenneTroPage.ATKPageUIList;
+using baseVisual = ZenneTro.ControlBasic;
 
 namespace HMI.From.ResourcesAttrForm
 {
@@ -287,7 +288,7 @@ namespace HMI.From.ResourcesAttrForm
                 string newFileName = InitProjectManage.StringCompose(filename, tem_time) + "." + fileStype;
                 picList.Add(new PicModel()
                 {
-                    Pic = Image.FromFile(fileNames[0]),
+                    Pic = (Bitmap)Image.FromFile(fileNames[0]),
                     PicName = newFileName,
                     PicID = GetNewPicID()
                 });
@@ -555,7 +556,7 @@ namespace HMI.From.ResourcesAttrForm
                         //替换图片
                         PicModel pm = new PicModel()
                         {
-                            Pic = Image.FromFile(fileNames[0]),
+                            Pic = (Bitmap)Image.FromFile(fileNames[0]),
                             PicName = newFileName,
                             PicID = picList[_mouseSelectIndex].PicID,
                             LX = picList[_mouseSelectIndex].LX,
@@ -751,7 +752,10 @@ namespace HMI.From.ResourcesAttrForm
                 if ((_startIndex + rBIndex) <= _endIndex && rBIndex >= 0)
                 {
                     _mouseSelectIndex = _startIndex + rBIndex;
-                    picList[_mouseSelectIndex].State = 2;
+                    if (_mouseSelectIndex != _selectIndex)
+                    {
+                        picList[_mouseSelectIndex].State = 2;
+                    }
                 }
             }
             else
@@ -876,7 +880,7 @@ namespace HMI.From.ResourcesAttrForm
                 }
                 // The menu position adds the AssetWidget's Left and Top plus small fixed offsets
                 // to the click point.
-                menu_MouseRight.Show((int)e.Location.X + mainForm.AssetWidget.Left + 3 + 6, (int)e.Location.Y + mainForm.AssetWidget.Top + 4 + 24);
+                menu_MouseRight.Show(Cursor.Position);
             }
             else
             {
@@ -888,7 +892,7 @@ namespace HMI.From.ResourcesAttrForm
                 menu_MouseRight.Items[4].Enabled = false;
                 menu_MouseRight.Items[5].Enabled = false;
                 menu_MouseRight.Items[6].Enabled = false;
-                menu_MouseRight.Show((int)e.Location.X + mainForm.AssetWidget.Left + 3 + 6, (int)e.Location.Y + mainForm.AssetWidget.Top + 4 + 24);
+                menu_MouseRight.Show(Cursor.Position);
             }
         }
         #endregion
@@ -916,6 +920,9 @@ namespace HMI.From.ResourcesAttrForm
                 _lineNum = panel_Main.Width / (100 + _l_interval) + 1;
                 CalculateCoord_List();
             }
+            // Short content gives a negative limit; the view then stays at the top.
+            _scrollValue = Math.Max(_scrollValue, 0);
+            myScrollBar_Pic.Max = Math.Max(_scrollMaxValue, 0);
         }
 
 
@@ -931,10 +938,12 @@ namespace HMI.From.ResourcesAttrForm
             // There is always at least one column, even when the panel is narrower than a tile.
             int maxColCount = Math.Max((_maxWidth - 30) / (PicModel.STW_B + _l_interval), 1);
             int i_coordX = _l_interval;
-            int i_coordY = 10;
+            // DrawPic_Big draws a large tile 140 above its LY, so the first row starts 10 below
+            // the top of the picture area.
+            int i_coordY = 150;
             int j = 0;
             _startIndex = 0;
-            _endIndex = 0;
+            _endIndex = -1;
             for (int i = 0; i < picList.Count; i++)
             {
                 _endIndex = i;
@@ -955,12 +964,6 @@ namespace HMI.From.ResourcesAttrForm
                         // therefore ends at the top of the last row, and the height checks below
                         // rely on that.
                         i_coordY += 55 + PicModel.STH_B;
-                    }
-                    // _startIndex uses 0 as "not yet set", so the first row-end whose next row
-                    // falls below the visible bottom wins.
-                    if (i_coordY > _scrollValue + _maxHeight && _startIndex == 0)
-                    {
-                        _startIndex = i;
                     }
                 }
             }
@@ -1002,10 +1005,11 @@ namespace HMI.From.ResourcesAttrForm
             // For example, a 382 px panel gives _maxWidth 362, so (362-30)/(100+25) = 2 columns.
             int maxColCount = Math.Max((_maxWidth - 30) / (100 + _l_interval), 1);
             int i_coordX = _l_interval;
-            int i_coordY = 10;
+            // Small tiles are drawn 75 above their LY.
+            int i_coordY = 85;
             int j = 0;
             _startIndex = 0;
-            _endIndex = 0;
+            _endIndex = -1;
             for (int i = 0; i < picList.Count; i++)
             {
                 _endIndex = i;
@@ -1023,10 +1027,6 @@ namespace HMI.From.ResourcesAttrForm
                     if (i + 1 < picList.Count)
                     {
                         i_coordY += 55 + 100;
-                    }
-                    if (i_coordY > _scrollValue + _maxHeight && _startIndex == 0)
-                    {
-                        _startIndex = i;
                     }
                 }
             }
@@ -1067,16 +1067,12 @@ namespace HMI.From.ResourcesAttrForm
             _maxWidth = panel_Main.Width - 20;
             int i_coordY = 35;
             _startIndex = 0;
-            _endIndex = 0;
+            _endIndex = -1;
             for (int i = 0; i < picList.Count; i++)
             {
                 _endIndex = i;
                 picList[i].LY = i_coordY;
                 i_coordY += 35;
-                if (i_coordY > _scrollValue + _maxHeight && _startIndex == 0)
-                {
-                    _startIndex = i;
-                }
             }
             myScrollBar_Pic.Visible = i_coordY + 35 > panel_Main.Height;
             _scrollMaxValue = i_coordY + 35-  panel_Main.Height + 15 + 20;
@@ -1160,7 +1156,7 @@ namespace HMI.From.ResourcesAttrForm
             }
 
             // In small mode this method draws with a 105 offset, and in large mode with 170.
-            int y_value = showModel == PicShowModel.Big ? 170 : 105;
+            int y_value = (showModel == PicShowModel.Big ? 170 : 105) + _scrollValue;
             Rectangle rect = GetImgRect(new Rectangle(0, 0, PicModel.STW_B, PicModel.STH_B-10),pic.Pic);
 
             // The image is centred in the tile and drawn 30 px below the tile top. For example, a

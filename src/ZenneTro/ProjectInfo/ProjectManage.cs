@@ -271,6 +271,41 @@ namespace ZenneTro.ProjectInfo
             get { return this; }
         }
 
+        /// <summary>
+        /// The pages, as the picture dialog walks them for the pictures they use.
+        /// </summary>
+        [JsonIgnore]
+        public List<ATKPageUIList> Faceplate
+        {
+            get { return PageList.Pages; }
+        }
+
+        /// <summary>
+        /// The picture dialog's pictures, read by PicManage from the project's resource folder.
+        /// </summary>
+        [JsonIgnore]
+        public List<PicModel> PicList { get; set; } = new List<PicModel>();
+
+        public enum EditState
+        {
+            View,
+            Edit,
+        }
+
+        [JsonIgnore]
+        public EditState EdiState { get; set; } = EditState.Edit;
+
+        /// <summary>
+        /// Reads the pictures of the resource folder ("/Res/") into PicList, numbered 1, 101, ...
+        /// as the dialog numbers new ones.
+        /// </summary>
+        public void PicManage(string folder)
+        {
+            ResourcesStorage storage = new ResourcesStorage(ProjectPath, folder);
+            storage.ReadResLib();
+            PicList = storage.resBinFile.picInfoList.Select((info, i) => new PicModel { PicName = info.picName, PicID = 1 + i * 100, Width = info.picWidth, Height = info.picHeight, Pic = storage.ReadPic(info.picName) }).ToList();
+        }
+
         [JsonIgnore]
         public ATKPageUIList CurUiList
         {

@@ -28,6 +28,27 @@ namespace ZenneTro.ZenneTroPage
 
         public List<ControlBasic> Controls { get; set; } = new List<ControlBasic>();
 
+        /// <summary>
+        /// The name of the picture dialog's picture drawn behind the page.
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string backgroundPic { get; set; }
+
+        /// <summary>
+        /// The widgets as the picture dialog walks them; a page is always in use.
+        /// </summary>
+        [JsonIgnore]
+        public List<ControlBasic> baseVisuals
+        {
+            get { return Controls; }
+        }
+
+        [JsonIgnore]
+        public bool enable
+        {
+            get { return true; }
+        }
+
         [JsonIgnore]
         public bool Modified { get; set; }
 
