@@ -430,15 +430,26 @@ namespace HMI
                     this.pageManageForm.Show(this.dockPanel, DockState.DockLeft);
                     ShowToolBox();
                     ShowLayout();
-                    // The library panel, when it shows, shows the new project's pictures.
-                    if (this.picForm.DockPanel != null && !this.picForm.IsHidden)
+                    // The property panel and the library panel wait at the right edge, as the
+                    // resource panels do, until the project tree or their menu items dock them.
+                    this.picForm.SelectLib(ProTree.SelectLib);
+                    ES_Tree.UpdateTreeNodeImage(this.tv_pro, this.tabProperty);
+                    foreach (DockContent form in new DockContent[] { this.propertyForm, this.picForm })
                     {
-                        ShowPictures();
+                        if (form.DockPanel == null)
+                        {
+                            form.Show(this.dockPanel, DockState.DockRightAutoHide);
+                        }
+                        else
+                        {
+                            form.Show();
+                        }
                     }
                 }
                 else
                 {
                     this.picForm.Hide();
+                    this.propertyForm.Hide();
                 }
                 ShowResources(project);
             }
@@ -470,7 +481,6 @@ namespace HMI
             {
                 this.picForm.SelectLib(ProTree.SelectLib);
                 ES_Tree.UpdateTreeNodeImage(this.tv_pro, this.tabProperty);
-                this.propertyForm.Show(this.dockPanel, DockState.DockRight);
                 this.picForm.Show(this.dockPanel, DockState.DockRight);
             }
         }

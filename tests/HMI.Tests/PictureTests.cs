@@ -83,13 +83,16 @@ namespace HMI.Tests
         }
 
         /// <summary>
-        /// The project's library of that name, chosen in the project tree, with the pictures added
-        /// through the panel's add button.
+        /// The project's library of that name, chosen in the project tree of the property panel,
+        /// with the pictures added through the library panel's add button.
         /// </summary>
         private static ShowPicForm WithPictures(MainFrom main, string lib, params string[] files)
         {
             ShowPicForm library = Library(main);
-            main.menuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == library.Text).PerformClick();
+            foreach (Form panel in new Form[] { main.AssetWidget, library })
+            {
+                main.menuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == panel.Text).PerformClick();
+            }
             main.tv_pro.SelectedNode = main.tv_pro.Nodes[lib];
             if (files.Length > 0)
             {
@@ -324,7 +327,7 @@ namespace HMI.Tests
                 Assert.Null(main.Project);
                 Assert.True(Library(main).IsHidden);
                 main.OpenDoc(path, false);
-                Assert.True(Library(main).IsHidden);
+                Assert.False(Library(main).IsHidden);
                 WithPictures(main, "NativePic");
                 main.tv_pro.SelectedNode = main.tv_pro.Nodes["CommonPic"];
                 Assert.Equal(new[] { "p0.png", "p1.png" }, Pics(Library(main)).Select(p => p.Name));

@@ -10,24 +10,26 @@ namespace HMI.From.ResourcesForm
     public partial class ShowPicForm
     {
         /// <summary>
-        /// Shows the library chosen in the project tree; its folder is made if it is missing.
+        /// Shows the library chosen in the project tree.
         /// </summary>
         public void SelectLib(string lib)
         {
             ProTree.SelectLib = lib;
-            Directory.CreateDirectory(LibFile(""));
             picList = t_Pic.GetLib();
             myScrollBar_Pic.Value = 0;
             Invalidate();
         }
 
         /// <summary>
-        /// The file of that name in the library's folder: ResManage\&lt;lib&gt;\ under the project,
-        /// or under the program's folder for the native pictures.
+        /// The file of that name in the library's folder, which is made if it is missing:
+        /// ResManage\&lt;lib&gt;\ under the project, or under the program's folder for the native
+        /// pictures.
         /// </summary>
         private string LibFile(string name)
         {
-            return ProTree.SelectLib.Split('|')[0].Equals("NativePic") ? Path.Combine(Application.StartupPath, "ResManage", "PublicResource", ProTree.SelectLib, name) : Path.Combine(project.ProjectFilePath, "ResManage", ProTree.SelectLib, name);
+            string folder = ProTree.SelectLib.Split('|')[0].Equals("NativePic") ? Path.Combine(Application.StartupPath, "ResManage", "PublicResource", ProTree.SelectLib) : Path.Combine(project.ProjectFilePath, "ResManage", ProTree.SelectLib);
+            Directory.CreateDirectory(folder);
+            return Path.Combine(folder, name);
         }
 
         /// <summary>

@@ -27,6 +27,7 @@ namespace ZenneTro.ResourceManage
         {
             GetLibs()[ProTree.SelectLib] = pics;
             ProjectManage project = MainFrom.FormControlSelect.Project;
+            Directory.CreateDirectory(Path.GetDirectoryName(TablePath(project)));
             File.WriteAllText(TablePath(project), JsonConvert.SerializeObject(project.PicLibrary, Formatting.Indented));
         }
 
@@ -67,7 +68,6 @@ namespace ZenneTro.ResourceManage
 
         private static string TablePath(ProjectManage project)
         {
-            Directory.CreateDirectory(Path.Combine(project.ProjectFilePath, "ResManage"));
             return Path.Combine(project.ProjectFilePath, "ResManage", "t_Pic.json");
         }
     }
