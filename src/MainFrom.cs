@@ -220,6 +220,7 @@ namespace HMI
             this.dockPanel.DockRightPortion = 0.35;
             this.dockPanel.Theme = ThemeManage.GetTheme();
             this.menuStrip.Dock = DockStyle.Top;
+            this.menuStrip.LayoutStyle = ToolStripLayoutStyle.Flow;
             this.IsMdiContainer = true;
             this.Controls.Add(this.c_QuickMenu1);
             this.Controls.Add(this.dockPanel);

@@ -368,6 +368,8 @@ namespace HMI.Tests
             WithEmulator((main, emulator) =>
             {
                 main.OpenPage(0);
+                // The settings panels fold away, as the user folds them to see the screen.
+                Field<Button>(emulator, "btn_OpenOrClose").PerformClick();
                 PictureBox screen = Field<PictureBox>(emulator, "img_Emulator");
                 Bitmap before = new Bitmap(screen.Image);
                 // The page is drawn white over the black of the screen.
