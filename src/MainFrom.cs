@@ -148,6 +148,8 @@ namespace HMI
             // Closing these panels hides them; their menu items show them again.
             this.eventEditForm.HideOnClose = true;
             this.sysConfigForm.HideOnClose = true;
+            this.fileMenu.HideOnClose = this.homeForm.HideOnClose = this.pageManageForm.HideOnClose = true;
+            this.rightSideFrom.HideOnClose = this.layoutHost.HideOnClose = true;
             AddPanelMenu(this.fileMenu, () => MenuShow = true);
             AddPanelMenu(this.homeForm, () => this.homeForm.Show(this.dockPanel, DockState.Document));
             AddPanelMenu(this.pageManageForm, () => this.pageManageForm.Show(this.dockPanel, DockState.DockLeft));

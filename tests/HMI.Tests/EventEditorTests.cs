@@ -183,6 +183,19 @@ namespace HMI.Tests
                 apis.Items.Cast<ToolStripItem>().Single(i => i.Text == "换页").PerformClick();
                 Assert.Equal("Page.PageSet", button.Controls[ControlEvent.Release].EventText);
 
+                // A left press on the API button fakes a right click at the pointer, over the button,
+                // which opens the same menu.
+                Button api = Field<Button>(menu, "btn_Cmd");
+                Cursor.Position = api.PointToScreen(new Point(api.Width / 2, api.Height / 2));
+                Call(api, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, api.Width / 2, api.Height / 2, 0));
+                DateTime end = DateTime.Now.AddSeconds(3);
+                while (!apis.Visible && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                }
+                Assert.True(apis.Visible);
+                apis.Close();
+
                 int notes = 0;
                 menu.NoteEvent += (s, e) => notes++;
                 menu.CancleNoteEvent += (s, e) => notes++;

@@ -143,6 +143,22 @@ namespace HMI.Tests
         }
 
         [Fact]
+        public void ClosedPageListComesBackFromItsMenuItem()
+        {
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                // What the pane's close button does.
+                PageList(main).Pane.ActiveContent = PageList(main);
+                PageList(main).Pane.CloseActiveContent();
+                Application.DoEvents();
+                main.menuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == PageList(main).Text).PerformClick();
+                Application.DoEvents();
+                Assert.False(PageList(main).IsDisposed);
+                Assert.Same(PageList(main), main.dockPanel.Panes.Single(p => p.Contents.Contains(PageList(main))).ActiveContent);
+            }
+        }
+
+        [Fact]
         public void CanvasLosingFocusDocksTheToolboxBesideThePageList()
         {
             using (MainFrom main = ShowMain(DemoCopy()))
