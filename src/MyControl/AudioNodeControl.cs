@@ -7,11 +7,8 @@ namespace HMI.MyControl
     /// </summary>
     public class AudioNodeControl : Control
     {
-        public string AudioPath { get; }
-
         public AudioNodeControl(string path, string name)
         {
-            this.AudioPath = path;
             this.Text = name;
         }
     }

@@ -24,10 +24,5 @@ namespace HMI.MyControl
             get { return pic_Image.Image; }
             set { pic_Image.Image = value; }
         }
-
-        public string ShowText
-        {
-            set { lab_txt.Text = value; }
-        }
     }
 }
