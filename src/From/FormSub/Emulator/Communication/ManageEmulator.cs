@@ -340,29 +340,15 @@ namespace HMI.From.FormSub.Emulator.Communication
         public MataFile MataFile { get; } = new MataFile();
 
         /// <summary>
-        /// What the emulator shows: the page, and where the picture goes in the window.
+        /// What the emulator shows: the page.
         /// </summary>
         public class EmulatorParameter
         {
             public ATKPageUIList Page;
-            public string Name;
-            public int Time;
-            public Point Center;
-            public Size Size;
-            public Point Location;
-            public string Title;
-            public string IconUrl;
 
             public EmulatorParameter(ATKPageUIList page, string name, int time, Point center, Size size, Point location, string title, string iconUrl)
             {
                 Page = page;
-                Name = name;
-                Time = time;
-                Center = center;
-                Size = size;
-                Location = location;
-                Title = title;
-                IconUrl = iconUrl;
             }
         }
 
