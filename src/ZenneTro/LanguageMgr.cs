@@ -11,11 +11,6 @@ namespace ZenneTro
     {
         public static HMI.OtherFunction.AppConfigInfo.Language CurrentLanguage { get; set; } = AppConfigInfo.Instance.Language;
 
-        /// <summary>
-        /// The language file last loaded.
-        /// </summary>
-        public static string Resources { get; private set; }
-
         public static string ConvertText(string text)
         {
             return Language.Translate(text);
@@ -27,7 +22,6 @@ namespace ZenneTro
             {
                 throw new FileNotFoundException(file);
             }
-            Resources = file;
         }
 
         /// <summary>
