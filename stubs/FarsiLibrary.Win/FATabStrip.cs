@@ -13,12 +13,6 @@ namespace FarsiLibrary.Win
 
     public class TabStripItemChangedEventArgs : EventArgs
     {
-        public TabStripItemChangedEventArgs(TabStripItem item)
-        {
-            Item = item;
-        }
-
-        public TabStripItem Item { get; }
     }
 
     public delegate void TabStripItemSelectionChangedHandler(TabStripItemChangedEventArgs e);
@@ -85,7 +79,7 @@ namespace FarsiLibrary.Win
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            TabStripItemSelectionChanged?.Invoke(new TabStripItemChangedEventArgs(SelectedItem));
+            TabStripItemSelectionChanged?.Invoke(new TabStripItemChangedEventArgs());
         }
     }
 }
