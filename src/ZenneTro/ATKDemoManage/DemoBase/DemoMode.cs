@@ -1,4 +1,3 @@
-using System;
 using HMI.From.FormSub.Emulator;
 
 namespace ZenneTro.ATKDemoManage.DemoBase
@@ -17,13 +16,10 @@ namespace ZenneTro.ATKDemoManage.DemoBase
         public static HWInfoModel DemoModel { get; set; }
 
         /// <summary>
-        /// Raised when the demo mode or model changed.
+        /// Nothing in the program follows the demo mode, so there is nothing to refresh.
         /// </summary>
-        public static event EventHandler ReflashEvent;
-
         public static void GlobleReflashEvent()
         {
-            ReflashEvent?.Invoke(null, EventArgs.Empty);
         }
     }
 
