@@ -142,6 +142,28 @@ namespace HMI.Tests
         }
 
         [Fact]
+        public void TheLastRecentProjectOfADayCanBeRemoved()
+        {
+            string dir = TempDir();
+            string[] paths = { Path.Combine(dir, "a.atk"), Path.Combine(dir, "b.atk") };
+            using (MainFrom main = ShowMain())
+            {
+                foreach (string path in paths)
+                {
+                    Common.Common.NewProject(path);
+                }
+                Field<MyPicAndTxtControl>(Hosted<FormFileMenu_Menu>(main), "btn_Start").PerformClick();
+                Application.DoEvents();
+                Panel panel = Field<Panel>(Hosted<FormFileMenu_Open>(main), "Panel_RecentProject");
+                ProjectHistoryControl last = panel.Controls.OfType<ProjectHistoryControl>().OrderBy(c => c.Top).Last();
+                Assert.Equal(paths[0], last.ProjectPath);
+                last.CloseClick(last);
+                Assert.Equal(new[] { paths[1] }, panel.Controls.OfType<ProjectHistoryControl>().Select(c => c.ProjectPath).ToArray());
+                Assert.Equal(new[] { paths[1] }, new ProjectHistoryInfo().GetHistoryRecordByDay().Select(m => m.Path).ToArray());
+            }
+        }
+
+        [Fact]
         public void RestingTheMouseOnARecentProjectShowsItsPathAndKeepsRunning()
         {
             string path = Path.Combine(TempDir(), "hover.atk");

@@ -360,8 +360,8 @@ namespace HMI.From.FormFileMenu
                       where historyControl.Equals(m) && m.CreateTime == historyControl.CreateTime
                       select m;
             int index = hisControls.IndexOf(del.First());
-            // Removal goes ahead only when a later entry from the same day exists. The last entry
-            // of a day, or an entry with no date, is left in place.
+            // The next entry of the same day, if any, moves up and gets the removal marker; the
+            // entry itself is removed either way.
             for (int i = index + 1; i < hisControls.Count; i++)
             {
                 if (hisControls[i].SelectedShow)
@@ -375,7 +375,6 @@ namespace HMI.From.FormFileMenu
                     break;
                 }
             }
-            if (hisCon == null) return;
             // The control is only removed from the list and the stored history. It is not
             // disposed or unsubscribed, so ResetShowHistoryProject will not see it, and paths
             // keeps its record.
