@@ -402,6 +402,12 @@ namespace HMI
         /// </summary>
         public int RefreshProject(int mode, ProjectManage project = null)
         {
+            if (mode == 1)
+            {
+                // The emulator saves its settings beside the project that closes, while its page
+                // tabs are open; the next 仿真器 builds it on the new project.
+                this.emulatorHost?.Close();
+            }
             foreach (ATKPageUIList page in this.pageForms.Keys.ToList())
             {
                 if (mode == 1 || this.Project.PageList.GetIndex(page) < 0)

@@ -408,6 +408,38 @@ namespace HMI.Tests
         }
 
         [Fact]
+        public void OpeningAnotherProjectClosesTheEmulatorSoTheNextShowsTheNewProject()
+        {
+            string path = DemoCopy();
+            WithEmulator((main, emulator) =>
+            {
+                // The file menu's 新建, once its dialog has named the file.
+                HMI.Common.Common.NewProject(Path.Combine(TempDir(), "new.atk"));
+                Assert.True(emulator.IsDisposed);
+                Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(path), "Emulator.json")));
+
+                emulator = OpenEmulator(main);
+                Assert.Same(main.Project.CurPage, Field<ZenneTro.ZenneTroPage.ATKPageUIList>(emulator, "curPage"));
+            }, path);
+        }
+
+        [Fact]
+        public void ExpandingAndFoldingKeepsTheSendRow()
+        {
+            WithEmulator((main, emulator) =>
+            {
+                Button toggle = Field<Button>(emulator, "btn_OpenOrClose");
+                // Expanded once already: fold, then a second round.
+                toggle.PerformClick();
+                toggle.PerformClick();
+                toggle.PerformClick();
+                Application.DoEvents();
+                // The row keeps the designer's height of 40.
+                Assert.Equal(new[] { 40, 40, 40 }, new[] { "txb_Send", "btn_SendData", "btn_Operate_Menu" }.Select(n => Field<Control>(emulator, n).Height));
+            });
+        }
+
+        [Fact]
         public void ParserTakesWholeFramesAcrossReadsAndDropsBadOnes()
         {
             ManageProtocol protocol = new ManageProtocol(new Device(), new EmulatorDataModel(), EncodeType.UTF8);

@@ -1652,7 +1652,7 @@ namespace HMI.From.FormSub
                         (int)this.btn_OpenOrClose.Height + this.panel_emulatorDebug.Height +
                         this.panel_HmiDevDebug.Height + (int)this.btn_Operate_Menu.Height + 20);
                     this.panel_Bottom.Size = new Size(this.Width,
-                        (int)this.btn_Operate_Menu.Height);
+                        this.panel_Bottom.Height);
 
                     // Growing and then shrinking by 20 px changes the size twice, which raises
                     // SizeChanged and re-runs layout without leaving a net change.
@@ -1670,7 +1670,7 @@ namespace HMI.From.FormSub
                     this.panel_Bottom.Location = new Point(0,
                         (int)this.btn_OpenOrClose.Height + (int)this.btn_Operate_Menu.Height);
                     this.panel_Bottom.Size = new Size(this.Width,
-                        (int)this.btn_Operate_Menu.Height);
+                        this.panel_Bottom.Height);
                     this.Width = this.Width + 20;
                     this.Width = this.Width - 20;
                 }
