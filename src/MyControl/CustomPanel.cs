@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
+using ZenneTro;
 
 namespace HMI.MyControl
 {
@@ -8,5 +10,7 @@ namespace HMI.MyControl
     public class CustomPanel : Panel
     {
         public int SelecedID { get; set; }
+
+        public List<PicModel> Pictures { get; set; } = new List<PicModel>();
     }
 }

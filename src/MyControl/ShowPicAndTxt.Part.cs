@@ -24,5 +24,10 @@ namespace HMI.MyControl
             get { return pic_Image.Image; }
             set { pic_Image.Image = value; }
         }
+
+        public string ShowText
+        {
+            set { lab_txt.Text = value; }
+        }
     }
 }

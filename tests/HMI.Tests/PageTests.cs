@@ -275,5 +275,19 @@ namespace HMI.Tests
                 Assert.Equal(new[] { 0, 1, 2 }, w.Select(c => c.ZIndex).OrderBy(z => z));
             }
         }
+
+        [Fact]
+        public void PageShowControlTakesTheCurrentPageSizeOfItsModule()
+        {
+            var model = new HMI.MyControl.PageMessageControl.PicShowModel { Enname = "now", BackImage = "bg.png" };
+            model.Leave.Add(new HMI.MyControl.PageMessageControl.PicShowModel.Page { EnName = "next", Width = 400, Height = 100 });
+            model.Leave.Add(new HMI.MyControl.PageMessageControl.PicShowModel.Page { EnName = "now", NextName = "next", BeforeName = "before", Width = 300, Height = 200 });
+            model.Leave.Add(new HMI.MyControl.PageMessageControl.PicShowModel.Page { EnName = "before", Width = 120, Height = 80 });
+            using (var control = new HMI.MyControl.PageMessageControl.PageShowControl())
+            {
+                control.SetPicShowModel(model, 320);
+                Assert.Equal(new Size(320, 200), control.Size);
+            }
+        }
     }
 }

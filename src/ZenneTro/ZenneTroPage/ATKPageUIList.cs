@@ -26,6 +26,20 @@ namespace ZenneTro.ZenneTroPage
 
         public Size size { get; set; }
 
+        [JsonIgnore]
+        public int Width
+        {
+            get { return size.Width; }
+            set { size = new Size(value, size.Height); }
+        }
+
+        [JsonIgnore]
+        public int Height
+        {
+            get { return size.Height; }
+            set { size = new Size(size.Width, value); }
+        }
+
         public List<ControlBasic> Controls { get; set; } = new List<ControlBasic>();
 
         /// <summary>
@@ -33,6 +47,26 @@ namespace ZenneTro.ZenneTroPage
         /// </summary>
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string backgroundPic { get; set; }
+
+        [JsonIgnore]
+        public string PicName
+        {
+            get { return backgroundPic; }
+            set { backgroundPic = value; }
+        }
+
+        /// <summary>
+        /// The next and previous page's names and the text of a page in a module of
+        /// PageShowControl, which makes such pages of its own.
+        /// </summary>
+        [JsonIgnore]
+        public string NextPage { get; set; }
+
+        [JsonIgnore]
+        public string Before { get; set; }
+
+        [JsonIgnore]
+        public string PageText { get; set; }
 
         /// <summary>
         /// The widgets as the picture dialog walks them; a page is always in use.

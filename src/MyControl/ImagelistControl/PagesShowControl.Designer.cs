@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace HMI.MyControl.ImagelistControl
+{
+    partial class PagesShowControl
+    {
+        private TabControl tabCtrlPages;
+    }
+}
