@@ -3,13 +3,13 @@ using System;
 namespace ZenneTro
 {
     /// <summary>
-    /// Texts looked up by key. The program has no text table, so a key is its own text.
+    /// Texts looked up by key, in the current language's table.
     /// </summary>
     public static class Language
     {
         public static string Translate(string key)
         {
-            return key;
+            return LanguageMgr.ConvertText(key);
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -5,22 +6,47 @@ using System.Windows.Forms;
 namespace ZenneTro
 {
     /// <summary>
-    /// The language of the program's texts; a text is looked up as Language.Translate does.
+    /// The language of the program's texts: the table of its .lang file, read at start for the
+    /// saved language and again when the settings change it.
     /// </summary>
     static class LanguageMgr
     {
+        private static readonly Dictionary<string, string> texts = new Dictionary<string, string>();
+
         public static HMI.OtherFunction.AppConfigInfo.Language CurrentLanguage { get; set; } = AppConfigInfo.Instance.Language;
 
-        public static string ConvertText(string text)
+        static LanguageMgr()
         {
-            return Language.Translate(text);
+            string file = AppConfigInfo.LanguagePath + CurrentLanguage + ".lang";
+            if (File.Exists(file))
+            {
+                AddResources(file);
+            }
         }
 
+        /// <summary>
+        /// The text of the current language for a text as the code holds it, else that text itself.
+        /// </summary>
+        public static string ConvertText(string text)
+        {
+            string converted;
+            return texts.TryGetValue(text ?? string.Empty, out converted) ? converted : text;
+        }
+
+        /// <summary>
+        /// Reads a language file, one key=value a line, in place of the texts read before.
+        /// </summary>
         public static void AddResources(string file)
         {
-            if (!File.Exists(file))
+            string[] lines = File.ReadAllLines(file);
+            texts.Clear();
+            foreach (string line in lines)
             {
-                throw new FileNotFoundException(file);
+                int i = line.IndexOf('=');
+                if (i > 0)
+                {
+                    texts[line.Substring(0, i)] = line.Substring(i + 1);
+                }
             }
         }
 
@@ -57,8 +83,7 @@ namespace ZenneTro
         }
 
         /// <summary>
-        /// The text of a key in a section of the language file: the key itself, as there is no
-        /// text table.
+        /// The text of a key in the current language; the language files need no sections.
         /// </summary>
         public static string GetLanguage(string key, string section)
         {

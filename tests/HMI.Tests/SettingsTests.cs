@@ -44,6 +44,8 @@ namespace HMI.Tests
         {
             File.Delete(AppConfigInfo.ConfigPath);
             Reload();
+            // The table keeps the language a test chose: the saved one is read again.
+            LanguageMgr.AddResources(AppConfigInfo.LanguagePath + (LanguageMgr.CurrentLanguage = AppConfigInfo.Instance.Language) + ".lang");
             Properties.Settings.Default.ThemeIndex = themeIndex;
         }
 
@@ -171,12 +173,43 @@ namespace HMI.Tests
                 // Cancel, then OK and the font handler's one note that no demo folder is set.
                 Assert.Equal(0, cancelled);
                 Assert.Equal(3, boxes.Count);
-                Assert.Contains("演示界面目录未设", boxes[2]);
+                Assert.Contains("demo folder is not set", boxes[2]);
                 Assert.Equal(Language.English, AppConfigInfo.Instance.Language);
                 Assert.Equal(Language.English, LanguageMgr.CurrentLanguage);
                 Assert.Equal(240, main.dockPanel.DockLeftPortion);
                 Assert.Equal(1, Field<ComboBox>(config, "cmb_Language").SelectedIndex);
             }
+        }
+
+        private static IEnumerable<string> Captions(Control control)
+        {
+            return (control is TextBoxBase || control is ListControl ? new string[0] : new[] { control.Text }).Concat(control.Controls.Cast<Control>().SelectMany(Captions));
+        }
+
+        [Fact]
+        public void EnglishGivesTheSettingsCaptionsInEnglishAndChineseGivesThemBack()
+        {
+            string[] before = null, english = null, chinese = null;
+            string languages = null;
+            using (MainFrom main = ShowMain())
+            {
+                Steps(In<FormFileMenu_SoftwareConfig>(f => { before = Captions(f).ToArray(); Pick(f, "cmb_Language", 1); }), Box(DialogResult.OK), Box(DialogResult.OK),
+                    In<FormFileMenu_SoftwareConfig>(f =>
+                    {
+                        english = Captions(f).ToArray();
+                        languages = string.Join("|", Field<ComboBox>(f, "cmb_Language").Items.Cast<ComboBoxItemData>().Select(i => i.Text));
+                        Pick(f, "cmb_Language", 0);
+                    }), Box(DialogResult.OK), Box(DialogResult.OK),
+                    In<FormFileMenu_SoftwareConfig>(f => chinese = Captions(f).ToArray()), Close<FormFileMenu_SoftwareConfig>());
+                Field<Button>(Hosted<FormFileMenu_Menu>(main), "btn_Option").PerformClick();
+            }
+            Assert.Equal("软件配置", before[0]);
+            Assert.Equal("Software Configuration", english[0]);
+            Assert.Contains("Unchecked: script blocks are off", english);
+            // Every caption, the demo folder note and the second prompt are in English.
+            Assert.All(english.Concat(boxes.Skip(1).Take(2)), s => Assert.True(s.All(c => c < 128), s));
+            Assert.Equal("Chinese|English", languages);
+            Assert.Equal(before, chinese);
         }
 
         [Fact]
