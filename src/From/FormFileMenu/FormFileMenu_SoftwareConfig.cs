@@ -58,6 +58,8 @@ namespace HMI.From.FormFileMenu
         public FormFileMenu_SoftwareConfig(MainFrom main)
         {
             InitializeComponent();
+            // The captions in the saved language, as after a change of it.
+            LanguageMgr.SetLanguageToForm(this);
             mainFrom = main;
             Init();
         }
