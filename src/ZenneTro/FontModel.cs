@@ -94,7 +94,8 @@ namespace ZenneTro
                 // libgdiplus draws a private family as empty boxes; an installed family of the
                 // same name is the same font and draws.
                 FontFamily family = FontFamily.Families.FirstOrDefault(f => f.Name == fonts.Families[0].Name) ?? fonts.Families[0];
-                this.drawFont = new Font(family, this.fontSize, GraphicsUnit.Pixel);
+                // The em is sized so that the font's line, ascent and descent, fits the cell.
+                this.drawFont = new Font(family, this.fontSize * family.GetEmHeight(FontStyle.Regular) / (float)family.GetLineSpacing(FontStyle.Regular), GraphicsUnit.Pixel);
             }
             byte[] cell = new byte[Desc.cellWidth * Desc.cellHeight];
             using (Bitmap bmp = new Bitmap(Desc.cellWidth, Desc.cellHeight))
@@ -102,7 +103,9 @@ namespace ZenneTro
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
                     g.Clear(Color.White);
-                    g.DrawString(c.ToString(), this.drawFont, Brushes.Black, 0, 0, StringFormat.GenericTypographic);
+                    // The line's bottom goes to the cell's bottom: libgdiplus lays the line out in
+                    // whole pixels (a little taller than the font's) and draws it half a pixel low.
+                    g.DrawString(c.ToString(), this.drawFont, Brushes.Black, 0, Desc.cellHeight - 0.5f - g.MeasureString(c.ToString(), this.drawFont, PointF.Empty, StringFormat.GenericTypographic).Height, StringFormat.GenericTypographic);
                 }
                 for (int i = 0; i < cell.Length; i++)
                 {

@@ -315,5 +315,38 @@ namespace HMI.Tests
                 Assert.Equal(new Size(1170, 800), Field<PictureBox>(form, "pic_PreFont").Size);
             }
         }
+
+        [Fact]
+        public void FontAllDeleteEmptiesTheProjectsFonts()
+        {
+            string path = DemoCopy();
+            string dir = Path.GetDirectoryName(path);
+            string ttf = "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf";
+            using (MainFrom main = ShowMain(path))
+            {
+                FontMesageForm form = main.FontForm;
+                DataGridView grid = Field<DataGridView>(form, "dg_Font");
+                AnswerFontDialog(ttf, 16);
+                Call(form, "btn_Add_Click", null, EventArgs.Empty);
+                File.Copy(ttf, Path.Combine(dir, "big.ttf"));
+                AnswerFontDialog(Path.Combine(dir, "big.ttf"), 24);
+                Call(form, "btn_Add_Click", null, EventArgs.Empty);
+                Assert.Equal(2, grid.Rows.Count);
+
+                AnswerMessageBox(DialogResult.OK);
+                Call(form, "btn_AllDel_Click", null, EventArgs.Empty);
+                Assert.Empty(grid.Rows);
+                Assert.Empty(main.Project.font_list);
+            }
+        }
+
+        [Fact]
+        public void FontCellHoldsTheDescender()
+        {
+            FontModel font = new FontModel("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", 16, false);
+            Func<char, int> bottom = c => Enumerable.Range(0, 256).Where(i => font.GetCell(c - 0x20, i % 16, i / 16) == 1).Max() / 16;
+            // The font's descent is a fifth of its line: three of the cell's 16 rows under the x.
+            Assert.True(bottom('g') - bottom('x') >= 3);
+        }
     }
 }

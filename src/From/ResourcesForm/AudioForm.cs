@@ -325,6 +325,8 @@ namespace HMI.From.ResourcesForm
                 // depends on this order to match icons to rows.
                 ZenneTro.HmiEquipment.imageFilesMallList.Images.Add(this.mainFrom.MyImageList2.Images[index]);
             }
+            // Mono draws each row as it is added, before its icon is in; drawn again with all icons.
+            this.lb_Audio.Invalidate();
 
             switch (mainFrom.hmiEquipment.hmiType)
             {

@@ -18,7 +18,6 @@ namespace HMI.From.ResourcesForm
     public partial class FontMesageForm : DockContent
     {
         MainFrom mainFrom;
-        List<FontModel> fontList = new List<FontModel>();
         ProjectInfo.ProjectManage project;
 
         public FontMesageForm(MainFrom main)
@@ -142,7 +141,7 @@ namespace HMI.From.ResourcesForm
         {
             if (MessageBox.Show("你确定要清空所有使用的字库吗?", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
-                fontList.Clear();
+                project.font_list.Clear();
                 ShowFontList();
             }
         }
