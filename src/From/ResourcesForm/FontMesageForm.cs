@@ -18,6 +18,7 @@ namespace HMI.From.ResourcesForm
     public partial class FontMesageForm : DockContent
     {
         MainFrom mainFrom;
+        List<FontModel> fontList = new List<FontModel>();
         ProjectInfo.ProjectManage project;
 
         public FontMesageForm(MainFrom main)
