@@ -464,6 +464,65 @@ namespace HMI.Tests
             }
         }
 
+        private static List<PicModel> AddThree(MainFrom main, Form dialog, string dir)
+        {
+            foreach (string file in Colours(dir, 3))
+            {
+                AnswerFileDialog(new[] { file });
+                Field<Button>(dialog, "btn_Add").PerformClick();
+            }
+            return main.Project.PicList;
+        }
+
+        [Fact]
+        public void DialogReplacesTheSelectedPictureThoughTheMouseMovesMeanwhile()
+        {
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                string dir = TempDir();
+                InDialog(main, dialog =>
+                {
+                    List<PicModel> pics = AddThree(main, dialog, dir);
+                    string[] names = pics.Select(p => p.PicName).ToArray();
+                    Press(dialog, pics[1]);
+                    // While the file dialog is open the mouse passes over picture 0.
+                    Timer hover = new Timer { Interval = 100 };
+                    hover.Tick += (s, e) =>
+                    {
+                        if (Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.GetType().Name == "DialogForm"))
+                        {
+                            hover.Dispose();
+                            Call(dialog, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, pics[0].LX + 10, pics[0].LY - 100, 0));
+                        }
+                    };
+                    hover.Start();
+                    AnswerFileDialog(new[] { Png(dir, "new.png", 70, 20, Color.Black) });
+                    Field<Button>(dialog, "btn_Replace").PerformClick();
+                    Assert.Equal(new[] { names[0], names[2] }, new[] { pics[0].PicName, pics[2].PicName });
+                    Assert.NotEqual(names[1], pics[1].PicName);
+                    Assert.Equal(70, pics[1].Width);
+                });
+            }
+        }
+
+        [Fact]
+        public void DialogDeleteLaysTheTilesOutAgain()
+        {
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                InDialog(main, dialog =>
+                {
+                    List<PicModel> pics = AddThree(main, dialog, TempDir());
+                    PicModel last = pics[2];
+                    Press(dialog, last);
+                    Field<Button>(dialog, "btn_Del").PerformClick();
+                    Assert.Equal(1, Field<int>(dialog, "_endIndex"));
+                    Call(dialog, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, last.LX + 10, last.LY - 100, 0));
+                    Press(dialog, last, MouseButtons.Right);
+                });
+            }
+        }
+
         private static string[] ReadNames(string path)
         {
             ProjectManage project = ProjectManage.Open(path);

@@ -367,6 +367,10 @@ namespace HMI.From.ResourcesAttrForm
                     {
                         mainForm.AssetWidget.ResPrefAttriShowPic(showModel, this.picList[0]);
                     }
+                    // The selected picture is gone, so nothing stays selected.
+                    _selectIndex = -1;
+                    CalculateCoord();
+                    panel_Main.Invalidate();
                 }
             }
         }
@@ -523,10 +527,11 @@ namespace HMI.From.ResourcesAttrForm
             _mouseSelectIndex = -1;
             if (picList.Count > 0)
             {
-                // The selected index is written into _mouseSelectIndex, and the replace code uses
-                // that field.
+                // The selected index is written into _mouseSelectIndex; the replace keeps it in a
+                // local, as the hover tracking rewrites that field while the file dialog is open.
                 if (GetSelect(ref _mouseSelectIndex) != -1)
                 {
+                    int index = _mouseSelectIndex;
                     string oldFileName = picList[_mouseSelectIndex].PicName;
                     OpenFileDialog ofd = new OpenFileDialog();
                     ofd.Multiselect = false;
@@ -558,12 +563,12 @@ namespace HMI.From.ResourcesAttrForm
                         {
                             Pic = (Bitmap)Image.FromFile(fileNames[0]),
                             PicName = newFileName,
-                            PicID = picList[_mouseSelectIndex].PicID,
-                            LX = picList[_mouseSelectIndex].LX,
-                            LY = picList[_mouseSelectIndex].LY,
-                            ShowLocation = picList[_mouseSelectIndex].ShowLocation
+                            PicID = picList[index].PicID,
+                            LX = picList[index].LX,
+                            LY = picList[index].LY,
+                            ShowLocation = picList[index].ShowLocation
                         };
-                        picList[_mouseSelectIndex] = pm;
+                        picList[index] = pm;
                         {
                             // Unlike Delete, replacing also skips disabled faceplates.
                             foreach (trendbase face in project.Faceplate)
