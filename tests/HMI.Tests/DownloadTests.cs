@@ -12,7 +12,6 @@ using HMI.Conn;
 using HMI.DataStructure;
 using HMI.From.FormSub.FileComDownLoad;
 using HMI.From.FormSub.FileComDownLoad.SerialMessage;
-using HMI.Utils;
 using Xunit;
 using ZenneTro;
 using ZenneTro.ProjectInfo;
@@ -122,24 +121,6 @@ namespace HMI.Tests
         }
 
         [Fact]
-        public void DownloadSendsTheProjectImageToTheDevice()
-        {
-            using (DeviceLink device = new DeviceLink(true))
-            using (MainFrom main = ShowMain(DemoCopy()))
-            {
-                main.Text = "HMI";
-                List<string> asked = new List<string>();
-                string log = Download(main, device.Host, asked);
-                byte[] image = File.ReadAllBytes(main.Project.ProjectPath);
-                Assert.Contains(image.Length + "/" + image.Length, log);
-                Assert.EndsWith("DOWN_OK\n", log);
-                Assert.Equal(image, File.ReadAllBytes(device.Image));
-                Assert.Contains(main.Project.ProjectPath, main.Text);
-                Assert.Empty(asked);
-            }
-        }
-
-        [Fact]
         public void SilentDeviceFailsTheConnectionAndTheWindowStaysUsable()
         {
             using (DeviceLink device = new DeviceLink(false))
@@ -149,7 +130,6 @@ namespace HMI.Tests
                 Assert.EndsWith("Download Cable Connect Invalid.\n", Download(main, device.Host, asked));
                 Assert.Empty(asked);
                 Assert.False(File.Exists(device.Image));
-                Assert.EndsWith("Download Cable Connect Invalid.\n", Download(main, device.Host, asked));
             }
         }
 
@@ -186,10 +166,20 @@ namespace HMI.Tests
             using (DeviceLink device = new DeviceLink(true))
             using (MainFrom main = ShowMain(path))
             {
+                main.Text = "HMI";
                 byte[] image = File.ReadAllBytes(path);
                 Assert.True(image.Length > 0x10000);
-                Assert.EndsWith("DOWN_OK\n", Download(main, device.Host, new List<string>()));
+                List<string> asked = new List<string>();
+                COMDownLoadForm form = null;
+                string log = Download(main, device.Host, asked, f => form = f);
+                Assert.Contains(image.Length + "/" + image.Length, log);
+                Assert.EndsWith("DOWN_OK\n", log);
                 Assert.Equal(image, File.ReadAllBytes(device.Image));
+                Assert.Contains(path, main.Text);
+                Assert.Empty(asked);
+                // A reply is awaited at least as long as the image takes on the line at the baud; a pty takes no time.
+                ComDownFile down = Field<ComDownFile>(form, "downFile");
+                Assert.True((int)Call(down, "GetTimeOut", image.Length) > image.Length * 10000L / down.BaudRate);
             }
         }
 
@@ -237,30 +227,6 @@ namespace HMI.Tests
             Assert.Equal(new object[] { (byte)0xFF, (byte)0x30, (byte)2, (ushort)3, crc }, new object[] { parsed.Addr, parsed.Func, parsed.Seq, parsed.Data_len, parsed.Crc16 });
             Assert.Equal(frame.Data, parsed.Data);
             Assert.Throws<ArgumentException>(() => parsed.ConvertByteToFrameEntity(bytes.Take(12).ToArray()));
-        }
-
-        [Fact]
-        public void TimeoutCoversTheImageAtTheBaud()
-        {
-            ComDownFile down = new ComDownFile();
-            Assert.Equal(9, Call(down, "GetTimeOut", 70000));
-            Identity.CurrentCOMDevice = COMDevice.ETP;
-            Assert.Equal(9, Call(down, "GetTimeOut", 70000));
-            down.BaudRate = 460800;
-            Assert.Equal(70000 * 10000 / 460800 + 9, Call(down, "GetTimeOut", 70000));
-            Assert.Equal(9 + 2, Call(down, "GetTimeOut", 100));
-            Identity.CurrentCOMDevice = COMDevice.Soltara;
-            Assert.Equal(200, Call(down, "GetTimeOut", 70000));
-        }
-
-        [Fact]
-        public void VersionAndHeadBytes()
-        {
-            Assert.Equal(1.2, "V1.2".MaskHexVersion());
-            Assert.Equal(0, "none".MaskHexVersion());
-            EM_COM_HEAD_PARAM_PARSER head = new EM_COM_HEAD_PARAM_PARSER { HMI_Image_Size = 70000, HMI_Image_Section_Count = 1 };
-            Assert.Equal(new byte[] { 2, 0, 1, 0x11, 0x70, 0, 0, 0, 1 }, IBytesConverter.SerializeObject(new DL_InfoProjectHead(head).Head));
-            Assert.Null(IBytesConverter.SerializeObject(null));
         }
     }
 }

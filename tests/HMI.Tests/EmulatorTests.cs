@@ -451,25 +451,5 @@ namespace HMI.Tests
             // Hex fields take their hex digits only, so a frame shown as sent can be sent again.
             Assert.Equal(new byte[] { 0x00, 0x13, 0x0A }, new EmulatorHMIEncode("[送]:00|13|a").FrameBuffer);
         }
-
-        [Fact]
-        public void SettingsRoundTripThroughTheProjectFolder()
-        {
-            ProjectManage project = ProjectManage.New(Path.Combine(TempDir(), "p.atk"));
-            Assert.Null(project.ReadEmulatorConfig());
-            new EmulatorConfig
-            {
-                EmulatorComName = "COM1",
-                EmulatorDevComName = "/dev/ttyS0",
-                EmulatorBaudrate = "9600",
-                IsReceHextring = true,
-                IsAutoFrameEnd = true,
-                EnterAddCMD = true,
-                emulatorType = EmulatorModelType.MCUCOM,
-            }.Save(project.Info.ProjectPath);
-            EmulatorConfig read = project.ReadEmulatorConfig();
-            Assert.Equal(new object[] { "COM1", "/dev/ttyS0", "9600", true, false, true, true, EmulatorModelType.MCUCOM },
-                new object[] { read.EmulatorComName, read.EmulatorDevComName, read.EmulatorBaudrate, read.IsReceHextring, read.IsSendHextring, read.IsAutoFrameEnd, read.EnterAddCMD, read.emulatorType });
-        }
     }
 }

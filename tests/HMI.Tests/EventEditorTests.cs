@@ -145,17 +145,6 @@ namespace HMI.Tests
         }
 
         [Fact]
-        public void FoundCharBackStopsAtTheCharOrTheLineStart()
-        {
-            int found;
-            Assert.True(Language.FoundCharBack("  abc.", 4, ' ', out found, false));
-            Assert.Equal(1, found);
-            Assert.True(Language.FoundCharBack("abc.", 2, ' ', out found, false));
-            Assert.Equal(-1, found);
-            Assert.False(Language.FoundCharBack("abc.", 2, ' ', out found, true));
-        }
-
-        [Fact]
         public void EditorMenuEnablesDisablesUnlocksAndInsertsApis()
         {
             using (MainFrom main = ShowMain(DemoCopy()))

@@ -49,10 +49,8 @@ namespace HMI.Tests
             File.WriteAllText(path, "{}");
             using (MainFrom main = ShowMain())
             {
-                Assert.True(main.MenuShow);
-                main.MenuShow = false;
-                main.OpenFilePath = path;
-                main.MainFrom_Load(null, null);
+                AnswerFileDialog(new[] { path });
+                Field<MyPicAndTxtControl>(Hosted<FormFileMenu_Menu>(main), "btn_OpenProject").PerformClick();
                 Assert.Equal(path, main.Project.ProjectPath);
                 Assert.False(main.MenuShow);
             }

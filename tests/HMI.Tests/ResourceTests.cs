@@ -27,7 +27,8 @@ namespace HMI.Tests
 
         private static string Ttf()
         {
-            return Directory.GetFiles("/usr/share/fonts", "*.ttf", SearchOption.AllDirectories).OrderBy(f => f).First();
+            // From fonts-dejavu-core, which .ci/run installs.
+            return "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf";
         }
 
         private static string[] Rows(ListBox list)
@@ -168,10 +169,16 @@ namespace HMI.Tests
                 Assert.False(File.Exists(Path.Combine(videos, "v1.mp4")));
 
                 // The player is looked up in the program's folder, which under the test host is
-                // the host's, without the player.
+                // the host's: the player stand-in goes there.
+                string player = Path.Combine(Application.StartupPath, "MediaPlayer", "MediaPlayer", "MediaPlayer.exe");
+                Directory.CreateDirectory(Path.GetDirectoryName(player));
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MediaPlayer", "MediaPlayer", "MediaPlayer.exe"), player, true);
                 list.SelectedIndex = 0;
-                string message = Message(() => Call(form, "lb_Videos_DoubleClick", list, EventArgs.Empty));
-                Assert.Equal(File.Exists(Application.StartupPath + @"\MediaPlayer\MediaPlayer\MediaPlayer.exe") ? null : "内启媒体播放器未打开：\\HMIConfigurator\\MediaPlayer\\MediaPlayer.exe", message);
+                Assert.Null(Message(() => Call(form, "lb_Videos_DoubleClick", list, EventArgs.Empty)));
+                Process video = Field<Process>(form, "videoProcess");
+                Assert.Equal("\"" + Path.Combine(videos, "v3.mp4") + "\"", video.StartInfo.Arguments);
+                Assert.False(video.HasExited);
+                video.Kill();
             }
             using (MainFrom main = ShowMain(path))
             {

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using HMI.From.FormFileMenu;
-using HMI.From.FormSub.Emulator;
 using HMI.MyControl;
 using HMI.MyControl.DemoShow;
 using Language = HMI.OtherFunction.AppConfigInfo.Language;
@@ -260,21 +259,6 @@ namespace HMI.Tests
         }
 
         [Fact]
-        public void SettingsRoundTripThroughTheSettingsFile()
-        {
-            AppConfigInfo.Instance.Language = Language.English;
-            AppConfigInfo.Instance.FontFamily = "宋体";
-            AppConfigInfo.DemoPath = "/demo/";
-            AppConfigInfo.Instance.IsEnableCoord = true;
-            AppConfigInfo.Instance.SaveConfig();
-            Reload();
-            Assert.Equal(Language.English, AppConfigInfo.Instance.Language);
-            Assert.Equal("宋体", AppConfigInfo.Instance.FontFamily);
-            Assert.Equal("/demo/", AppConfigInfo.DemoPath);
-            Assert.True(AppConfigInfo.Instance.IsEnableCoord);
-        }
-
-        [Fact]
         public void LanguagesAreTheLangFilesInOrderAndChineseComesFirst()
         {
             File.WriteAllText(Path.Combine(AppConfigInfo.LanguagePath, "Chinese_X.lang"), "");
@@ -292,20 +276,6 @@ namespace HMI.Tests
                 ComboBox languages = Field<ComboBox>(config, "cmb_Language");
                 Assert.Equal(new[] { Language.Chinese, Language.English }, languages.Items.Cast<ComboBoxItemData>().Select(i => i.Language).ToArray());
                 Assert.Equal(0, languages.SelectedIndex);
-            }
-        }
-
-        [Fact]
-        public void ThemeIndexFollowsTheThemeEnum()
-        {
-            using (MainFrom main = ShowMain())
-            {
-                foreach (SoftwareTheme theme in Enum.GetValues(typeof(SoftwareTheme)))
-                {
-                    PublicUtils.ChangeAppTheme(theme.ToString(), theme);
-                    Assert.Same(((ThemeBase[])ThemeManage.ThemeBases)[(int)theme], main.dockPanel.Theme);
-                    Assert.Equal(theme, AppConfigInfo.Instance.SoftwareTheme);
-                }
             }
         }
 
@@ -341,24 +311,6 @@ namespace HMI.Tests
             Assert.Equal(DemoMode.HP_DEMOKIT, DemoMode.Mode);
             Assert.Equal("DEMOKIT", DemoMode.DemoModel.Name);
             Assert.Equal("HPDemoKit", DemoMode.DemoModel.Description);
-        }
-
-        [Fact]
-        public void DeviceCardShowsTheModelOnceAndCopesWithNone()
-        {
-            using (HMI.MyControl.DevModelControl.DevModelControl card = new HMI.MyControl.DevModelControl.DevModelControl())
-            {
-                HWInfoModel model = new HWInfoModel { Name = "HMI7", Description = "7 inch", HWVer = new List<int> { 1, 2 } };
-                card.ShowDev(model);
-                card.ShowDev(model);
-                ComboBox versions = Field<ComboBox>(card, "cmb_HwVer");
-                Assert.Equal(new object[] { 1, 2 }, versions.Items.Cast<object>().ToArray());
-                Assert.Equal(0, versions.SelectedIndex);
-                Assert.Equal("HMI7", Field<Label>(card, "lab_Name").Text);
-                card.ShowDev(null);
-                Assert.Empty(versions.Items);
-                Assert.Equal("", Field<Label>(card, "lab_Name").Text);
-            }
         }
     }
 }

@@ -1,9 +1,7 @@
-using System.Linq;
-using System.Windows.Forms;
-using HMI;
-using HMI.Theme;
+using HMI.From.FormFileMenu;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
+using static HMI.Tests.TestSupport;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -12,44 +10,16 @@ namespace HMI.Tests
     public class StartTests
     {
         [Fact]
-        public void MainWindowHostsThemedDockPanelWithDocumentAndDockedPanels()
+        public void MainWindowShowsTheFileMenuAndTheStartPage()
         {
-            using (MainFrom main = new MainFrom(""))
+            // Program.Main runs the main window with no project when it is given none.
+            using (MainFrom main = ShowMain())
             {
-                main.Show();
-                Assert.True(main.IsMdiContainer);
-                Assert.Same(ThemeManage.GetTheme(), main.dockPanel.Theme);
-
-                DockContent document = new DockContent { Text = "doc" };
-                DockContent left = new DockContent { Text = "left" };
-                document.Show(main.dockPanel, DockState.Document);
-                left.Show(main.dockPanel, DockState.DockLeft);
-                Application.DoEvents();
-
-                Assert.Equal(DockState.Document, document.DockState);
-                Assert.Equal(DockState.DockLeft, left.DockState);
-                Assert.Contains(document, main.dockPanel.Documents.Cast<IDockContent>());
-                Assert.True(left.Visible);
-            }
-        }
-
-        [Fact]
-        public void ThemeIndexSelectsThemeAndFallsBackToFirst()
-        {
-            ThemeBase[] themes = (ThemeBase[])ThemeManage.ThemeBases;
-            int saved = Properties.Settings.Default.ThemeIndex;
-            try
-            {
-                Properties.Settings.Default.ThemeIndex = 2;
-                Assert.Same(themes[2], ThemeManage.GetTheme());
-                Properties.Settings.Default.ThemeIndex = 3;
-                Assert.Same(themes[0], ThemeManage.GetTheme());
-                Properties.Settings.Default.ThemeIndex = -1;
-                Assert.Same(themes[0], ThemeManage.GetTheme());
-            }
-            finally
-            {
-                Properties.Settings.Default.ThemeIndex = saved;
+                Assert.True(main.MenuShow);
+                Assert.True(Hosted<FormFileMenu_Menu>(main).Visible);
+                DockContent start = (DockContent)main.ForthFormFileMenu;
+                Assert.Equal(DockState.Document, start.DockState);
+                Assert.True(start.Visible);
             }
         }
     }

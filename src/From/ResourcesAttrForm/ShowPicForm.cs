@@ -1030,8 +1030,6 @@ namespace HMI.From.ResourcesAttrForm
                     }
                 }
             }
-            // For example, two small rows put i_coordY at 10+155 = 165. Then 165+155 = 320 is not
-            // above 361, so the scrollbar stays hidden.
             myScrollBar_Pic.Visible = i_coordY + 100 + 55 > panel_Main.Height;
 
             _scrollMaxValue = i_coordY + 100 + 55 - panel_Main.Height+45 + 20;
