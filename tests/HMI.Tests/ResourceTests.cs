@@ -328,7 +328,7 @@ namespace HMI.Tests
         {
             string path = DemoCopy();
             string dir = Path.GetDirectoryName(path);
-            string ttf = "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf";
+            string ttf = Ttf();
             using (MainFrom main = ShowMain(path))
             {
                 FontMesageForm form = main.FontForm;
@@ -350,7 +350,7 @@ namespace HMI.Tests
         [Fact]
         public void FontCellHoldsTheDescender()
         {
-            FontModel font = new FontModel("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", 16, false);
+            FontModel font = new FontModel(Ttf(), 16, false);
             Func<char, int> bottom = c => Enumerable.Range(0, 256).Where(i => font.GetCell(c - 0x20, i % 16, i / 16) == 1).Max() / 16;
             // The font's descent is a fifth of its line: three of the cell's 16 rows under the x.
             Assert.True(bottom('g') - bottom('x') >= 3);
