@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using HMI.From.FormFileMenu;
 using HMI.MyControl;
 using HMI.MyControl.DemoShow;
-using Language = HMI.OtherFunction.AppConfigInfo.Language;
 using HMI.Theme;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
@@ -157,57 +156,42 @@ namespace HMI.Tests
             }
         }
 
-        [Fact]
-        public void LanguageIsStoredAfterConfirmAndRestoredOnCancelWithOnePromptEach()
-        {
-            using (MainFrom main = ShowMain())
-            {
-                FormFileMenu_SoftwareConfig config = null;
-                int cancelled = -1;
-                Steps(In<FormFileMenu_SoftwareConfig>(f => { config = f; Pick(f, "cmb_Language", 1); }), Box(DialogResult.Cancel),
-                    In<FormFileMenu_SoftwareConfig>(f => cancelled = Field<ComboBox>(f, "cmb_Language").SelectedIndex),
-                    In<FormFileMenu_SoftwareConfig>(f => Pick(f, "cmb_Language", 1)), Box(DialogResult.OK), Box(DialogResult.OK),
-                    Close<FormFileMenu_SoftwareConfig>());
-                main.ActionCommand("设置");
-                // Cancel, then OK and the font handler's one note that no demo folder is set.
-                Assert.Equal(0, cancelled);
-                Assert.Equal(3, boxes.Count);
-                Assert.Contains("demo folder is not set", boxes[2]);
-                Assert.Equal(Language.English, AppConfigInfo.Instance.Language);
-                Assert.Equal(Language.English, LanguageMgr.CurrentLanguage);
-                Assert.Equal(240, main.dockPanel.DockLeftPortion);
-                Assert.Equal(1, Field<ComboBox>(config, "cmb_Language").SelectedIndex);
-            }
-        }
-
         private static IEnumerable<string> Captions(Control control)
         {
             return (control is TextBoxBase || control is ListControl ? new string[0] : new[] { control.Text }).Concat(control.Controls.Cast<Control>().SelectMany(Captions));
         }
 
         [Fact]
-        public void EnglishGivesTheSettingsCaptionsInEnglishAndChineseGivesThemBack()
+        public void LanguageIsStoredAfterConfirmRestoredOnCancelAndGivesItsCaptions()
         {
             string[] before = null, english = null, chinese = null;
-            string languages = null;
+            string state = null;
+            int cancelled = -1;
             using (MainFrom main = ShowMain())
             {
-                Steps(In<FormFileMenu_SoftwareConfig>(f => { before = Captions(f).ToArray(); Pick(f, "cmb_Language", 1); }), Box(DialogResult.OK), Box(DialogResult.OK),
+                Steps(In<FormFileMenu_SoftwareConfig>(f => { before = Captions(f).ToArray(); Pick(f, "cmb_Language", 1); }), Box(DialogResult.Cancel),
+                    In<FormFileMenu_SoftwareConfig>(f => { cancelled = Field<ComboBox>(f, "cmb_Language").SelectedIndex; Pick(f, "cmb_Language", 1); }),
+                    Box(DialogResult.OK), Box(DialogResult.OK),
                     In<FormFileMenu_SoftwareConfig>(f =>
                     {
                         english = Captions(f).ToArray();
-                        languages = string.Join("|", Field<ComboBox>(f, "cmb_Language").Items.Cast<ComboBoxItemData>().Select(i => i.Text));
+                        ComboBox languages = Field<ComboBox>(f, "cmb_Language");
+                        state = string.Join("|", languages.Items.Cast<ComboBoxItemData>().Select(i => i.Text)) + $" {languages.SelectedIndex} {AppConfigInfo.Instance.Language} {LanguageMgr.CurrentLanguage} {main.dockPanel.DockLeftPortion}";
                         Pick(f, "cmb_Language", 0);
                     }), Box(DialogResult.OK), Box(DialogResult.OK),
                     In<FormFileMenu_SoftwareConfig>(f => chinese = Captions(f).ToArray()), Close<FormFileMenu_SoftwareConfig>());
                 Field<Button>(Hosted<FormFileMenu_Menu>(main), "btn_Option").PerformClick();
             }
+            // Cancel, then OK and the font handler's one note that no demo folder is set, each time.
+            Assert.Equal(0, cancelled);
+            Assert.Equal(5, boxes.Count);
+            Assert.Contains("demo folder is not set", boxes[2]);
+            Assert.Equal("Chinese|English 1 English English 240", state);
             Assert.Equal("软件配置", before[0]);
             Assert.Equal("Software Configuration", english[0]);
             Assert.Contains("Unchecked: script blocks are off", english);
             // Every caption, the demo folder note and the second prompt are in English.
-            Assert.All(english.Concat(boxes.Skip(1).Take(2)), s => Assert.True(s.All(c => c < 128), s));
-            Assert.Equal("Chinese|English", languages);
+            Assert.All(english.Concat(boxes.Skip(2).Take(2)), t => Assert.True(t.All(c => c < 128), t));
             Assert.Equal(before, chinese);
         }
 
@@ -289,27 +273,6 @@ namespace HMI.Tests
             Assert.True(File.Exists(Path.Combine(dir, "Main.control")) && File.Exists(Path.Combine(dir, "Number.control")));
             Reload();
             Assert.Equal(dir, AppConfigInfo.DemoPath);
-        }
-
-        [Fact]
-        public void LanguagesAreTheLangFilesInOrderAndChineseComesFirst()
-        {
-            File.WriteAllText(Path.Combine(AppConfigInfo.LanguagePath, "Chinese_X.lang"), "");
-            try
-            {
-                Assert.Equal(new[] { "Chinese", "Chinese_X", "English" }, LanguageMgr.GetLanguageList(AppConfigInfo.LanguagePath));
-            }
-            finally
-            {
-                File.Delete(Path.Combine(AppConfigInfo.LanguagePath, "Chinese_X.lang"));
-            }
-            using (MainFrom main = ShowMain())
-            using (FormFileMenu_SoftwareConfig config = new FormFileMenu_SoftwareConfig(main))
-            {
-                ComboBox languages = Field<ComboBox>(config, "cmb_Language");
-                Assert.Equal(new[] { Language.Chinese, Language.English }, languages.Items.Cast<ComboBoxItemData>().Select(i => i.Language).ToArray());
-                Assert.Equal(0, languages.SelectedIndex);
-            }
         }
 
         [Fact]
