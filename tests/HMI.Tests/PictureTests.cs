@@ -444,12 +444,17 @@ namespace HMI.Tests
 
                     Field<ToolStripMenuItem>(dialog, "列表ToolStripMenuItem").PerformClick();
                     Field<Panel>(dialog, "panel_Main").Refresh();
-                    Call(dialog, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 200, 35 + 35 + 5, 0));
-                    Assert.Equal(1, pics[1].State);
-                    used.selectPicIndex = pics[1].PicName;
-                    string b = Path.Combine(res, pics[1].PicName);
+                    PicModel last = pics[2];
+                    Call(dialog, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 200, 35 * 3 + 5, 0));
+                    Assert.Equal(1, last.State);
+                    used.selectPicIndex = last.PicName;
+                    string b = Path.Combine(res, last.PicName);
                     Call(dialog, "ProcessDialogKey", Keys.Delete);
                     Assert.Equal(2, pics.Count);
+                    // The tiles are laid out again: the mouse where the last one was hits nothing.
+                    Assert.Equal(1, Field<int>(dialog, "_endIndex"));
+                    Call(dialog, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, last.LX + 10, last.LY - 100, 0));
+                    Press(dialog, last, MouseButtons.Right);
                     Assert.False(File.Exists(b));
                     Assert.Equal("", used.selectPicIndex);
                     Assert.Equal(pics.Select(p => p.PicName), ReadNames(path));
@@ -464,16 +469,6 @@ namespace HMI.Tests
             }
         }
 
-        private static List<PicModel> AddThree(MainFrom main, Form dialog, string dir)
-        {
-            foreach (string file in Colours(dir, 3))
-            {
-                AnswerFileDialog(new[] { file });
-                Field<Button>(dialog, "btn_Add").PerformClick();
-            }
-            return main.Project.PicList;
-        }
-
         [Fact]
         public void DialogReplacesTheSelectedPictureThoughTheMouseMovesMeanwhile()
         {
@@ -482,7 +477,12 @@ namespace HMI.Tests
                 string dir = TempDir();
                 InDialog(main, dialog =>
                 {
-                    List<PicModel> pics = AddThree(main, dialog, dir);
+                    foreach (string file in Colours(dir, 3))
+                    {
+                        AnswerFileDialog(new[] { file });
+                        Field<Button>(dialog, "btn_Add").PerformClick();
+                    }
+                    List<PicModel> pics = main.Project.PicList;
                     string[] names = pics.Select(p => p.PicName).ToArray();
                     Press(dialog, pics[1]);
                     // While the file dialog is open the mouse passes over picture 0.
@@ -501,24 +501,6 @@ namespace HMI.Tests
                     Assert.Equal(new[] { names[0], names[2] }, new[] { pics[0].PicName, pics[2].PicName });
                     Assert.NotEqual(names[1], pics[1].PicName);
                     Assert.Equal(70, pics[1].Width);
-                });
-            }
-        }
-
-        [Fact]
-        public void DialogDeleteLaysTheTilesOutAgain()
-        {
-            using (MainFrom main = ShowMain(DemoCopy()))
-            {
-                InDialog(main, dialog =>
-                {
-                    List<PicModel> pics = AddThree(main, dialog, TempDir());
-                    PicModel last = pics[2];
-                    Press(dialog, last);
-                    Field<Button>(dialog, "btn_Del").PerformClick();
-                    Assert.Equal(1, Field<int>(dialog, "_endIndex"));
-                    Call(dialog, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, last.LX + 10, last.LY - 100, 0));
-                    Press(dialog, last, MouseButtons.Right);
                 });
             }
         }

@@ -19,7 +19,7 @@ namespace HMI.Tests
         }
 
         [Fact]
-        public void NewProjectIsCreatedOpenedAndSaved()
+        public void NewProjectIsCreatedOpenedAndSavedByTheSaveCommand()
         {
             string path = Path.Combine(TempDir(), "new.atk");
             using (MainFrom main = ShowMain())
@@ -28,6 +28,9 @@ namespace HMI.Tests
                 Assert.True(File.Exists(path));
                 Assert.Equal(path, main.Project.ProjectPath);
                 Assert.Contains(path, main.Text);
+                File.Delete(path);
+                main.ActionCommand("保存");
+                Assert.True(main.OpenDoc(path, false));
             }
         }
 
@@ -76,30 +79,6 @@ namespace HMI.Tests
             }
         }
 
-        private static string RepositoryRoot()
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "Demo")))
-            {
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            return dir;
-        }
-
-        [Fact]
-        public void SaveCommandWritesTheProjectFile()
-        {
-            string path = Path.Combine(TempDir(), "save.atk");
-            using (MainFrom main = ShowMain())
-            {
-                Common.Common.NewProject(path);
-                File.Delete(path);
-                main.ActionCommand("保存");
-                Assert.True(File.Exists(path));
-                Assert.True(main.OpenDoc(path, false));
-            }
-        }
-
         [Fact]
         public void RecentListShowsNewestFirstAndItsMovesPersist()
         {
@@ -133,31 +112,14 @@ namespace HMI.Tests
                 Assert.Equal(new[] { paths[0], paths[1] }, shown());
                 Assert.Equal(shown(), stored());
 
+                // The last entry of a day goes too.
+                middle.CloseClick(middle);
+                Assert.Equal(new[] { paths[0] }, shown());
+                Assert.Equal(shown(), stored());
+
                 main.ClearData();
                 middle.HisDoubleClick(middle);
                 Assert.Equal(paths[1], main.Project.ProjectPath);
-            }
-        }
-
-        [Fact]
-        public void TheLastRecentProjectOfADayCanBeRemoved()
-        {
-            string dir = TempDir();
-            string[] paths = { Path.Combine(dir, "a.atk"), Path.Combine(dir, "b.atk") };
-            using (MainFrom main = ShowMain())
-            {
-                foreach (string path in paths)
-                {
-                    Common.Common.NewProject(path);
-                }
-                Field<MyPicAndTxtControl>(Hosted<FormFileMenu_Menu>(main), "btn_Start").PerformClick();
-                Application.DoEvents();
-                Panel panel = Field<Panel>(Hosted<FormFileMenu_Open>(main), "Panel_RecentProject");
-                ProjectHistoryControl last = panel.Controls.OfType<ProjectHistoryControl>().OrderBy(c => c.Top).Last();
-                Assert.Equal(paths[0], last.ProjectPath);
-                last.CloseClick(last);
-                Assert.Equal(new[] { paths[1] }, panel.Controls.OfType<ProjectHistoryControl>().Select(c => c.ProjectPath).ToArray());
-                Assert.Equal(new[] { paths[1] }, new ProjectHistoryInfo().GetHistoryRecordByDay().Select(m => m.Path).ToArray());
             }
         }
 

@@ -239,11 +239,7 @@ namespace HMI.Tests
             string dir = DemoFolder();
             string saved = Environment.CurrentDirectory;
             // The templates are read from the working folder, the repository's root.
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists("template"))
-            {
-                Environment.CurrentDirectory = "..";
-            }
+            Environment.CurrentDirectory = RepositoryRoot();
             try
             {
                 using (MainFrom main = ShowMain())

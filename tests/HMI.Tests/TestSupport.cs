@@ -80,14 +80,19 @@ namespace HMI.Tests
         /// </summary>
         public static string DemoCopy()
         {
+            string path = Path.Combine(TempDir(), "demo.atk");
+            File.Copy(Path.Combine(RepositoryRoot(), "Demo", "检查疲劳设备.atk"), path);
+            return path;
+        }
+
+        public static string RepositoryRoot()
+        {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(dir, "Demo")))
             {
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
             }
-            string path = Path.Combine(TempDir(), "demo.atk");
-            File.Copy(Path.Combine(dir, "Demo", "检查疲劳设备.atk"), path);
-            return path;
+            return dir;
         }
 
         public static string TempDir()
