@@ -1,13 +1,13 @@
 namespace HMI.Helper
 {
     /// <summary>
-    /// Texts looked up by key. The program has no text table, so a key is its own text.
+    /// Texts looked up by key, in the current language's table.
     /// </summary>
     public static class Localization
     {
         public static string Translate(string key)
         {
-            return key;
+            return ZenneTro.LanguageMgr.ConvertText(key);
         }
     }
 }

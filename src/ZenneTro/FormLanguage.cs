@@ -1,7 +1,7 @@
 namespace ZenneTro
 {
     /// <summary>
-    /// Texts of the page forms by key. The program has no text table, so a key is its own text.
+    /// Texts of the page forms by key, in the current language's table.
     /// </summary>
     public class FormLanguage
     {
@@ -13,7 +13,7 @@ namespace ZenneTro
 
         public static string GetLanguageText(INFOTYPE type)
         {
-            return type.ToString();
+            return LanguageMgr.ConvertText(type.ToString());
         }
     }
 }

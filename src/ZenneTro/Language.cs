@@ -33,7 +33,7 @@ namespace ZenneTro
         {
             public static string FontPrevTitle
             {
-                get { return nameof(FontPrevTitle); }
+                get { return LanguageMgr.ConvertText(nameof(FontPrevTitle)); }
             }
         }
     }

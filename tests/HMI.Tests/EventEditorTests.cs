@@ -285,7 +285,7 @@ namespace HMI.Tests
 
                 edit(new DrawObj { text = "Hello" });
                 Assert.True(main.Project.Modified);
-                Assert.Contains("message_OptionDiffent", Field<RichTextBox>(main.outputWindow, "rtb_LogInfo").Text);
+                Assert.Contains("未选择控件，但属性发生了变化", Field<RichTextBox>(main.outputWindow, "rtb_LogInfo").Text);
 
                 // With a text item selected in the command view, the text is checked first.
                 UseItemList items = ((CommandComboForm)main.GetViewOrNew(ConstValue.viewCommand)).UseItemList;
@@ -313,7 +313,7 @@ namespace HMI.Tests
             Assert.True(ControlCheck.TextControlCheck(new DrawObj { text = new string('a', ConstValue.V_TxtMaxLength) }, message));
             Assert.False(ControlCheck.TextControlCheck(new DrawObj { text = new string('a', ConstValue.V_TxtMaxLength + 1) }, message));
             Assert.False(ControlCheck.HMITextCheck(new DrawObj { text = "a\tb" }, message));
-            Assert.Equal("message_TextTooLongmessage_TextLineBreak", message.ToString());
+            Assert.Equal("文本过长！文本不能换行！", message.ToString());
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using HMI.From.FormChild;
 using HMI.From.FormFileMenu;
 using HMI.MyControl;
 using HMI.MyControl.DemoShow;
@@ -22,18 +23,11 @@ namespace HMI.Tests
         private readonly List<string> boxes = new List<string>();
 
         /// <summary>
-        /// The program reads its config folder beside the running executable, which for the tests
-        /// is the test host's: it gets the shipped files there, and the settings start unsaved.
+        /// The shipped config files again, and the settings start unsaved.
         /// </summary>
         public SettingsTests()
         {
-            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config");
-            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
-            {
-                string to = Path.Combine(Application.StartupPath, "config") + file.Substring(from.Length);
-                Directory.CreateDirectory(Path.GetDirectoryName(to));
-                File.Copy(file, to, true);
-            }
+            CopyConfig();
             File.Delete(AppConfigInfo.ConfigPath);
             Reload();
         }
@@ -167,8 +161,12 @@ namespace HMI.Tests
             string[] before = null, english = null, chinese = null;
             string state = null;
             int cancelled = -1;
-            using (MainFrom main = ShowMain())
+            using (MainFrom main = ShowMain(DemoCopy()))
             {
+                // The page list's delete prompt takes its text, with the page's name, from the table.
+                PageManageForm list = (PageManageForm)main.leftSideFrom;
+                list.SelectPage(main.Project.PageList[2]);
+                main.MenuShow = true;
                 Steps(In<FormFileMenu_SoftwareConfig>(f => { before = Captions(f).ToArray(); Pick(f, "cmb_Language", 1); }), Box(DialogResult.Cancel),
                     In<FormFileMenu_SoftwareConfig>(f => { cancelled = Field<ComboBox>(f, "cmb_Language").SelectedIndex; Pick(f, "cmb_Language", 1); }),
                     Box(DialogResult.OK), Box(DialogResult.OK),
@@ -177,22 +175,24 @@ namespace HMI.Tests
                         english = Captions(f).ToArray();
                         ComboBox languages = Field<ComboBox>(f, "cmb_Language");
                         state = string.Join("|", languages.Items.Cast<ComboBoxItemData>().Select(i => i.Text)) + $" {languages.SelectedIndex} {AppConfigInfo.Instance.Language} {LanguageMgr.CurrentLanguage} {main.dockPanel.DockLeftPortion}";
-                        Pick(f, "cmb_Language", 0);
-                    }), Box(DialogResult.OK), Box(DialogResult.OK),
-                    In<FormFileMenu_SoftwareConfig>(f => chinese = Captions(f).ToArray()), Close<FormFileMenu_SoftwareConfig>());
+                        Call(list, "KeyDown_Del");
+                    }), Box(DialogResult.Cancel), In<FormFileMenu_SoftwareConfig>(f => Pick(f, "cmb_Language", 0)), Box(DialogResult.OK), Box(DialogResult.OK),
+                    In<FormFileMenu_SoftwareConfig>(f => { chinese = Captions(f).ToArray(); Call(list, "KeyDown_Del"); }), Box(DialogResult.Cancel), Close<FormFileMenu_SoftwareConfig>());
                 Field<Button>(Hosted<FormFileMenu_Menu>(main), "btn_Option").PerformClick();
             }
             // Cancel, then OK and the font handler's one note that no demo folder is set, each time.
             Assert.Equal(0, cancelled);
-            Assert.Equal(5, boxes.Count);
+            Assert.Equal(7, boxes.Count);
             Assert.Contains("demo folder is not set", boxes[2]);
             Assert.Equal("Chinese|English 1 English English 240", state);
             Assert.Equal("软件配置", before[0]);
             Assert.Equal("Software Configuration", english[0]);
             Assert.Contains("Unchecked: script blocks are off", english);
-            // Every caption, the demo folder note and the second prompt are in English.
-            Assert.All(english.Concat(boxes.Skip(2).Take(2)), t => Assert.True(t.All(c => c < 128), t));
+            // Every caption, the demo folder note, the delete prompt and the second prompt are in English.
+            Assert.All(english.Concat(boxes.Skip(2).Take(3)), t => Assert.True(t.All(c => c < 128), t));
+            Assert.Equal("Delete the page Page2?", boxes[3]);
             Assert.Equal(before, chinese);
+            Assert.Equal("确定删除页面 Page2 吗？", boxes[6]);
         }
 
         [Fact]
@@ -294,7 +294,7 @@ namespace HMI.Tests
                     demo.BeginInvoke(new Action(() => Call(tile.Controls.OfType<Label>().First(), "OnClick", EventArgs.Empty)));
                     return true;
                 });
-                main.menuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "FormFileMenu_Demo").PerformClick();
+                main.menuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "演示界面").PerformClick();
             }
             Assert.Equal(new[] { "HPDemoKit", "DEMOKIT" }, combos);
             Assert.Equal("No demo kit connected", report);

@@ -13,6 +13,22 @@ namespace HMI.Tests
     /// </summary>
     static class TestSupport
     {
+        /// <summary>
+        /// The program reads its config folder beside the running executable, which for the tests
+        /// is the test host's: it gets the shipped files there before a test reads the texts.
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        public static void CopyConfig()
+        {
+            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config");
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(Application.StartupPath, "config") + file.Substring(from.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to, true);
+            }
+        }
+
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
@@ -109,5 +125,13 @@ namespace HMI.Tests
             Application.DoEvents();
             return main;
         }
+    }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    // net48 has no such attribute; the compiler takes its own by name.
+    sealed class ModuleInitializerAttribute : Attribute
+    {
     }
 }

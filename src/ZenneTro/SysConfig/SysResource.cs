@@ -14,13 +14,13 @@ namespace ZenneTro
     }
 
     /// <summary>
-    /// Texts by key. The program has no text table, so a key is its own text.
+    /// Texts by key, in the current language's table.
     /// </summary>
     public static class SysResource
     {
         public static string GetString(SC key)
         {
-            return key.ToString();
+            return LanguageMgr.ConvertText(key.ToString());
         }
     }
 }
