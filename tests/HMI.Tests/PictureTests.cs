@@ -400,6 +400,15 @@ namespace HMI.Tests
                     project.PageList[0].backgroundPic = used.selectPicIndex = off.selectPicIndex = a.PicName;
                     used.stateList.Add(new ControlBasic.ControlState { selectPicIndex = a.PicName });
                     off.enable = false;
+                    // Both views draw the first tile from y 10 to 190: its lowest pixels select it.
+                    foreach (string view in new[] { "小图ToolStripMenuItem", "大图ToolStripMenuItem" })
+                    {
+                        Field<ToolStripMenuItem>(dialog, view).PerformClick();
+                        Call(dialog, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, a.LX + 10, 190, 0));
+                        Assert.Equal(0, Field<int>(dialog, "_selectIndex"));
+                        Call(dialog, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, a.LX + 10, 9, 0));
+                        Assert.Equal(-1, Field<int>(dialog, "_selectIndex"));
+                    }
                     Press(dialog, a);
                     Assert.Equal(1, a.State);
                     Assert.Same(a, main.AssetWidget.picGrid.SelectedObject);

@@ -765,10 +765,9 @@ namespace HMI.From.ResourcesAttrForm
             }
             else
             {
-                // Hit tests subtract a per-mode offset from LY: 170 for large tiles and 115 for
-                // small ones. Keep these values in step with the offsets DrawPic_Big uses to place
-                // the tiles.
-                int y_value = showModel == PicShowModel.Big ? 170 : 115;
+                // Hit tests subtract a per-mode offset from LY: 140 for large tiles and 75 for
+                // small ones, the tile tops DrawPic_Big draws. Keep these values in step with it.
+                int y_value = showModel == PicShowModel.Big ? 140 : 75;
                 for (int i = _startIndex; i <= _endIndex; i++)
                 {
                     // The tile box is LX..LX+sw by LY-offset..LY-offset+sh in scrolled
@@ -837,7 +836,7 @@ namespace HMI.From.ResourcesAttrForm
             }
             else
             {
-                int y_value = showModel == PicShowModel.Big ? 170 : 115;
+                int y_value = showModel == PicShowModel.Big ? 140 : 75;
                 for (int i = _startIndex; i <= _endIndex; i++)
                 {
                     if (e.X >= picList[i].LX && e.X <= picList[i].LX + picList[i].sw &&
