@@ -429,9 +429,15 @@ namespace HMI.Tests
             WithEmulator((main, emulator) =>
             {
                 Button toggle = Field<Button>(emulator, "btn_OpenOrClose");
+                Panel bottom = Field<Panel>(emulator, "panel_Bottom");
+                Rectangle first = bottom.Bounds;
                 // Expanded once already: fold, then a second round.
                 toggle.PerformClick();
                 toggle.PerformClick();
+                Application.DoEvents();
+                // Where the first 展开 left it: below the lowest panel, clear of the picture.
+                Assert.Equal(first, bottom.Bounds);
+                Assert.True(first.Top >= Field<Panel>(emulator, "panel_HmiDevDebug").Bottom && !first.IntersectsWith(Field<Panel>(emulator, "pan_emulator").Bounds));
                 toggle.PerformClick();
                 Application.DoEvents();
                 // The row keeps the designer's height of 40.

@@ -1645,12 +1645,6 @@ namespace HMI.From.FormSub
 
                     this.btn_OpenOrClose.Tag = 2;
                     this.btn_OpenOrClose.Text = "收起 ∧";
-                    this.panel_Bottom.Dock = DockStyle.None;
-                    this.panel_Bottom.Anchor = (AnchorStyles)(AnchorStyles.Left | AnchorStyles.Bottom | AnchorStyles.Right);
-                    // With the designer sizes this is 28 + 150 + 100 + 40 + 20 = 338 px.
-                    this.panel_Bottom.Location = new Point(0,
-                        (int)this.btn_OpenOrClose.Height + this.panel_emulatorDebug.Height +
-                        this.panel_HmiDevDebug.Height + (int)this.btn_Operate_Menu.Height + 20);
                     this.panel_Bottom.Size = new Size(this.Width,
                         this.panel_Bottom.Height);
 
