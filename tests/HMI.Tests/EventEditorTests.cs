@@ -276,7 +276,7 @@ namespace HMI.Tests
                 main.menuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == main.sysConfigForm.Text).PerformClick();
                 PropertyGrid grid = Field<PropertyGrid>(main.sysConfigForm, "Properties");
                 Assert.Same(main.Project.FunctionSet, grid.SelectedObject);
-                GridItem text = SettingsItem(grid, "control_Text");
+                GridItem text = SettingsItem(grid, "文本");
                 Action<DrawObj> edit = value =>
                 {
                     main.Project.FunctionSet.text = value;

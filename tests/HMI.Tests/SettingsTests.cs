@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -159,10 +160,12 @@ namespace HMI.Tests
         public void LanguageIsStoredAfterConfirmRestoredOnCancelAndGivesItsCaptions()
         {
             string[] before = null, english = null, chinese = null;
-            string state = null;
+            string state = null, notice = null, rowEnglish = null, rowChinese = null;
             int cancelled = -1;
             using (MainFrom main = ShowMain(DemoCopy()))
             {
+                // The settings grid's row caption is read from the table each time it is asked for.
+                Func<string> row = () => TypeDescriptor.GetProperties(Field<PropertyGrid>(main.sysConfigForm, "Properties").SelectedObject)["text"].DisplayName;
                 // The page list's delete prompt takes its text, with the page's name, from the table.
                 PageManageForm list = (PageManageForm)main.leftSideFrom;
                 list.SelectPage(main.Project.PageList[2]);
@@ -175,9 +178,12 @@ namespace HMI.Tests
                         english = Captions(f).ToArray();
                         ComboBox languages = Field<ComboBox>(f, "cmb_Language");
                         state = string.Join("|", languages.Items.Cast<ComboBoxItemData>().Select(i => i.Text)) + $" {languages.SelectedIndex} {AppConfigInfo.Instance.Language} {LanguageMgr.CurrentLanguage} {main.dockPanel.DockLeftPortion}";
+                        rowEnglish = row();
+                        Call(main.AudioForm, "btn_Replace_Click", null, EventArgs.Empty);
+                        notice = Field<ToolStripStatusLabel>(main, "statusLabel").Text;
                         Call(list, "KeyDown_Del");
                     }), Box(DialogResult.Cancel), In<FormFileMenu_SoftwareConfig>(f => Pick(f, "cmb_Language", 0)), Box(DialogResult.OK), Box(DialogResult.OK),
-                    In<FormFileMenu_SoftwareConfig>(f => { chinese = Captions(f).ToArray(); Call(list, "KeyDown_Del"); }), Box(DialogResult.Cancel), Close<FormFileMenu_SoftwareConfig>());
+                    In<FormFileMenu_SoftwareConfig>(f => { chinese = Captions(f).ToArray(); rowChinese = row(); Call(list, "KeyDown_Del"); }), Box(DialogResult.Cancel), Close<FormFileMenu_SoftwareConfig>());
                 Field<Button>(Hosted<FormFileMenu_Menu>(main), "btn_Option").PerformClick();
             }
             // Cancel, then OK and the font handler's one note that no demo folder is set, each time.
@@ -193,6 +199,8 @@ namespace HMI.Tests
             Assert.Equal("Delete the page Page2?", boxes[3]);
             Assert.Equal(before, chinese);
             Assert.Equal("确定删除页面 Page2 吗？", boxes[6]);
+            Assert.Equal("Text 文本", rowEnglish + " " + rowChinese);
+            Assert.Equal("Select the audio resource first!", notice);
         }
 
         [Fact]

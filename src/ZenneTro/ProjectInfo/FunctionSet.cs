@@ -10,8 +10,27 @@ namespace ZenneTro.ProjectInfo
         /// <summary>
         /// The text the device shows.
         /// </summary>
-        [DisplayName(nameof(SC.control_Text))]
+        [SysDisplayName(SC.control_Text)]
         public DrawObj text { get; set; } = new DrawObj();
+    }
+
+    /// <summary>
+    /// A property's display name: the text of its key in the current language's table, read each
+    /// time the grid asks for it.
+    /// </summary>
+    public class SysDisplayNameAttribute : DisplayNameAttribute
+    {
+        private readonly SC key;
+
+        public SysDisplayNameAttribute(SC key)
+        {
+            this.key = key;
+        }
+
+        public override string DisplayName
+        {
+            get { return SysResource.GetString(key); }
+        }
     }
 
     /// <summary>

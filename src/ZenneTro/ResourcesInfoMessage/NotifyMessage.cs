@@ -16,12 +16,13 @@ namespace ZenneTro.ResourcesInfoMessage
         public NotifyType Type { get; set; }
 
         /// <summary>
-        /// The message of a text key at a level (a NotifyType). There is no text table, so the
-        /// given text is the message.
+        /// The message of a text key at a level (a NotifyType): the key's text in the current
+        /// language's table, or the given text where the table has no line for the key.
         /// </summary>
         public static NotifyMessage NotifyMsg(string key, int level, string text)
         {
-            return new NotifyMessage { Text = text, Type = (NotifyType)level };
+            string converted = LanguageMgr.ConvertText(key);
+            return new NotifyMessage { Text = converted == key ? text : converted, Type = (NotifyType)level };
         }
     }
 }
