@@ -248,6 +248,12 @@ namespace HMI.Tests
                 Assert.Same(editor.Parent, Field<FATabStrip>(main.eventEditForm, "tsFiles").SelectedTab);
                 Assert.Equal(new Point(0, 1), editor.CaretPosition);
 
+                // Listed again, the new errors take the lines of the earlier ones.
+                output.UpdateControlEvent(new List<EventErrorInfo> { new EventErrorInfo { page_id = page.ID, control_id = "GAUGE1", event_id = ControlEvent.Release, line = 1, content = "GAUGE1 Release 1" } });
+                doubleClick(1);
+                Assert.Equal(new[] { gauge }, page.SelectedControls);
+                Assert.Equal(new Point(0, 0), Editors(main)[1].CaretPosition);
+
                 ControlBasic bar = page.Controls.Single(c => c.Name == "BAR1");
                 output.UpdateControlResErrInfolEvent(new List<ControlResErrInfo> { new ControlResErrInfo(main, page, bar, "no picture") { Line = 1 } });
                 Assert.Equal(new[] { "BAR1: no picture", "" }, box.Lines);

@@ -65,6 +65,13 @@ namespace HMI.Tests
                 Key(list, Keys.Down);
                 Assert.Equal(1, Field<int>(list, "selectIndex"));
 
+                // Once the pages are taller than the list, its scroll bar shows.
+                while (Field<int>(list, "maxHeight") <= list.Height)
+                {
+                    Call(list, "pic_AddPage_Click", null, EventArgs.Empty);
+                }
+                Assert.True(Field<VScrollBar>(list, "ScrollBar_Page").Visible);
+
                 // With more pages than the list shows, moving down to the last scrolls it into view.
                 for (int i = 0; i < 12; i++)
                 {
@@ -78,6 +85,14 @@ namespace HMI.Tests
                 list.Refresh();
                 Assert.True(Field<VScrollBar>(list, "ScrollBar_Page").Visible);
                 Assert.InRange(pages[pages.PageCount - 1].RectangleBounds.Bottom, 0, list.ClientSize.Height);
+
+                // Scrolled so, redrawing the current (last added) page repaints where it shows.
+                Rectangle painted = Rectangle.Empty;
+                list.Paint += (s, e) => painted = e.ClipRectangle;
+                Call(list, "RefreshCurrPage");
+                list.Update();
+                Assert.Same(pages[pages.PageCount - 1], main.Project.CurPage);
+                Assert.True(painted.Contains(pages[pages.PageCount - 1].RectangleBounds), painted + " " + pages[pages.PageCount - 1].RectangleBounds);
             }
         }
 
@@ -273,6 +288,13 @@ namespace HMI.Tests
                 AnswerMessageBox(DialogResult.Yes);
                 Call(layout, "btn_LayoutBottom_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { 0, 1, 2 }, w.Select(c => c.ZIndex).OrderBy(z => z));
+
+                // Many widgets on one level are sorted too.
+                page.Controls.AddRange(Enumerable.Range(0, 17).Select(i => new ControlBasic()));
+                page.Controls.ForEach(c => c.ZIndex = 0);
+                AnswerMessageBox(DialogResult.Yes);
+                Call(layout, "btn_LayoutTop_Click", null, EventArgs.Empty);
+                Assert.Equal(Enumerable.Range(0, page.Controls.Count), page.Controls.Select(c => c.ZIndex).OrderBy(z => z));
             }
         }
 

@@ -378,8 +378,8 @@ namespace HMI.From.FormChild
             {
                 // The invalidated rectangle is the thumbnail bounds padded by 15 px on the left
                 // and top, and it is made taller by 50 px to include the name row.
-                Rectangle r = new Rectangle(this.pageList[index].RectangleBounds.X - 15 - this.scrollValue,
-                    this.pageList[index].RectangleBounds.Y - 15 - this.scrollValue,
+                Rectangle r = new Rectangle(this.pageList[index].RectangleBounds.X - 15,
+                    this.pageList[index].RectangleBounds.Y - 15,
                     this.pageList[index].RectangleBounds.Width + 30,
                     this.pageList[index].RectangleBounds.Height + 25 * 2);
                 this.Invalidate(r);
