@@ -14,10 +14,10 @@ namespace HMI
     static class Program
     {
 
-        public static readonly IntPtr HFILE_ERROR = new IntPtr(-1);
+        public static readonly int HFILE_ERROR = -1;
 
         [DllImport("kernel32.dll")]
-        public static extern IntPtr _lopen(string lpPathName, int iReadWrite);
+        public static extern int _lopen(string lpPathName, int iReadWrite);
 
         [DllImport("kernel32.dll")]
         public static extern bool CloseHandle(IntPtr hObject);
@@ -107,6 +107,7 @@ namespace HMI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
+            MessageBox.Show(e.Exception.Message);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -139,13 +140,13 @@ namespace HMI
             bool occupied = false;
             // Mode 2 asks for read-write access; a file already open elsewhere without sharing
             // fails with HFILE_ERROR, which is taken as "occupied".
-            IntPtr vHandle = _lopen(filePath, 2);
+            int vHandle = _lopen(filePath, 2);
             if (vHandle == HFILE_ERROR)
             {
                 occupied = true;
             }
             // The handle is closed on both paths, so this probe never keeps the file open itself.
-            CloseHandle(vHandle);
+            CloseHandle(new IntPtr(vHandle));
             return occupied;
         }
     }

@@ -97,6 +97,10 @@ namespace HMI.Tests
                     .OrderBy(c => c.Top).Select(c => c.ProjectPath).ToArray();
                 Func<string[]> stored = () => new ProjectHistoryInfo().GetHistoryRecordByDay().Select(m => m.Path).ToArray();
                 Assert.Equal(new[] { paths[2], paths[1], paths[0] }, shown());
+                // The day's header stands above the list, and the note below stays.
+                Func<string> headers = () => Field<Label>(open, "label1").Text + "|" + Field<Label>(open, "label5").Text;
+                string today = DateTime.Now.ToString("yyyy-MM-dd  dddd") + "|7天以前的工程请点击更多查看";
+                Assert.Equal(today, headers());
 
                 ProjectHistoryControl middle = Field<Panel>(open, "Panel_RecentProject").Controls.OfType<ProjectHistoryControl>().First(c => c.ProjectPath == paths[1]);
                 middle.TopClick(middle);
@@ -120,6 +124,11 @@ namespace HMI.Tests
                 main.ClearData();
                 middle.HisDoubleClick(middle);
                 Assert.Equal(paths[1], main.Project.ProjectPath);
+                // Shown again, the start page gives the same header.
+                Assert.False(main.ForthFormFileMenu.Visible);
+                Field<MyPicAndTxtControl>(Hosted<FormFileMenu_Menu>(main), "btn_Start").PerformClick();
+                Application.DoEvents();
+                Assert.Equal(today, headers());
             }
         }
 

@@ -235,6 +235,15 @@ namespace HMI.Tests
                 }), Close<FormFileMenu_SoftwareConfig>());
                 main.ActionCommand("设置");
                 Assert.Equal("勾选可开启脚本块功能", caption);
+                // Opened again with the stored flags, the toggles show them.
+                Reload();
+                Steps(In<FormFileMenu_SoftwareConfig>(f =>
+                {
+                    caption = string.Join(" ", new[] { "mbck_enableScriptBlockly", "mbck_enableCoord", "mbck_enableControlID", "mbck_mouserCenter" }.Select(n => Field<myButtonCheck>(f, n).CheckStatus));
+                    f.Close();
+                }));
+                main.ActionCommand("设置");
+                Assert.Equal("ChecA ChecA ChecA UncheA", caption);
             }
             Reload();
             Assert.True(AppConfigInfo.Instance.IsEnableBlocky && AppConfigInfo.Instance.IsEnableCoord && AppConfigInfo.Instance.IsEnableControlID);

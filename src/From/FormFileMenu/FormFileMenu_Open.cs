@@ -48,7 +48,6 @@ namespace HMI.From.FormFileMenu
             {
                 label2,
                 label1,
-                label5,
             };
             // This list is replaced again in ShowHistoryProject. The copy loaded here is used only
             // until the form first becomes visible.
@@ -153,12 +152,11 @@ namespace HMI.From.FormFileMenu
             // ResetShowHistoryProject disposes it.
             hisControls = new List<ProjectHistoryControl>();
             ProjectHistoryControl historyControl;
-            if (labs != null)
-                labs.Reverse();
-            // labs was reversed just above, so day headers are taken from the end of the
-            // constructor's list first: label5, then label1, then label2. Each header consumes one
-            // label, and days beyond the third get no header. Because the list is emptied and
-            // reversed again on every showing, later showings see whatever labels are left.
+            List<Label> heads = new List<Label>(labs);
+            heads.Reverse();
+            // Day headers are taken from the end of the constructor's list first: label1 (the
+            // recent pane's), then label2 (the computer pane's). Each header takes one label, and
+            // days beyond the second get no header. The copy is made anew on every showing.
             foreach (var val in paths)
             {
                 if (val.CreateTime != null)
@@ -166,11 +164,11 @@ namespace HMI.From.FormFileMenu
                     // Two spaces separate the date from the day name, and dddd follows the current
                     // culture, so the header text depends on the machine's locale.
                     string header = val.CreateTime.Value.ToString("yyyy-MM-dd  dddd");
-                    if (labs != null && labs.Count > 0)
+                    if (heads.Count > 0)
                     {
-                        labs[0].Text = header;
-                        labs[0].ForeColor = Color.FromArgb(0x66, 0x66, 0x66);
-                        labs.RemoveAt(0);
+                        heads[0].Text = header;
+                        heads[0].ForeColor = Color.FromArgb(0x66, 0x66, 0x66);
+                        heads.RemoveAt(0);
                     }
                 }
 
@@ -270,9 +268,8 @@ namespace HMI.From.FormFileMenu
                 if (hisControls[i].SelectedShow)
                     continue;
                 DateTime? createTime = hisControls[index].CreateTime;
-                // The other entry's CreateTime is read with .Value without a null check, so an
-                // entry with no date that sits before a dated one throws here.
-                if (createTime != null && createTime.Value.ToString("yyyy-MM-dd") == hisControls[i].CreateTime.Value.ToString("yyyy-MM-dd"))
+                // An entry with no date shares no day with another.
+                if (createTime != null && createTime.Value.ToString("yyyy-MM-dd") == hisControls[i].CreateTime?.ToString("yyyy-MM-dd"))
                 {
                     hisCon = hisControls[i];
                     modelRows.Add(hisControls.IndexOf(hisCon));
@@ -319,7 +316,7 @@ namespace HMI.From.FormFileMenu
                 if (hisControls[i].SelectedShow)
                     continue;
                 DateTime? createTime = hisControls[index].CreateTime;
-                if (createTime != null && createTime.Value.ToString("yyyy-MM-dd") == hisControls[i].CreateTime.Value.ToString("yyyy-MM-dd"))
+                if (createTime != null && createTime.Value.ToString("yyyy-MM-dd") == hisControls[i].CreateTime?.ToString("yyyy-MM-dd"))
                 {
                     hisCon = hisControls[i];
                     modelRows.Add(hisControls.IndexOf(hisCon));
@@ -367,7 +364,7 @@ namespace HMI.From.FormFileMenu
                 if (hisControls[i].SelectedShow)
                     continue;
                 DateTime? createTime = hisControls[index].CreateTime;
-                if (createTime != null && createTime.Value.ToString("yyyy-MM-dd") == hisControls[i].CreateTime.Value.ToString("yyyy-MM-dd"))
+                if (createTime != null && createTime.Value.ToString("yyyy-MM-dd") == hisControls[i].CreateTime?.ToString("yyyy-MM-dd"))
                 {
                     hisCon = hisControls[i];
                     modelRows.Add(hisControls.IndexOf(hisCon));

@@ -85,6 +85,11 @@ namespace HMI.From.FormFileMenu
 
             cb_enableScriptBlockly.CheckedChanged += new EventHandler(Cb_enableScriptBlockly_CheckedChanged);
 
+            // The toggles start from the stored flags.
+            mbck_enableScriptBlockly.CheckStatus = AppConfigInfo.Instance.IsEnableBlocky ? CheckStyle.ChecA : CheckStyle.UncheA;
+            mbck_enableCoord.CheckStatus = AppConfigInfo.Instance.IsEnableCoord ? CheckStyle.ChecA : CheckStyle.UncheA;
+            mbck_enableControlID.CheckStatus = AppConfigInfo.Instance.IsEnableControlID ? CheckStyle.ChecA : CheckStyle.UncheA;
+            mbck_mouserCenter.CheckStatus = AppConfigInfo.Instance.IsMouserCenter ? CheckStyle.ChecA : CheckStyle.UncheA;
             InitOtherConfigEnable();
 
             // Setting txb_demopath.Text raises txb_demopath_TextChanged, which returns at once
