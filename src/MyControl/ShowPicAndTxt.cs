@@ -37,12 +37,13 @@ namespace HMI.MyControl
         }
 
         /// <summary>
-        /// Does nothing when pic is null or no file exists at pic.Picpath. Otherwise it loads the
-        /// image and re-runs the layout for the current Model at the control's width.
+        /// Does nothing when pic is null or no file exists at pic.Picpath in the resource folder.
+        /// Otherwise it loads the image and re-runs the layout for the current Model at the
+        /// control's width.
         /// </summary>
         public void SetImage(PicModel pic)
         {
-            if (pic == null || !File.Exists(pic.Picpath))
+            if (pic == null || !File.Exists(KingPicSize.PicResourcesPath + pic.Picpath))
                 return;
 
             {
@@ -89,7 +90,7 @@ namespace HMI.MyControl
         /// </summary>
         public void SetPicShowModel(PicShowModel model,int width)
         {
-            switch (Model)
+            switch (model)
             {
                 case PicShowModel.DisposeImg:
                     Point point = new Point(0, 0);

@@ -300,9 +300,8 @@ namespace HMI.Utils
             for (int i = 0; i < vBytes.Length; ++i)
             {
                 byte vByte = vBytes[i];
-                // {0:X} drops leading zeros, so 0x0A adds "A" and 0x00 adds "0"; the output cannot
-                // be split back into fixed byte pairs.
-                vStr += string.Format("{0:X}", vByte);
+                // Two digits a byte, so 0x0A adds "0A" and the output splits back into byte pairs.
+                vStr += string.Format("{0:X2}", vByte);
             }
 
             return vStr;
@@ -336,8 +335,8 @@ namespace HMI.Utils
             {
                 if (j + 2 <= vSLEN)
                 {
-                    vData[0] = str[j++] + "";
                     vData[1] = str[j++] + "";
+                    vData[0] = str[j++] + "";
                 }
                 else
                 {
@@ -347,9 +346,7 @@ namespace HMI.Utils
                     vData[1] = "00";
                 }
 
-                // Pairs are read low byte first, matching StrToHexStr: "4100" splits into
-                // "41","00" and parses "0041" → 'A'. The second pair here has only two digits, so
-                // each result is one byte.
+                // Each pair is one byte, its first digit the high one: "4100" gives 'A' and '\0'.
                 vResult[i] = Convert.ToChar(Convert.ToUInt32(vData[1] + vData[0], 16)).ToString();
             }
 
@@ -379,8 +376,8 @@ namespace HMI.Utils
             {
                 if (j + 2 <= vSLEN)
                 {
-                    vData[0] = str[j++] + "";
                     vData[1] = str[j++] + "";
+                    vData[0] = str[j++] + "";
                 }
                 else
                 {

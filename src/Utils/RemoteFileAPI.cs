@@ -106,7 +106,10 @@ namespace HMI.Utils
         {
             IAsyncResult result = (IAsyncResult)asynchronousResult;
             HttpWebRequest request = (HttpWebRequest)result.AsyncState;
-            HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(result);
+            HttpWebResponse response;
+            // An error status, a refused connection or a timeout throws here, on a pool thread.
+            try { response = (HttpWebResponse)request.EndGetResponse(result); }
+            catch { return; }
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 try
@@ -275,10 +278,9 @@ namespace HMI.Utils
             memStream.Close();
             responseStream.Close();
             response.Close();
-            // The body is accepted when at least 98% of ContentLength arrived: for 10000 bytes,
-            // 9800 passes and 9799 gives null. With no length (-1) the limit is negative, so any
-            // body passes, even an empty one.
-            if ((float)curLength >= ((float)fileLenth * 0.98))
+            // The body is accepted only when all of ContentLength arrived: for 10000 bytes, 9999
+            // gives null. With no length (-1) any body passes, even an empty one.
+            if (curLength >= fileLenth)
                 return tempByte;
             else
                 return null;
@@ -318,8 +320,8 @@ namespace HMI.Utils
             memStream.Close();
             responseStream.Close();
             response.Close();
-            // Same 98% acceptance rule as the overload above.
-            if ((float)curLength >= ((float)fileLenth * 0.98))
+            // Same acceptance rule as the overload above.
+            if (curLength >= fileLenth)
                 return tempByte;
             else
                 return null;
@@ -358,8 +360,8 @@ namespace HMI.Utils
             memStream.Close();
             responseStream.Close();
             response.Close();
-            // Same 98% acceptance rule as the overload above.
-            if ((float)curLength >= ((float)fileLenth * 0.98))
+            // Same acceptance rule as the overload above.
+            if (curLength >= fileLenth)
                 return tempByte;
             else
                 return null;
@@ -372,7 +374,10 @@ namespace HMI.Utils
             HttpWebRequest wbup = ((HttpWebRequest)request2);
             wbup.Credentials = new NetworkCredential("demo-user", "<PASSWORD>");
             wbup.Method = "HEAD";
-            var response = (HttpWebResponse)wbup.GetResponse();
+            HttpWebResponse response;
+            // A 404 comes as a WebException that carries the response.
+            try { response = (HttpWebResponse)wbup.GetResponse(); }
+            catch (WebException ex) when (ex.Response is HttpWebResponse) { response = (HttpWebResponse)ex.Response; }
             request2.Abort();
 
             return response.StatusCode != HttpStatusCode.NotFound;

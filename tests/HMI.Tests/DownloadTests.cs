@@ -4,6 +4,8 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -12,6 +14,7 @@ using HMI.Conn;
 using HMI.DataStructure;
 using HMI.From.FormSub.FileComDownLoad;
 using HMI.From.FormSub.FileComDownLoad.SerialMessage;
+using HMI.Utils;
 using Xunit;
 using ZenneTro;
 using ZenneTro.ProjectInfo;
@@ -227,6 +230,72 @@ namespace HMI.Tests
             Assert.Equal(new object[] { (byte)0xFF, (byte)0x30, (byte)2, (ushort)3, crc }, new object[] { parsed.Addr, parsed.Func, parsed.Seq, parsed.Data_len, parsed.Crc16 });
             Assert.Equal(frame.Data, parsed.Data);
             Assert.Throws<ArgumentException>(() => parsed.ConvertByteToFrameEntity(bytes.Take(12).ToArray()));
+        }
+
+        [Fact]
+        public void HexTextSplitsBackIntoItsBytes()
+        {
+            string hex = BufferUtil.StrToHexStr_Str("A\n");
+            Assert.Equal("41000A00", hex);
+            Assert.Equal("A\0\n\0", BufferUtil.HexStrToStr_Str(hex));
+            Assert.Equal(new[] { "A", "\0", "\n", "\0" }, BufferUtil.HexStrToStr(hex));
+        }
+
+        /// <summary>
+        /// A server on a loopback port that answers each request in turn with its head and body
+        /// bytes, then closes the connection.
+        /// </summary>
+        static Thread Serve(TcpListener server, params string[] answers)
+        {
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    foreach (string answer in answers)
+                    {
+                        using (TcpClient client = server.AcceptTcpClient())
+                        {
+                            NetworkStream stream = client.GetStream();
+                            stream.Read(new byte[4096], 0, 4096);
+                            byte[] bytes = System.Text.Encoding.ASCII.GetBytes(answer);
+                            stream.Write(bytes, 0, bytes.Length);
+                        }
+                    }
+                }
+                catch (SocketException)
+                {
+                    // The server stopped before every answer was asked for.
+                }
+            });
+            thread.Start();
+            return thread;
+        }
+
+        [Fact]
+        public void RemoteFileComesWholeOrNotAtAllAndAMissingFileIsNoCrash()
+        {
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/update.bin";
+            string head = "HTTP/1.1 200 OK\r\nContent-Length: 1000\r\nConnection: close\r\n\r\n";
+            string missing = "HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\nConnection: close\r\n\r\n";
+            Thread thread = Serve(server, head + new string('x', 1000), head + new string('x', 990), missing, missing);
+            try
+            {
+                string info = null;
+                Assert.Equal(1000, RemoteFileAPI.GetUrlFileToBytes(url, ref info).Length);
+                // The connection ended 10 bytes short.
+                Assert.Null(RemoteFileAPI.GetUrlFileToBytes(url, ref info));
+                Assert.False((bool)typeof(RemoteFileAPI).GetMethod("UrlIsExist", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { url }));
+                // The answer comes on a pool thread, where an exception would end the program.
+                RemoteFileAPI.GetUrlFileToStringArrayAsyn(url);
+                thread.Join();
+                Thread.Sleep(1000);
+            }
+            finally
+            {
+                server.Stop();
+            }
         }
     }
 }

@@ -10,6 +10,7 @@ using HMI.From.FormCM.FormCMSysTem;
 using HMI.From.FormSub;
 using HMI.From.FormSub.Emulator.Communication;
 using HMI.From.FormSub.Emulator.Communication.EmulatorProtocol;
+using HMI.MyControl.MyComboBoxControl;
 using HMI.Protocol;
 using Xunit;
 using ZenneTro;
@@ -210,6 +211,20 @@ namespace HMI.Tests
                 Assert.NotEqual(Draw(baud, -1, "OnPaint"), Draw(baud, 4, "OnPaint"));
                 Assert.NotEqual(Draw(baud, -1, "OnDrawItem"), Draw(baud, 4, "OnDrawItem"));
             });
+        }
+
+        [Fact]
+        public void ListBoundBeforeItIsOnAFormTakesItsItemsThere()
+        {
+            using (Form form = new Form())
+            {
+                MyDefComboBox box = new MyDefComboBox { DataSource = new List<string> { "9600", "115200" } };
+                form.Controls.Add(box);
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(new[] { "9600", "115200" }, box.Items.Cast<string>());
+                Assert.Equal("9600", box.SelectedItem);
+            }
         }
 
         [Fact]

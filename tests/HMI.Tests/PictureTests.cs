@@ -131,6 +131,28 @@ namespace HMI.Tests
         }
 
         [Fact]
+        public void TileLoadsItsPictureFromTheResourceFolderInTheLayoutAskedFor()
+        {
+            string saved = KingPicSize.PicResourcesPath;
+            KingPicSize.PicResourcesPath = TempDir() + Path.DirectorySeparatorChar;
+            try
+            {
+                Png(KingPicSize.PicResourcesPath, "tile.png", 64, 64, Color.Red);
+                using (ShowPicAndTxt tile = new ShowPicAndTxt())
+                {
+                    tile.SetImage(new PicModel { Path = "tile.png" });
+                    Assert.NotNull(tile.pic_Image.Image);
+                    tile.SetPicShowModel(PicShowModel.InsertImg, 100);
+                    Assert.Equal(new Rectangle(10, 10, 64, 64), tile.pic_Image.Bounds);
+                }
+            }
+            finally
+            {
+                KingPicSize.PicResourcesPath = saved;
+            }
+        }
+
+        [Fact]
         public void ViewChoiceIsKeptForTheNextPanel()
         {
             using (MainFrom main = ShowMain(DemoCopy()))

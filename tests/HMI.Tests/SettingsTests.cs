@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -311,6 +312,42 @@ namespace HMI.Tests
             Assert.Equal(DemoMode.HP_DEMOKIT, DemoMode.Mode);
             Assert.Equal("DEMOKIT", DemoMode.DemoModel.Name);
             Assert.Equal("HPDemoKit", DemoMode.DemoModel.Description);
+        }
+
+        [Fact]
+        public void DemoCardKeepsItsVersionListWhileThePointerIsOnIt()
+        {
+            ComboBox versions = null;
+            int changes = 0;
+            bool shown = false;
+            using (MainFrom main = ShowMain())
+            {
+                // The pointer rests on the bare card below the list, then moves onto the list.
+                Steps(() =>
+                {
+                    FormFileMenu_Demo demo = Modal() as FormFileMenu_Demo;
+                    if (demo == null || !demo.Visible)
+                    {
+                        return false;
+                    }
+                    DemoShowControl tile = Field<FlowLayoutPanel>(demo, "panel_factory").Controls.OfType<DemoShowControl>().Single();
+                    versions = tile.Controls.OfType<ComboBox>().Single();
+                    Cursor.Position = tile.PointToScreen(new Point(versions.Left + 10, versions.Bottom + 2));
+                    return true;
+                }, () => versions.Visible, () =>
+                {
+                    Cursor.Position = versions.PointToScreen(new Point(10, 10));
+                    versions.VisibleChanged += (s, e) => changes++;
+                    return true;
+                }, () => true, () => true, () => true, () => true, () =>
+                {
+                    shown = versions.Visible;
+                    return true;
+                }, Close<FormFileMenu_Demo>());
+                main.menuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "演示界面").PerformClick();
+            }
+            Assert.True(shown);
+            Assert.Equal(0, changes);
         }
     }
 }

@@ -70,7 +70,7 @@ namespace HMI.MyControl.DevModelControl
 
         /// <summary>
         /// Moving from the card onto a child label raises this first, and the label's MouseEnter
-        /// then highlights the card again.
+        /// then highlights the card again. The drop-down stays while the pointer is on it.
         /// </summary>
         protected override void OnMouseLeave(EventArgs e)
         {
@@ -79,7 +79,7 @@ namespace HMI.MyControl.DevModelControl
             lab_Name.BackColor = BgColor;
             lab_Describe.BackColor = BgColor;
             lab_hwVer.BackColor = BgColor;
-            cmb_HwVer.Visible = false;
+            cmb_HwVer.Visible = cmb_HwVer.Bounds.Contains(this.PointToClient(MousePosition));
             base.OnMouseLeave(e);
         }
 

@@ -55,6 +55,7 @@ namespace HMI.MyControl.MyComboBoxControl
 
         protected override void OnBindingContextChanged(EventArgs e)
         {
+            base.OnBindingContextChanged(e);
         }
 
         protected override void OnMeasureItem(MeasureItemEventArgs e)
