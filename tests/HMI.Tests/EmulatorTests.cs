@@ -256,8 +256,8 @@ namespace HMI.Tests
                     // A frame for all parts: its text holds two API lines, "a" and "b".
                     byte[] all = Frame(0xFB, (byte)'a', (byte)'|', (byte)'b');
                     host.Write(all);
-                    // The echo, then the last API line, which the list selects and sends.
-                    Assert.Equal(all.Concat(Template((byte)'b')), host.Read(all.Length + 16));
+                    // The echo alone: the list shows the API lines and sends none of them.
+                    Assert.Equal(all, host.Read(all.Length + 16));
                     Assert.Contains("接受到数据:" + BitConverter.ToString(all).Replace('-', ' '), Log(main));
                     ListBox list = Field<ListBox>(emulator, "lb_EmulatorData");
                     Assert.Equal(new[] { "a", "b" }, list.Items.Cast<string>());
@@ -265,8 +265,9 @@ namespace HMI.Tests
                     // A window frame: its last byte 0x1D selects keys 1 to 4 and hides key 1.
                     byte[] win = Frame(0xFA, 0x11, 0x1D);
                     host.Write(win);
-                    Assert.Equal(win.Concat(Template((byte)'b')), host.Read(win.Length + 16));
+                    Assert.Equal(win, host.Read(win.Length));
                     EmulatorDataModel model = Field<EmulatorDataModel>(emulator, "emulatorDataModel");
+                    WaitFor(() => model.Rom == "11 1D");
                     Assert.Equal("11 1D", model.Rom);
                     Assert.Equal("61-7C-62", model.Ram);
                     Assert.False(Field<LinkLabel>(emulator, "lab_Data_1").Visible);
@@ -308,8 +309,9 @@ namespace HMI.Tests
                 {
                     byte[] all = Frame(0xFB, (byte)'a', (byte)'|', (byte)'b');
                     host.Write(all);
-                    host.Read(all.Length + 16);
+                    host.Read(all.Length);
                     ListBox list = Field<ListBox>(emulator, "lb_EmulatorData");
+                    WaitFor(() => list.Items.Count == 2);
                     list.SelectedIndex = 0;
                     Assert.Equal(Template((byte)'a'), host.Read(16));
                     Assert.Equal(-1, list.SelectedIndex);
@@ -319,7 +321,8 @@ namespace HMI.Tests
                     Assert.Empty(list.Items);
                     Field<CheckBox>(emulator, "cb_SendHex").Checked = true;
                     host.Write(all);
-                    Assert.Equal(all.Concat(new byte[] { 0x62 }), host.Read(all.Length + 1));
+                    Assert.Equal(all, host.Read(all.Length));
+                    WaitFor(() => list.Items.Count == 2);
                     Assert.Equal(new[] { "61", "62" }, list.Items.Cast<string>());
                     list.SelectedIndex = 0;
                     Assert.Equal(new byte[] { 0x61 }, host.Read(1));
@@ -350,6 +353,12 @@ namespace HMI.Tests
                 Assert.Equal(new[] { Convert.ToByte((now.Year % 100).ToString("D2"), 16), (byte)now.Month, (byte)now.Day, (byte)now.Hour }, clock.Take(4));
                 ushort crc = CRC.CRC16_2(clock, 6);
                 Assert.Equal(new[] { (byte)crc, (byte)(crc >> 8) }, clock.Skip(6));
+                // A line that gives no command in the model's mode sends nothing.
+                EmulatorDataModel model = Field<EmulatorDataModel>(emulator, "emulatorDataModel");
+                model.Type = EmulatorModelType.None;
+                model.Lines = new[] { "01" };
+                Field<ManageEmulator>(emulator, "manageEmulator").WriteCMDOfIndex(0);
+                Assert.Equal(2, device.Sent.Count);
 
                 PictureBox screen = Field<PictureBox>(emulator, "img_Emulator");
                 Assert.NotNull(screen.Image);

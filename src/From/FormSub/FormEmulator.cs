@@ -287,9 +287,9 @@ namespace HMI.From.FormSub
                 // the second-level list of attribute values.
                 if (index > 0)
                 {
-                    // The group name is the part of w before its first '.', and the values of that
-                    // group are offered.
-                    this.completionData = GetControlProperty_LevelTwo(obj, w.Remove(w.IndexOf('.')));
+                    // The group name is the part of w before its first '.' (all of w when it holds
+                    // none), and the values of that group are offered.
+                    this.completionData = GetControlProperty_LevelTwo(obj, w.Split('.')[0]);
                     ScreenCompletionData(ref this.completionData, w);
                     if (this.completionData.Count == 0)
                     {
@@ -526,7 +526,7 @@ namespace HMI.From.FormSub
             {
                 // The form's client centre is converted to image coordinates and given to the
                 // emulator as the centre point.
-                Point p = this.img_Emulator.PointToClient(new Point(this.ClientSize.Width / 2, this.ClientSize.Height / 2));
+                Point p = this.img_Emulator.PointToClient(this.PointToScreen(new Point(this.ClientSize.Width / 2, this.ClientSize.Height / 2)));
                 ManageEmulator.EmulatorParameter parameter = new ManageEmulator.EmulatorParameter(
                     this.curPage.curUIList, str,
                     1000, new Point(p.X, p.Y),
@@ -1453,9 +1453,9 @@ namespace HMI.From.FormSub
             catch (Exception ex)
             {
             }
-            // Setting SelectedIndex raises lb_EmulatorData_SelectedIndexChanged. When the list is
-            // empty after the clear above, Count - 1 is -1, which leaves nothing selected.
-            this.lb_EmulatorData.SelectedIndex = this.lb_EmulatorData.Items.Count - 1;
+            // The newest line is scrolled into view without selecting it: a selection sends that
+            // line to the host.
+            this.lb_EmulatorData.TopIndex = this.lb_EmulatorData.Items.Count - 1;
         }
 
         #region 各种按键事件

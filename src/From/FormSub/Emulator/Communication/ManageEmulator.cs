@@ -258,7 +258,8 @@ namespace HMI.From.FormSub.Emulator.Communication
             {
                 byte[] cmd = GetCMDOfIndex_Data(index);
 
-                if (SendCMDGetResult(cmd, false, string.Empty, ref resFrame))
+                // A line that gives no command (the model mode does not match) sends nothing.
+                if (cmd != null && SendCMDGetResult(cmd, false, string.Empty, ref resFrame))
                 {
 
                 }

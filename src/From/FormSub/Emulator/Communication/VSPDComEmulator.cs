@@ -47,8 +47,7 @@ namespace HMI.From.FormSub.Emulator.Communication
         /// </summary>
         private void InitftvspcPort()
         {
-            // If several ports carry the long name "USART1", the last one in the list wins. A port
-            // found this way gets none of the event handlers, so OnRxChar never fires for it.
+            // If several ports carry the long name "USART1", the last one in the list wins.
             foreach (FTVSPCPort port in fTVSPCControl.GetPorts())
             {
                 if (port.LongPortName == "USART1")
@@ -61,20 +60,9 @@ namespace HMI.From.FormSub.Emulator.Communication
                 //Create virtual port with the name entered .
                 if (fTVSPCControl.CreatePort("USART1"))
                 {
-                    // After a successful create, the port is assumed to be the first in the list.
-                    // With other ports already present, this can pick a port that is not the new
-                    // one.
-                    ftvspcPort = fTVSPCControl.GetPorts()[0];
+                    // The new port is the one of that name, wherever the list holds it.
+                    ftvspcPort = fTVSPCControl.GetPorts().Find(port => port.LongPortName == "USART1");
                     ftvspcPort.PortName = "USART1";
-                    // Handlers are wired only on the create path, and only here is
-                    // ftvspcPort_OnRxChar, the sole source of DataReceived, hooked up.
-                    ftvspcPort.OnOpen += ftvspcPort_OnOpen;
-                    ftvspcPort.OnClose += ftvspcPort_OnClose;
-                    ftvspcPort.OnBaudRate += ftvspcPort_OnBaudRate;
-                    ftvspcPort.OnDataBits += ftvspcPort_OnDataBits;
-                    ftvspcPort.OnParity += ftvspcPort_OnParity;
-                    ftvspcPort.OnStopBits += ftvspcPort_OnStopBits;
-                    ftvspcPort.OnRxChar += ftvspcPort_OnRxChar;
                     MessageBox.Show("Port with name is Created");
                     // Save is called only after creating a port, so the new configuration is kept
                     // by the control.
@@ -82,6 +70,18 @@ namespace HMI.From.FormSub.Emulator.Communication
 
                 }
 
+            }
+            // A port found or made gets the handlers; ftvspcPort_OnRxChar is the sole source of
+            // DataReceived.
+            if (ftvspcPort != null)
+            {
+                ftvspcPort.OnOpen += ftvspcPort_OnOpen;
+                ftvspcPort.OnClose += ftvspcPort_OnClose;
+                ftvspcPort.OnBaudRate += ftvspcPort_OnBaudRate;
+                ftvspcPort.OnDataBits += ftvspcPort_OnDataBits;
+                ftvspcPort.OnParity += ftvspcPort_OnParity;
+                ftvspcPort.OnStopBits += ftvspcPort_OnStopBits;
+                ftvspcPort.OnRxChar += ftvspcPort_OnRxChar;
             }
 
         }
