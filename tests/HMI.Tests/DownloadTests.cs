@@ -11,7 +11,9 @@ using AIO;
 using HMI.Conn;
 using HMI.DataStructure;
 using HMI.From.FormSub.FileComDownLoad;
+using HMI.From.FormSub.Emulator.Communication;
 using HMI.From.FormSub.FileComDownLoad.SerialMessage;
+using HMI.From.FormSub.FileComDownLoad.SerialMessage.Frame;
 using Xunit;
 using ZenneTro;
 using ZenneTro.ProjectInfo;
@@ -71,6 +73,48 @@ namespace HMI.Tests
                     process.WaitForExit();
                 }
             }
+        }
+
+        /// <summary>
+        /// The line between the download and the device, once the download has opened it: it loses the
+        /// requests that lose picks (true), as a noisy line does, and keeps each request it is given.
+        /// </summary>
+        sealed class Line : IManageProtocol
+        {
+            private readonly Func<ComDownFile, FrameEntity, bool> lose;
+            private ComDownFile down;
+            private IManageProtocol device;
+            public readonly List<byte[]> Requests = new List<byte[]>();
+
+            public Line(COMDownLoadForm form, Func<ComDownFile, FrameEntity, bool> lose)
+            {
+                this.lose = lose;
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    down = Field<ComDownFile>(form, "downFile");
+                    device = down == null ? null : Field<IManageProtocol>(down, "manageProtocal");
+                    if (device != null)
+                    {
+                        timer.Dispose();
+                        typeof(ComDownFile).GetField("manageProtocal", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(down, this);
+                    }
+                };
+                timer.Start();
+            }
+
+            public bool SendFrmGetRes(FrameEntity frame, out FrameEntity reply, int timeout)
+            {
+                Requests.Add(new[] { frame.Func }.Concat(frame.Data).ToArray());
+                reply = null;
+                return !lose(down, frame) && device.SendFrmGetRes(frame, out reply, timeout);
+            }
+        }
+
+        static bool IsBlock(FrameEntity frame)
+        {
+            return frame.Func == EmControlEventDef.EM_CONTROL_UART_COM && frame.Data.Length > 1
+                && frame.Data[0] == EmControlDataDef.EM_COM_DATA_APP_UPDATE && frame.Data[1] == EmControlDataDef.EM_COM_CHILE_CMD_UPDATE;
         }
 
         public void Dispose()
@@ -158,6 +202,8 @@ namespace HMI.Tests
             Identity.CurrentCOMDevice = COMDevice.ETP;
             string path = Path.Combine(TempDir(), "large.atk");
             ProjectManage project = ProjectManage.New(path);
+            // Longer than the four characters of a version that the device takes.
+            project.Version = "V1.0.12";
             while (project.PageList.PageCount < 400)
             {
                 project.PageList.AddPage(project.HBFSet);
@@ -180,6 +226,83 @@ namespace HMI.Tests
                 // A reply is awaited at least as long as the image takes on the line at the baud; a pty takes no time.
                 ComDownFile down = Field<ComDownFile>(form, "downFile");
                 Assert.True((int)Call(down, "GetTimeOut", image.Length) > image.Length * 10000L / down.BaudRate);
+            }
+        }
+
+        [Fact]
+        public void LostBlockIsSentAgain()
+        {
+            using (DeviceLink device = new DeviceLink(true))
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                bool lost = false;
+                List<string> asked = new List<string>();
+                // The first block never reaches the device.
+                Assert.EndsWith("DOWN_OK\n", Download(main, device.Host, asked, form => new Line(form, (down, frame) => IsBlock(frame) && !lost && (lost = true))));
+                Assert.Equal(File.ReadAllBytes(main.Project.ProjectPath), File.ReadAllBytes(device.Image));
+            }
+        }
+
+        [Theory]
+        [InlineData("no app info")]
+        [InlineData("port error")]
+        [InlineData("exit")]
+        public void FaultBeforeTheImageIsWholeFailsTheDownload(string fault)
+        {
+            using (DeviceLink device = new DeviceLink(true))
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                List<string> asked = new List<string>();
+                string log = Download(main, device.Host, asked, form => new Line(form, (down, frame) =>
+                {
+                    if (fault == "no app info")
+                    {
+                        return frame.Func == EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY;
+                    }
+                    if (IsBlock(frame) && fault == "port error")
+                    {
+                        throw new IOException("The port is gone.");
+                    }
+                    if (IsBlock(frame))
+                    {
+                        // The operator asks to stop.
+                        down.SetExitFlag(true);
+                    }
+                    return false;
+                }));
+                Assert.EndsWith("ERR\n", log);
+                Assert.False(File.Exists(device.Image));
+            }
+        }
+
+        [Fact]
+        public void MissingImageIsReported()
+        {
+            using (DeviceLink device = new DeviceLink(true))
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                // The project's file is gone from the disk while the project is open.
+                File.Delete(main.Project.ProjectPath);
+                List<string> asked = new List<string>();
+                Assert.Contains(Path.GetFileName(main.Project.ProjectPath), Download(main, device.Host, asked));
+                Assert.False(File.Exists(device.Image));
+            }
+        }
+
+        [Fact]
+        public void SameApplicationTakesTheWholeInitCommand()
+        {
+            using (DeviceLink device = new DeviceLink(true))
+            using (MainFrom main = ShowMain(DemoCopy()))
+            {
+                // The device holds the project's own application (1.0).
+                main.Project.Edge.Version = 1.0;
+                Line line = null;
+                List<string> asked = new List<string>();
+                Assert.EndsWith("DOWN_OK\n", Download(main, device.Host, asked, form => line = new Line(form, (down, frame) => false)));
+                Assert.Equal(new[] { "DownloadModelNotChanged" }, asked);
+                Assert.Contains(new byte[] { 0x22, 0x59, EmControlLEVELCommonValueDef.EM_SYS_EVENT_FIRMWARE_TYPE_REQ, 0 }, line.Requests);
+                Assert.Contains(new byte[] { EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY, 8, EmControlDataDef.EM_COM_HOST_INIT_MC_CHILD, 4, EmControlDataDef.EM_HMI_FIRMWARE_ID_HOST }, line.Requests);
             }
         }
 
@@ -227,6 +350,23 @@ namespace HMI.Tests
             Assert.Equal(new object[] { (byte)0xFF, (byte)0x30, (byte)2, (ushort)3, crc }, new object[] { parsed.Addr, parsed.Func, parsed.Seq, parsed.Data_len, parsed.Crc16 });
             Assert.Equal(frame.Data, parsed.Data);
             Assert.Throws<ArgumentException>(() => parsed.ConvertByteToFrameEntity(bytes.Take(12).ToArray()));
+        }
+
+        [Fact]
+        public void ParserKeepsFramesAcrossChunks()
+        {
+            MessageCMD.FrameMasterAddr = 0xA5;
+            MessageCMD.FrameSlaveAddr = 0x01;
+            List<FrameEntity> frames = new List<FrameEntity>();
+            ManageProtocal parser = new ManageProtocal { ReceFrame = frames.Add };
+            // Address, action, function, sequence, data length, data, CRC.
+            byte[] first = { 0xA5, 0x01, 0x02, 0x30, 0x00, 0x05, 0x00, 0x02, 0x11, 0x22, 0x12, 0x34 };
+            byte[] second = { 0xA5, 0x01, 0x02, 0x31, 0x00, 0x06, 0x00, 0x01, 0x33, 0x56, 0x78 };
+            // The first frame ends in the next chunk, which also holds the second and the start of a third.
+            parser.AddData(first.Take(4).ToArray());
+            parser.AddData(first.Skip(4).Concat(second).Concat(first.Take(6)).ToArray());
+            parser.AddData(first.Skip(6).ToArray());
+            Assert.Equal(new[] { "30 5 11-22 1234", "31 6 33 5678", "30 5 11-22 1234" }, frames.Select(f => $"{f.FuncCode:X2} {f.Sequence} {BitConverter.ToString(f.Data)} {f.Crc:X4}"));
         }
     }
 }

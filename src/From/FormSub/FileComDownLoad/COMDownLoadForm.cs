@@ -118,10 +118,14 @@ namespace HMI.From.FormSub.FileComDownLoad
 
         /// <summary>
         /// Runs on the UI thread once SendFileBuff returns. If the download produced a project, the
-        /// main window title and settings are updated from it.
+        /// main window title and settings are updated from it; if it threw, the log says why.
         /// </summary>
         private void bg_DownLoadFile_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                logInfo.ForDownLoad(false, e.Error.Message);
+            }
             if (this.downFile.ApplicationProject != null)
             {
                 this.mainFrom.SetWindowText(this.downFile.ApplicationProject.ProjectName, this.downFile.ApplicationProject.FilePath);

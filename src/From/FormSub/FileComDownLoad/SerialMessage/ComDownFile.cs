@@ -510,13 +510,13 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                 Array.Copy(buff, 1, bufftemp, 0, bufftemp.Length);
 
                 FrameEntity receiveFrame_ = new FrameEntity();
-                // Only the first four characters of a project version fit into cmdTemp. A longer
-                // string makes CopyTo throw.
+                // Only the first four characters of a project version fit into cmdTemp; the rest
+                // is not sent.
                 Byte[] cmdTemp = new Byte[] { AIO.EmControlDataDef.EM_HMI_FIRMWARE_ID_HOST, 0xff, 0xff, 0x56, 0x30, 0x2E, 0x31 };
                 if (null != this.project.Version && !string.IsNullOrWhiteSpace(this.project.Version))
                 {
                     byte[] verBuff = System.Text.ASCIIEncoding.ASCII.GetBytes(this.project.Version);
-                    verBuff.CopyTo(cmdTemp, 3);
+                    Array.Copy(verBuff, 0, cmdTemp, 3, Math.Min(verBuff.Length, 4));
                 }
                 if (this.manageEmulator.ECommType != EmulatorModelType.REMOTE_SIMULATION)
                 {
@@ -685,8 +685,8 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                             Array.Copy(Buff, currentOffset, buffBlock, 0, blockSizeMax);
                         }
 
-                        // A failed block is not resent. Processing moves on to the next block, and
-                        // only the failure count is kept, against DEV_LINK_NUMBER.
+                        // A failed block is sent again, until the failures in all pass
+                        // DEV_LINK_NUMBER.
                         if (!SendFileData(buffBlock))
                         {
                             System.Console.WriteLine("////Current_Send_Data_Block_Frame_Defeat Seq  {0}", this.seq);
@@ -696,6 +696,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                                 this.logInfo.ForPlan(false, (int)(this.fileSize - total + 1));
                                 return false;
                             }
+                            continue;
                         }
 
                         System.Console.WriteLine("Current_Send_Data_Block_Frame     Seq {0}", this.seq);
@@ -718,6 +719,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                                 this.logInfo.ForPlan(false, (int)(this.fileSize - total + 1));
                                 return false;
                             }
+                            continue;
                         }
 
                         this.logInfo.ForPlan((int)(this.fileSize - total + total), this.fileSize);
@@ -728,13 +730,16 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
             catch (AccessViolationException e)
             {
                 System.Windows.Forms.MessageBox.Show(e.ToString());
+                return false;
             }
             catch (System.Exception e)
             {
                 System.Windows.Forms.MessageBox.Show(e.ToString());
+                return false;
             }
             #endregion
-            return true;
+            // An exit asked for during the blocks leaves the image unfinished.
+            return !this.ExitFlag;
         }
 
 
@@ -861,7 +866,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                 case EmulatorModelType.REMOTE_SIMULATION:
                 case EmulatorModelType.MSV2:  //MSV2数据格式   15 数据长度   111数据   15crc
                 case EmulatorModelType.MSV3:  //三合一
-                    return SendCmdGetResult(cmd[0], cmd[1], waitCmd, new byte[] { (byte)(cmd[2] & 0xFF) }, seq == this.seq, ref frame);
+                    return SendCmdGetResult(cmd[0], cmd[1], waitCmd, cmd.Skip(2).ToArray(), seq == this.seq, ref frame);
                 default:
                     break;
             }
@@ -879,7 +884,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                 case EmulatorModelType.MSV2:
                 case EmulatorModelType.MSV3:
                 case EmulatorModelType.REMOTE_SIMULATION:
-                    return SendCmdGetResult(cmd[0], cmd[1], waitCmd, new byte[] { (byte)(cmd[2] & 0xff) }, false, ref frame);
+                    return SendCmdGetResult(cmd[0], cmd[1], waitCmd, cmd.Skip(2).ToArray(), false, ref frame);
             }
             frame = new FrameEntity();
             return true;
@@ -1085,10 +1090,13 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                 byte[] soltaraImageAppVer = null;
                 this.SendCmdGetResult(new byte[] { AIO.EmControlDataDef.EM_COM_DATA_APP_UPDATE, AIO.EmControlDataDef.EM_COM_CHILE_CMD_UPDATE_INIT, 0x0 }
                                         , null, this.seq, ref this.receFrame);
-                SendCmdGetResult(new byte[] { AIO.EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY, 7, AIO.EmControlDataDef.EM_COM_HOST_SET_MC_APP_INFO }
-                                        , null, this.seq, ref this.receFrame);
-                // Reads the reply to the app info request. If the device did not answer, this uses
-                // whatever frame is left in receFrame.
+                if (!SendCmdGetResult(new byte[] { AIO.EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY, 7, AIO.EmControlDataDef.EM_COM_HOST_SET_MC_APP_INFO }
+                                        , null, this.seq, ref this.receFrame))
+                {
+                    this.logInfo.ForDownLoad(false, logInfo.ERR);
+                    return FileDownState.CHECK_BASIC_FAULT;
+                }
+                // Reads the reply to the app info request: without one the version cannot be checked.
                 soltaraImageAppVer = new byte[this.receFrame.Data_len - 5];
                 Array.Copy(this.receFrame.Data, 5, soltaraImageAppVer, 0, soltaraImageAppVer.Length);
                 imageVersion = System.Text.Encoding.Default.GetString(soltaraImageAppVer).MaskHexVersion();

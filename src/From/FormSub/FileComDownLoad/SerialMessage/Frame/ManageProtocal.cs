@@ -51,6 +51,8 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage.Frame
                     return;
 
                 int index = 0;
+                // A frame that the last chunk left unfinished is read again from its first byte.
+                state = ParseState.Addr;
 
                 // index moves through the cache. Bytes are removed only on a header mismatch or
                 // after a full frame.
@@ -205,9 +207,9 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage.Frame
 
             // The listener has already run, while the frame's bytes were still in the cache.
             state = ParseState.Addr;
-            // This empties the whole cache, so any bytes after this frame in the same chunk are
-            // dropped too.
-            Clear();
+            // Only this frame's bytes leave the cache; the next frame's are read from the front.
+            receDataCache.RemoveRange(0, index);
+            index = 0;
         }
 
         public void Clear()
