@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using HMI.Configuration;
 using HMI.From.ResourcesAttrForm;
 using HMI.From.ResourcesForm;
+using HMI.From.ResourcesForm.PicShowForm;
 using ShowPicForm = HMI.From.ResourcesForm.ShowPicForm;
 using HMI.MyControl;
 using HMI.Protocol;
@@ -127,6 +128,35 @@ namespace HMI.Tests
                     Assert.Equal(1, Field<int>(library, "_selectIndex"));
                 }
                 Assert.Equal(18, pics[1].Bounds.Y - pics[0].Bounds.Y);
+
+                // Scrolled down, the tiles stay where the scroll puts them however often it paints.
+                Click(library, "大图ToolStripMenuItem");
+                int top = pics[4].Bounds.Y;
+                Field<MyScrollBar>(library, "myScrollBar_Pic").Value = 100;
+                library.Refresh();
+                library.Refresh();
+                Assert.Equal(top - 100, pics[4].Bounds.Y);
+
+                // The emulator narrows the right dock below a big tile's width: one column still.
+                main.dockPanel.DockRightPortion = 380;
+                library.Refresh();
+                Assert.InRange(library.Width, 1, 399);
+                using (Bitmap bitmap = new Bitmap(library.Width, library.Height))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    Call(library, "OnPaint", new PaintEventArgs(g, library.ClientRectangle));
+                }
+                Assert.Equal(5, pics.Select(p => p.Bounds.Y).Distinct().Count());
+
+                // Scrolled down in the list, a click takes the row drawn under it.
+                string dir = TempDir();
+                AnswerFileDialog(Enumerable.Range(0, 40).Select(i => Png(dir, "q" + i + ".png", 8, 8, Color.Red)).ToArray());
+                Field<Button>(library, "btn_Add").PerformClick();
+                Click(library, "列表ToolStripMenuItem");
+                Field<MyScrollBar>(library, "myScrollBar_Pic").Value = 180;
+                library.Refresh();
+                Call(library, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 50, 5, 0));
+                Assert.Equal(10, Field<int>(library, "_selectIndex"));
             }
         }
 
@@ -164,6 +194,12 @@ namespace HMI.Tests
                 Assert.Contains(main.Project.ProjectFilePath + "ResManage\\CommonPic\\logo.png", text);
                 Assert.Contains("64X48", text);
                 Assert.Contains(new FileInfo(pic.Path).Length + " B", text);
+
+                // Other libraries show the picture's own file.
+                library = WithPictures(main, "DeviceImg", Png(dir, "d0.png", 8, 8, Color.Red), Png(dir, "d1.png", 8, 8, Color.Red));
+                pic = Pics(library)[1];
+                Mouse(library, "OnMouseMove", MouseButtons.None, pic);
+                Assert.Contains("路径：" + pic.Path + "\n", Field<Control>(tip, "tooltip_window").Text);
             }
         }
 
@@ -267,8 +303,18 @@ namespace HMI.Tests
             using (MainFrom main = ShowMain(DemoCopy()))
             {
                 string dir = TempDir();
-                ShowPicForm library = WithPictures(main, "ResManage", Png(dir, "photo.png", 200, 100, Color.Orange), Png(dir, "x.png", 10, 10, Color.Red));
+                ShowPicForm library = WithPictures(main, "ResManage", Png(dir, "photo.png", 200, 100, Color.Orange), Png(dir, "x.png", 400, 40, Color.Red));
                 PicModel pic = Pics(library)[0];
+
+                // A picture much wider than the big view's 200x160 box is shrunk into it, whole.
+                Click(library, "大图ToolStripMenuItem");
+                using (Bitmap bitmap = new Bitmap(library.Width, 1000))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    Call(library, "OnPaint", new PaintEventArgs(g, new Rectangle(Point.Empty, bitmap.Size)));
+                    int y = Pics(library)[1].Bounds.Y + 81;
+                    Assert.InRange(Enumerable.Range(0, bitmap.Width).Count(x => bitmap.GetPixel(x, y).ToArgb() == Color.Red.ToArgb()), 190, 200);
+                }
                 Mouse(library, "OnMouseDown", MouseButtons.Right, pic);
 
                 AnswerMessageBox(DialogResult.OK);
@@ -411,6 +457,9 @@ namespace HMI.Tests
                     }
                     Press(dialog, a);
                     Assert.Equal(1, a.State);
+                    Bitmap shown = a.Pic;
+                    Field<Panel>(dialog, "panel_Main").Refresh();
+                    Assert.Same(shown, a.Pic);
                     Assert.Same(a, main.AssetWidget.picGrid.SelectedObject);
 
                     AnswerFileDialog(new[] { Png(dir, "c.png", 50, 20, Color.Green) });
@@ -471,6 +520,9 @@ namespace HMI.Tests
                     AnswerMessageBoxes(DialogResult.OK);
                     Field<Button>(dialog, "btn_AllDel").PerformClick();
                     Assert.Empty(pics);
+                    // The mouse over the first row's place hits nothing.
+                    Call(dialog, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 200, 35 + 5, 0));
+                    Assert.Equal(-1, Field<int>(dialog, "_mouseSelectIndex"));
                     Assert.Equal("", used.stateList[0].selectPicIndex);
                     Assert.Equal(a.PicName, off.selectPicIndex);
                     Assert.Empty(ReadNames(path));
@@ -511,6 +563,30 @@ namespace HMI.Tests
                     Assert.NotEqual(names[1], pics[1].PicName);
                     Assert.Equal(70, pics[1].Width);
                 });
+            }
+        }
+
+        [Fact]
+        public void PictureListPutsItsPicturesOnItsPanel()
+        {
+            using (Form host = new Form())
+            {
+                BasicPicListControl list = new BasicPicListControl { Dock = DockStyle.Fill };
+                host.Controls.Add(new Panel { Dock = DockStyle.Fill, Controls = { list } });
+                host.Show();
+                Panel panel = Field<Panel>(list, "panel_PicShow");
+                list.picControls = Enumerable.Range(0, 3).Select(i => (Control)new ShowPicAndTxt()).ToList();
+                list.showModel = PicShowModel.Small;
+                list.RefreshPic();
+                Assert.Equal(list.picControls, panel.Controls.Cast<Control>());
+                // One below the other, a panel's width (less 20, plus 37 for the caption) apart.
+                Assert.Equal(new[] { 0, 1, 2 }.Select(i => 5 + i * (panel.Width + 17)), list.picControls.Select(c => c.Top));
+
+                // The big view shows the selected picture alone.
+                list.selectPic = new ShowPicAndTxt { DefalultImg = new Bitmap(40, 30) };
+                list.showModel = PicShowModel.Big;
+                list.RefreshPic();
+                Assert.Same(list.picControls.Single(), panel.Controls.Cast<Control>().Single());
             }
         }
 

@@ -417,6 +417,8 @@ namespace HMI.From.ResourcesAttrForm
                     ResourcesWidget.PicFile_Thumbnails.ChangeStatus();//改变资源树缩略图状态
                     mainForm.AssetWidget.PrefInfoEnalbe = true;
                     mainForm.AssetWidget.ResPrefAttriShowPic(showModel, null);
+                    CalculateCoord();
+                    panel_Main.Invalidate();
                 }
             }
         }
@@ -1150,10 +1152,11 @@ namespace HMI.From.ResourcesAttrForm
 
         private void DrawPic_Big(Graphics g, PicModel pic, int index)
         {
+            if (pic.Pic == null)
             {
-                // Large and small tiles reload the image on every paint from the number before the
-                // last dot in PicName, so every name shown in these modes must have that part
-                // parse as an int, or int.Parse throws.
+                // Large and small tiles load the image only when none is cached yet, from the
+                // number before the last dot in PicName, so that part must parse as an int, or
+                // int.Parse throws.
                 pic.Pic = Serial.ReadProColorValues(int.Parse(pic.PicName.Substring(0, pic.PicName.LastIndexOf('.'))));
             }
 

@@ -828,6 +828,9 @@ namespace HMI.From.ResourcesForm
 			g.DrawString(pic.Width + "X" + pic.Height, new Font(Font.FontFamily, 9f), imgNameBrush, layoutRectangle2);
 			g.DrawString("E:/U80", new Font(Font.FontFamily, 9f), imgNameBrush, layoutRectangle3);
 			g.DrawString("0", new Font(Font.FontFamily, 9f), imgNameBrush, layoutRectangle4);
+			// As in DrawPic_Big, Bounds is left in scrolled (on-screen) coordinates for the mouse
+			// hit tests.
+			pic.Bounds = new Rectangle(num, num2, pic.Bounds.Width, pic.Bounds.Height);
 		}
 
 		/// <summary>

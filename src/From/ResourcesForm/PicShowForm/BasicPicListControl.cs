@@ -109,7 +109,6 @@ namespace HMI.From.ResourcesForm.PicShowForm
         /// </summary>
         public void RefreshPic()
         {
-            this.picControls.Clear();//清空集合
             this.panel_PicShow.Controls.Clear();
 
             int picCount = this.picControls.Count;
@@ -162,6 +161,7 @@ namespace HMI.From.ResourcesForm.PicShowForm
         private void AddControl_Big(Control control)
         {
             this.picControls.Add(control);
+            this.panel_PicShow.Controls.Add(control);
             control.Visible = true;
             
         }
@@ -178,7 +178,7 @@ namespace HMI.From.ResourcesForm.PicShowForm
                 // starts at y=172 minus the scroll value.
                 pic.Size = new Size(this.panel_PicShow.Size.Width - 20, this.controlHeight - 10 - 2);
                 pic.Location = new Point(11, this.controlHeight * this.picControls.IndexOf(pic) + 5 - this.myScrollBar_Pic.Value);
-                this.AddControl_Big(pic);
+                this.panel_PicShow.Controls.Add(pic);
             }
             return true;
         }
