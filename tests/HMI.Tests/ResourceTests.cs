@@ -37,9 +37,10 @@ namespace HMI.Tests
         }
 
         /// <summary>
-        /// Answers the next add-font dialog with the file and size, and OK.
+        /// Answers the next add-font dialog with the file and size, and OK, then the message box
+        /// that follows, if an answer is given for it.
         /// </summary>
-        private static void AnswerFontDialog(string file, int size)
+        private static void AnswerFontDialog(string file, int size, DialogResult? messageBox = null)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -51,6 +52,10 @@ namespace HMI.Tests
                     Field<TextBox>(box, "tb_File").Text = file;
                     Field<NumericUpDown>(box, "num_Size").Value = size;
                     ((Button)box.AcceptButton).PerformClick();
+                    if (messageBox != null)
+                    {
+                        AnswerMessageBox(messageBox.Value);
+                    }
                 }
             };
             timer.Start();
@@ -65,7 +70,7 @@ namespace HMI.Tests
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name == "MessageBoxForm");
                 if (box != null)
                 {
                     timer.Dispose();
@@ -96,6 +101,21 @@ namespace HMI.Tests
                 Assert.Equal(new[] { "0 |   a.wav", "1 |   b.wav" }, Rows(list));
                 Assert.Equal("a.wav", File.ReadAllText(Path.Combine(audio, "a.wav")));
 
+                // A file of a stored audio's name is neither added nor taken as another audio's
+                // replacement, which would take that audio's file; the status bar says so.
+                string other = Directory.CreateDirectory(Path.Combine(dir, "other")).FullName;
+                File.WriteAllText(Path.Combine(other, "a.wav"), "other");
+                File.WriteAllText(Path.Combine(other, "b.wav"), "other");
+                AnswerFileDialog(new[] { Path.Combine(other, "a.wav") });
+                Call(form, "btn_Add_Click", null, EventArgs.Empty);
+                list.SelectedIndex = 0;
+                AnswerFileDialog(new[] { Path.Combine(other, "b.wav") });
+                Call(form, "btn_Replace_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "0 |   a.wav", "1 |   b.wav" }, Rows(list));
+                Assert.Equal("a.wav", File.ReadAllText(Path.Combine(audio, "a.wav")));
+                Assert.Equal("b.wav", File.ReadAllText(Path.Combine(audio, "b.wav")));
+                Assert.Contains("b.wav", Field<ToolStripStatusLabel>(main, "statusLabel").Text, StringComparison.Ordinal);
+
                 // The replacement keeps the ID and shows at once; the old file goes.
                 list.SelectedIndex = 0;
                 AnswerFileDialog(new[] { NewFile(dir, "c.wav") });
@@ -119,6 +139,11 @@ namespace HMI.Tests
             {
                 ListBox list = Field<ListBox>(main.AudioForm, "lb_Audio");
                 Assert.Equal(new[] { "0 |   c.wav" }, Rows(list));
+                // With no row selected, 全部删除 deletes no audio and leaves none selected.
+                list.SelectedIndex = -1;
+                Call(main.AudioForm, "btn_DelAll_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "0 |   c.wav" }, Rows(list));
+                Assert.Equal(-1, list.SelectedIndex);
                 // 全部删除 deletes the selected rows, and the files no audio uses.
                 list.SelectedIndex = 0;
                 Call(main.AudioForm, "btn_DelAll_Click", null, EventArgs.Empty);
@@ -161,6 +186,20 @@ namespace HMI.Tests
                 Call(form, "btn_Add_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "1  v1.mp4", "2  v2.mp4" }, Rows(list));
                 Assert.Equal("{\"ID\":1,\"videoName\":\"v1.mp4\"}", File.ReadAllText(Path.Combine(videos, "1.xg")));
+
+                // A file of a stored video's name is neither added nor taken as another video's
+                // replacement, which would take that video's file.
+                string other = Directory.CreateDirectory(Path.Combine(dir, "other")).FullName;
+                File.WriteAllText(Path.Combine(other, "v1.mp4"), "other");
+                File.WriteAllText(Path.Combine(other, "v2.mp4"), "other");
+                AnswerFileDialog(new[] { Path.Combine(other, "v1.mp4") }, DialogResult.OK);
+                Call(form, "btn_Add_Click", null, EventArgs.Empty);
+                list.SelectedIndex = 0;
+                AnswerFileDialog(new[] { Path.Combine(other, "v2.mp4") }, DialogResult.OK);
+                Call(form, "btn_Replace_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "1  v1.mp4", "2  v2.mp4" }, Rows(list));
+                Assert.Equal("v1.mp4", File.ReadAllText(Path.Combine(videos, "v1.mp4")));
+                Assert.Equal("v2.mp4", File.ReadAllText(Path.Combine(videos, "v2.mp4")));
 
                 list.SelectedIndex = 0;
                 AnswerFileDialog(new[] { NewFile(dir, "v3.mp4") });
@@ -302,7 +341,10 @@ namespace HMI.Tests
                 int perPage = Field<int>(form, "xNum") * Field<int>(form, "yNum");
                 Assert.Equal("每页显示:" + perPage + "个字模  第1页/共" + ((FontModel.AsciiCount + perPage - 1) / perPage) + "页", info.Text);
 
+                Image first = Field<PictureBox>(form, "pic_PreFont").Image;
                 Call(form, "btn_Down_Click", null, EventArgs.Empty);
+                // The page it replaces is released.
+                Assert.Throws<ArgumentException>(() => first.Width);
                 Call(form, "ProcessCmdKey", new Message(), Keys.Down);
                 Call(form, "ProcessCmdKey", new Message(), Keys.Up);
                 Assert.Equal(1, Field<int>(form, "curPage"));
@@ -344,6 +386,38 @@ namespace HMI.Tests
                 Call(form, "btn_AllDel_Click", null, EventArgs.Empty);
                 Assert.Empty(grid.Rows);
                 Assert.Empty(main.Project.font_list);
+            }
+        }
+
+        [Fact]
+        public void FontAddKeepsTheFontFolderAndSaysWhenItFails()
+        {
+            string path = DemoCopy();
+            string dir = Path.GetDirectoryName(path);
+            string ttf = Ttf();
+            using (MainFrom main = ShowMain(path))
+            {
+                FontMesageForm form = main.FontForm;
+                DataGridView grid = Field<DataGridView>(form, "dg_Font");
+                AnswerFontDialog(ttf, 16);
+                Call(form, "btn_Add_Click", null, EventArgs.Empty);
+                // The font taken again from the project's Font folder, at another size, keeps
+                // its file there.
+                string copy = Path.Combine(dir, "Font", Path.GetFileName(ttf));
+                AnswerFontDialog(copy, 24, DialogResult.Yes);
+                Call(form, "btn_Add_Click", null, EventArgs.Empty);
+                Assert.Equal(new FileInfo(ttf).Length, new FileInfo(copy).Length);
+                Assert.Equal(2, grid.Rows.Count);
+
+                // A file where the Font folder goes: the add fails, and says so.
+                Directory.Delete(Path.Combine(dir, "Font"), true);
+                File.WriteAllText(Path.Combine(dir, "Font"), "");
+                Assert.Equal("文件被占用或者不可写入", Message(() =>
+                {
+                    AnswerFontDialog(ttf, 12);
+                    Call(form, "btn_Add_Click", null, EventArgs.Empty);
+                }));
+                Assert.Equal(2, grid.Rows.Count);
             }
         }
 

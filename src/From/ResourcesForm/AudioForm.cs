@@ -127,6 +127,12 @@ namespace HMI.From.ResourcesForm
                     // file's name and its full path.
                     string name = openFileDialog.SafeFileNames[i];
                     string path = openFileDialog.FileNames[i];
+                    // A stored audio of the same name would lose its file to this one.
+                    if (this.audioList.Exists(a => string.Equals(a.Name, name, StringComparison.OrdinalIgnoreCase)))
+                    {
+                        mainFrom.tb_notifyMessage.AddNotifyWarning(String.Format(Language.Translate("Messages.AudioExists"), name));
+                        continue;
+                    }
                     ResourceMethods.AddResources(mainFrom, VariableSets.ResourcesType.Audio,out AudioModel audio, id, name, path);
                     this.audioList.Add(audio);
 
@@ -195,8 +201,8 @@ namespace HMI.From.ResourcesForm
             this.mainFrom.SaveData(false);
 
             ResourcesFrom.DelOldFiles();
-            // If the first row was selected, this gives -1, which leaves nothing selected.
-            this.lb_Audio.SelectedIndex = inde - 1;
+            // If the first row or no row was selected, this gives -1, which leaves nothing selected.
+            this.lb_Audio.SelectedIndex = Math.Max(inde - 1, -1);
             this.lb_Audio.Focus();
         }
         /// <summary>
@@ -226,6 +232,12 @@ namespace HMI.From.ResourcesForm
             {
                 string name = openFileDialog.SafeFileName;
                 string path = openFileDialog.FileName;
+                // Another stored audio of the same name would lose its file to this one.
+                if (this.audioList.Exists(a => a != thre && string.Equals(a.Name, name, StringComparison.OrdinalIgnoreCase)))
+                {
+                    mainFrom.tb_notifyMessage.AddNotifyWarning(String.Format(Language.Translate("Messages.AudioExists"), name));
+                    return;
+                }
 
                 ResourceMethods.ReplaceResources(VariableSets.ResourcesType.Audio, thre, mainFrom);
                 //将新的资源添加到项目中

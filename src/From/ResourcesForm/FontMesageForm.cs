@@ -80,7 +80,7 @@ namespace HMI.From.ResourcesForm
             SetFontsForm setFontsForm = new SetFontsForm(GetNewFontID());
             setFontsForm.ShowDialog();
             // The font is added only when the dialog closes with OK. Errors while adding are
-            // caught, so the list is not refreshed if AddFont throws.
+            // caught and shown, so the list is not refreshed if AddFont throws.
             if (setFontsForm.DialogResult == DialogResult.OK)
             {
                 try
@@ -90,7 +90,7 @@ namespace HMI.From.ResourcesForm
                 }
                 catch
                 {
-
+                    MessageBox.Show("文件被占用或者不可写入");
                 }
             }
         }
@@ -302,8 +302,10 @@ namespace HMI.From.ResourcesForm
                         }
                     }
                     // Overwrite is forced here because the user has already agreed, or the prompt
-                    // was skipped on purpose.
-                    System.IO.File.Copy(font.file_path, System.IO.Path.Combine(da_lib_path, da_lib_file), true);
+                    // was skipped on purpose. A font picked from the Font folder itself is not
+                    // copied onto itself, which would empty the file.
+                    if (System.IO.Path.GetFullPath(font.file_path) != System.IO.Path.GetFullPath(System.IO.Path.Combine(da_lib_path, da_lib_file)))
+                        System.IO.File.Copy(font.file_path, System.IO.Path.Combine(da_lib_path, da_lib_file), true);
                 }
                 else
                 {

@@ -73,6 +73,12 @@ namespace HMI.From.ResourcesForm
                             string path = openFile.FileName;
                             //获取文件名
                             string name = Path.GetFileName(path);
+                            // A stored video of the same name would lose its file to this one.
+                            if (this.videoList.Exists(v => string.Equals(v.videoName, name, StringComparison.OrdinalIgnoreCase)))
+                            {
+                                MessageBox.Show("视频已存在：" + name);
+                                return;
+                            }
 
                             //新建视频结构
                             VideoModel model = new VideoModel();
@@ -193,6 +199,12 @@ namespace HMI.From.ResourcesForm
 
                         if (videoModel != null)
                         {
+                            // Another stored video of the same name would lose its file to this one.
+                            if (this.videoList.Exists(v => v.ID != videoModel.ID && string.Equals(v.videoName, name, StringComparison.OrdinalIgnoreCase)))
+                            {
+                                MessageBox.Show("视频已存在：" + name);
+                                return;
+                            }
                             if (!Directory.Exists(filePathVideo)) Directory.CreateDirectory(filePathVideo);
 
                             string targetPath = filePathVideo + name;

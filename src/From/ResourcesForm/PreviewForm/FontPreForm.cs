@@ -87,6 +87,7 @@ namespace HMI.From.ResourcesForm.PreviewForm
         private void ShowPreFont()
         {
             //计算图片大小
+            Bitmap old = this.bmp;
             this.bmp = new Bitmap(this.pic_PreFont.Width, this.pic_PreFont.Height);
             Graphics g = Graphics.FromImage(this.bmp);
             g.Clear(Color.White);
@@ -126,8 +127,11 @@ namespace HMI.From.ResourcesForm.PreviewForm
                 }
             }
             
-            // A new bitmap is built on every redraw, including each page flip and each resize.
+            // A new bitmap is built on every redraw, including each page flip and each resize;
+            // the one it replaces is released.
+            g.Dispose();
             this.pic_PreFont.Image = this.bmp;
+            old?.Dispose();
         }
         //页面信息
         private void ShowPageInfo()
@@ -137,6 +141,8 @@ namespace HMI.From.ResourcesForm.PreviewForm
         //字体预览窗口大小转变，重绘
         private void FontPreForm_SizeChanged(object sender, EventArgs e)
         {
+            // A minimized window leaves no room for the picture; restoring it lays it out again.
+            if (this.WindowState == FormWindowState.Minimized) return;
             // The layout must be recomputed before redrawing, because the bitmap size and the
             // per-page count both depend on the new window size.
             CalculatePreFont();
