@@ -366,7 +366,7 @@ namespace HMI.Tests
         }
 
         [Fact]
-        public void FontAllDeleteEmptiesTheProjectsFonts()
+        public void FontAddKeepsTheFontFolderSaysWhenItFailsAndAllDeleteEmptiesTheProjectsFonts()
         {
             string path = DemoCopy();
             string dir = Path.GetDirectoryName(path);
@@ -381,33 +381,18 @@ namespace HMI.Tests
                 AnswerFontDialog(Path.Combine(dir, "big.ttf"), 24);
                 Call(form, "btn_Add_Click", null, EventArgs.Empty);
                 Assert.Equal(2, grid.Rows.Count);
+                // The font taken again from the project's Font folder, at another size, keeps
+                // its file there.
+                string copy = Path.Combine(dir, "Font", Path.GetFileName(ttf));
+                AnswerFontDialog(copy, 12, DialogResult.Yes);
+                Call(form, "btn_Add_Click", null, EventArgs.Empty);
+                Assert.Equal(new FileInfo(ttf).Length, new FileInfo(copy).Length);
+                Assert.Equal(3, grid.Rows.Count);
 
                 AnswerMessageBox(DialogResult.OK);
                 Call(form, "btn_AllDel_Click", null, EventArgs.Empty);
                 Assert.Empty(grid.Rows);
                 Assert.Empty(main.Project.font_list);
-            }
-        }
-
-        [Fact]
-        public void FontAddKeepsTheFontFolderAndSaysWhenItFails()
-        {
-            string path = DemoCopy();
-            string dir = Path.GetDirectoryName(path);
-            string ttf = Ttf();
-            using (MainFrom main = ShowMain(path))
-            {
-                FontMesageForm form = main.FontForm;
-                DataGridView grid = Field<DataGridView>(form, "dg_Font");
-                AnswerFontDialog(ttf, 16);
-                Call(form, "btn_Add_Click", null, EventArgs.Empty);
-                // The font taken again from the project's Font folder, at another size, keeps
-                // its file there.
-                string copy = Path.Combine(dir, "Font", Path.GetFileName(ttf));
-                AnswerFontDialog(copy, 24, DialogResult.Yes);
-                Call(form, "btn_Add_Click", null, EventArgs.Empty);
-                Assert.Equal(new FileInfo(ttf).Length, new FileInfo(copy).Length);
-                Assert.Equal(2, grid.Rows.Count);
 
                 // A file where the Font folder goes: the add fails, and says so.
                 Directory.Delete(Path.Combine(dir, "Font"), true);
@@ -417,7 +402,7 @@ namespace HMI.Tests
                     AnswerFontDialog(ttf, 12);
                     Call(form, "btn_Add_Click", null, EventArgs.Empty);
                 }));
-                Assert.Equal(2, grid.Rows.Count);
+                Assert.Empty(grid.Rows);
             }
         }
 
