@@ -1,7 +1,7 @@
 namespace ZenneTro
 {
     /// <summary>
-    /// The screen size of a panel model. The first commit names no size, so none is listed.
+    /// The screen size of a panel model. No size is listed, so a model's size shows as its number.
     /// </summary>
     public enum _hmi_inch
     {

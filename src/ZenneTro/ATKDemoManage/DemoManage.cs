@@ -94,7 +94,7 @@ namespace ZenneTro.ATKDemoManage
             {
                 // FirstOrDefault takes the first newer server entry, which is not necessarily the
                 // highest version.
-                var modelNet = bi(m).FirstOrDefault();
+                var modelNet = NewerNetModels(m).FirstOrDefault();
                 if (modelNet == null) continue;
                 if (modelNet.Ver > m.Ver)//更新
                 {
@@ -114,15 +114,13 @@ namespace ZenneTro.ATKDemoManage
             var rst =new DemoModels();
             try
             {
-                string url_net = url;
                 // The temp file sits next to the config file. It is deleted first because success
                 // is judged only by the file existing afterwards, so a leftover file from an
                 // earlier run would otherwise be read as a fresh download.
                 string path_tmp = DemoXMLInfoPath + ".tmp";
                 if (File.Exists(path_tmp)) File.Delete(path_tmp);
-                HttpIO.DownFile(url_net, path_tmp);
-                bool suc = File.Exists(path_tmp);
-                if (suc)
+                HttpIO.DownFile(url, path_tmp);
+                if (File.Exists(path_tmp))
                 {
                     rst = (DemoModels)Tools.Serialize.Serializer.XmlDeserializeFromFile(path_tmp, rst.GetType());
                     if (File.Exists(path_tmp)) File.Delete(path_tmp);
@@ -244,10 +242,10 @@ namespace ZenneTro.ATKDemoManage
         public void DownLoad_DemoImg()
         {
             CoreSystem.Instance.InitPath(DemoImgPath());
-            foreach (var a in demoModels_local.Models)
+            foreach (var model in demoModels_local.Models)
             {
-                string url = this.DemoImgNetURL() + a.Img;
-                string local = String.Format("{0}/{1}", this.DemoImgPath(), a.Img);
+                string url = this.DemoImgNetURL() + model.Img;
+                string local = String.Format("{0}/{1}", this.DemoImgPath(), model.Img);
                 // Skip any image whose name would resolve outside the DemoImg cache, for example
                 // one containing "..", so a server-supplied name cannot write elsewhere on disk.
                 if (!IsInsideFolder(this.DemoImgPath(), local))
@@ -284,7 +282,7 @@ namespace ZenneTro.ATKDemoManage
         /// Server entries match on DemoID or Id, must have the same Type, and must have a higher
         /// Ver than the local entry.
         /// </summary>
-        IEnumerable<DemoModel> bi(DemoModel model)
+        IEnumerable<DemoModel> NewerNetModels(DemoModel model)
 		{
 			return (from model_net in this.demoModels_Net.Models
                     where (model_net.DemoID == model.DemoID || model_net.Id == model.Id) && model_net.Ver > model.Ver && model_net.Type == model.Type 
@@ -433,8 +431,7 @@ namespace ZenneTro.ATKDemoManage
                 string path_local = string.Format("{0}{1}", CoreSystem.Instance.PathSplit(CoreSystem.Instance.SystemCache) + "DemoImg/", img);
                 if (File.Exists(path_local))
                 {
-                    var model = ImageSource.ReadImage(path_local);
-                    return model;
+                    return ImageSource.ReadImage(path_local);
                 }
             }
             catch
@@ -458,9 +455,9 @@ namespace ZenneTro.ATKDemoManage
             return string.Format("{0}{1}/", HttpIO.PathSplit(CoreSystem.Instance.SystemCache) + img, ver);
         }
 
-        public string LoaclZip()
+        public string LocalZip()
         {
-            // Turns the version folder into a sibling zip: ".../a/3/" becomes ".../a/3.zip".
+            // Turns the version folder into a sibling zip: ".../a3/" becomes ".../a3.zip".
             return string.Format("{0}.zip", this.LocalPath().TrimEnd('/'));
         }
 

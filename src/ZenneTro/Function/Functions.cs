@@ -3,8 +3,7 @@ namespace ZenneTro.Function
     public static class Functions
     {
         /// <summary>
-        /// The event's name as the user sees it. The program has no text table, so it is the
-        /// event's key.
+        /// The event's name as the user sees it: the event's key.
         /// </summary>
         public static string GetEventControlCsvName(ControlEvent controlEvent)
         {
