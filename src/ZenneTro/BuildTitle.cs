@@ -7,7 +7,7 @@ namespace ZenneTro
     /// </summary>
     public class BuildTitle
     {
-        public void A(MainFrom main, Tag_advocabularyFont font)
+        public void ShowFontList(MainFrom main, Tag_advocabularyFont font)
         {
             main.FontForm.ShowFontList();
         }

@@ -410,7 +410,7 @@ namespace HMI.From.FormChild
                 // typing does nothing here.
                 if (TipFlag)
                 {
-                    if (!char.IsControl(c) && this.main.atkProject.PV_070asndbsn_OpenSqlFileFlag)
+                    if (!char.IsControl(c) && this.main.atkProject.OpenFileFlag)
                     {
                         int indexStart = 0;
                         if ((!Language.FoundCharBack(edit.GetLineStr(charLocation.Y), (index - 1), ' ', out indexStart, false)) && indexStart <= 0)

@@ -525,7 +525,7 @@ namespace HMI.From.ResourcesForm
                     // "ttf". With no dot, index is -1 and the whole name is used.
                     var index = setFontsForm.font.fontName.LastIndexOf(".");
                     var ex = setFontsForm.font.fontName.Substring(index + 1, setFontsForm.font.fontName.Length - index - 1);
-                    new BuildTitle().A(mainFrom, mainFrom.eater.AddNoCoverFont(tag, ex));
+                    new BuildTitle().ShowFontList(mainFrom, mainFrom.eater.AddNoCoverFont(tag, ex));
                 }
                 catch (Exception ex)
                 {

@@ -384,7 +384,7 @@ namespace ZenneTro.ProjectInfo
         /// Whether the project has its file.
         /// </summary>
         [JsonIgnore]
-        public bool PV_070asndbsn_OpenSqlFileFlag
+        public bool OpenFileFlag
         {
             get { return ProjectPath != null; }
         }
