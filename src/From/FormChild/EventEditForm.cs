@@ -205,7 +205,7 @@ namespace HMI.From.FormChild
         /// </summary>
         /// <param name="eventIndex"></param>
         /// <param name="code"></param>
-        private XZ.Edit.EditTextBox CrentEditTextBox(String eventName, ControlEvent eventIndex, String code)
+        private XZ.Edit.EditTextBox CreatEditTextBox(String eventName, ControlEvent eventIndex, String code)
         {
             XZ.Edit.EditTextBox tb = new XZ.Edit.EditTextBox();
 
@@ -331,7 +331,7 @@ namespace HMI.From.FormChild
         {
             TabStripItem ti = new TabStripItem();
             ti.Text = eventName;
-            ti.Controls.Add(CrentEditTextBox(eventName, eventIndex, code));
+            ti.Controls.Add(CreatEditTextBox(eventName, eventIndex, code));
             this.tsFiles.AddTab(ti);
         }
 
@@ -539,11 +539,9 @@ namespace HMI.From.FormChild
         /// <returns></returns>
         private System.Text.RegularExpressions.MatchCollection GetPropertyName(string name)
         {
-            System.Text.RegularExpressions.MatchCollection temp;
             // Finds assignments to the name in the control's code, such as "name.x =" or "name=".
             Regex rgx = new Regex("\\b" + Regex.Escape(name) + @"\s*[^\s]*[=]");
-            temp = rgx.Matches(zenneTro.ControlIniFile.CodeInside);
-            return temp;
+            return rgx.Matches(zenneTro.ControlIniFile.CodeInside);
         }
 
         private void EditTip_DotAfter(LineString lineString, String str, int currentIndex)
