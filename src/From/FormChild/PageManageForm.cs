@@ -51,7 +51,7 @@ namespace HMI.From.FormChild
         /// <summary>
         /// 实时父画面 高
         /// </summary>
-        private int p_RHegith = 0;
+        private int p_RHeight = 0;
         /// <summary>
         /// 父画面 宽
         /// </summary>
@@ -147,9 +147,9 @@ namespace HMI.From.FormChild
         /// </summary>
         private void KeyDown_UP()
         {
-            PageInfo nextPage = this.pageList.PrevPage(this.selectIndex);
+            PageInfo prevPage = this.pageList.PrevPage(this.selectIndex);
             // At the first or last page no neighbour exists, and the view is left as it is.
-            if (nextPage == null) return;
+            if (prevPage == null) return;
             this.selectIndex--;
             PosCurSelect();
         }
@@ -282,7 +282,7 @@ namespace HMI.From.FormChild
             float w = (float)(this.Width - this.bar_width) / (float)this.project.Current.HBFSet.Width;
             float h = w;
             p_RWidth = (int)(this.project.Current.HBFSet.Width * w);
-            p_RHegith= (int)(this.project.Current.HBFSet.Height * h);
+            p_RHeight= (int)(this.project.Current.HBFSet.Height * h);
 
             // Layout starts at minus the scroll value, so the stored bounds are already in
             // scrolled client coordinates and hit tests need no further offset.
@@ -452,8 +452,8 @@ namespace HMI.From.FormChild
         private void single_UpDateThumb_Page(ATKPageUIList page)
         {
             // The thumbnail is rendered at the current scaled screen size. CalculatePageSize_Page
-            // must run first so that p_RWidth and p_RHegith are set.
-            Rectangle updateRect = new Rectangle(0, 0, p_RWidth, p_RHegith);
+            // must run first so that p_RWidth and p_RHeight are set.
+            Rectangle updateRect = new Rectangle(0, 0, p_RWidth, p_RHeight);
             ZenneTro.Forms.HBF_UIChooseManageForm.UpdateThumb(project.Current.HBFSet, page, updateRect, 50, true, this.Style);
             // Marks the page as changed after its thumbnail is regenerated.
             page.Modified = true;
