@@ -44,13 +44,6 @@ namespace HMI
         /// 更新帧数
         /// </summary>
         int FPS = 25;
-        /// <summary>
-        /// The page's canvas keeps the current tool.
-        /// </summary>
-        DrawArea toolBox
-        {
-            get { return drawArea; }
-        }
         #endregion
 
         private System.ComponentModel.IContainer components;
@@ -142,7 +135,7 @@ namespace HMI
             
             // Stores the raw index as the current tool before the range check, so -1 also lands in
             // CurTool even though it selects no menu entry.
-            this.toolBox.CurTool = (atk_tool)index;
+            this.drawArea.CurTool = (atk_tool)index;
            
             if (index > 0)
             {
@@ -189,7 +182,7 @@ namespace HMI
                 }
             }
             // Only the select tool keeps the cursor shown; any other tool sets the hide flag.
-            if (this.toolBox.CurTool == atk_tool.TOOL_SELECT)
+            if (this.drawArea.CurTool == atk_tool.TOOL_SELECT)
             {
                 drawArea.CursorHideFlag = false;
             }
@@ -202,8 +195,7 @@ namespace HMI
         //窗口激活的时候，左边控件菜单消失
         void PageUIShowForm_Activated(object sender, EventArgs e)
         {
-            MainFrom mf = this.main;
-            mf.c_QuickMenu1.Hide();
+            this.main.c_QuickMenu1.Hide();
             drawArea.ActivePageUIShowForm();
 
             // The title suffix follows the run state read at this moment; it changes again only on
@@ -258,10 +250,9 @@ namespace HMI
         #region 失去焦点，告诉主窗体，所有允许显示的控件菜单消失
         void LostFocusEvent(object sender, EventArgs e)
         {
-            MainFrom mf = this.main;
-            mf.c_QuickMenu1.Hide();
+            this.main.c_QuickMenu1.Hide();
             //项目管理显示在控件管理左面
-            mf.rightSideFrom.Show(mf.leftSideFrom.Pane, WeifenLuo.WinFormsUI.Docking.DockAlignment.Right, 0.51);
+            this.main.rightSideFrom.Show(this.main.leftSideFrom.Pane, WeifenLuo.WinFormsUI.Docking.DockAlignment.Right, 0.51);
             if (update.GetZenneTro().RunStatus)
             {
                 this.Text = page.Name + "[运行中]";
