@@ -177,8 +177,7 @@ namespace HMI.From.FormMenu
 
         private void btn_EqualWidth_Click(object sender, EventArgs e)
         {
-            // The second Count check repeats the first and does not change the result.
-            if (this.page != null && this.page.SelectionManager.SelectedControls.Count > 0 && this.page.SelectionManager.SelectedControls.Count > 0)
+            if (this.page != null && this.page.SelectionManager.SelectedControls.Count > 0)
             {
                 ATKUIElement o = this.page.SelectionManager.SelectedControls[this.page.SelectionManager.SelectedControls.Count - 1];
                 foreach (ATKUIElement item in this.page.SelectionManager.SelectedControls)
@@ -220,11 +219,11 @@ namespace HMI.From.FormMenu
                 float SpacTo = all / (vs.Count - 1);
                 // The running position stays a float so fractional gaps do not pile up. Only the
                 // value assigned to each element is truncated.
-                float top = vs[0].Left;
+                float left = vs[0].Left;
                 for (int i = 0; i < vs.Count; i++)
                 {
-                    vs[i].Left = (int)top;
-                    top += vs[i].Width + SpacTo;
+                    vs[i].Left = (int)left;
+                    left += vs[i].Width + SpacTo;
                 }
             }
         }
