@@ -45,17 +45,17 @@ namespace HMI.MyControl.PageMessageControl
         public  void SetImage(ATKPageUIList page)
         {
             // Match by name; with duplicate names only the first entry in PageList is used.
-            var lstAddHeightModel= PageList.Find(delegate(ATKPageUIList ap){
+            var listedPage= PageList.Find(delegate(ATKPageUIList ap){
                  return ap.Name == page.Name;
             });
 
-            if (lstAddHeightModel != null)
+            if (listedPage != null)
             {
                     // Size changes only when both Width and Height are set; otherwise the previous
                     // size stays.
-                    if (lstAddHeightModel.Width != null)
-                        if (lstAddHeightModel.Height != null)
-                            this.Size = new Size((int)lstAddHeightModel.Width, (int)lstAddHeightModel.Height);
+                    if (listedPage.Width != null)
+                        if (listedPage.Height != null)
+                            this.Size = new Size(listedPage.Width, listedPage.Height);
             }
             else
             {
