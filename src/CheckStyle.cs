@@ -8,7 +8,7 @@ namespace HMI
         //     默认值
         style1,
         /// <summary>
-        /// Values are 0 to 5 in declaration order. Inserting a member shifts every later stored
+        /// Values are 0 to 7 in declaration order. Inserting a member shifts every later stored
         /// value.
         /// </summary>
         style2,

@@ -61,9 +61,9 @@ namespace HMI.From.FormChild
                 // the new text goes in.
                 if (rtb_LogInfo.TextLength > 1024000)//清除第一行信息
                 {
-                    int line = rtb_LogInfo.Text.IndexOf('\n') + 1;//获取第2行信息
+                    int secondLineStart = rtb_LogInfo.Text.IndexOf('\n') + 1;//获取第2行信息
                     rtb_LogInfo.SelectionStart = 0;
-                    rtb_LogInfo.SelectionLength = line;//设置选定长度
+                    rtb_LogInfo.SelectionLength = secondLineStart;//设置选定长度
                     rtb_LogInfo.SelectedText = "";//将选定内容替换，此处为空串
                 }
                 // ReadOnly is lifted only around the edit and restored afterwards, so the user
