@@ -250,7 +250,7 @@ namespace HMI.From.FormChild
             this.p_width = this.Width - this.bar_width;
             // Integer math: the width is multiplied before dividing to keep precision. If
             // HBFSet.Width is 0, this throws.
-            this.p_height = this.p_width * (int)this.project.Current.HBFSet.Height / (int)this.project.Current.HBFSet.Width;
+            this.p_height = this.p_width * this.project.Current.HBFSet.Height / this.project.Current.HBFSet.Width;
         }
 
         /// <summary>
@@ -291,8 +291,8 @@ namespace HMI.From.FormChild
             maxHeight = 0;
             for (int index = 0; index < this.pageList.PageCount; index++)
             {
-                int screenwidth = (int)this.project.Current.HBFSet.Width;
-                int screenheight = (int)this.project.Current.HBFSet.Height;
+                int screenwidth = this.project.Current.HBFSet.Width;
+                int screenheight = this.project.Current.HBFSet.Height;
                 int rWidth = (int)(screenwidth * w);
                 int height = (int)(this.pageList[index].size.Height * w);
 
