@@ -494,12 +494,12 @@ namespace HMI.From.FormChild
 
         private int FindFirstDot(LineString lineString, int index)
         {
-            int index1, index2;
+            int dotIndex, spaceIndex;
             // Needs a dot before index at position 1 or later, and a space before that dot;
             // otherwise -1 means there is no chained member.
-            if (index > 0 && (index1 = lineString.Text.LastIndexOf('.', index - 1)) > 0 && Language.FoundCharBack(lineString.Text, (index1 - 1), ' ', out index2, false) && (index - index2 - 2) >= 0)
+            if (index > 0 && (dotIndex = lineString.Text.LastIndexOf('.', index - 1)) > 0 && Language.FoundCharBack(lineString.Text, (dotIndex - 1), ' ', out spaceIndex, false) && (index - spaceIndex - 2) >= 0)
             {
-                return index1;
+                return dotIndex;
             }
             return -1;
         }
