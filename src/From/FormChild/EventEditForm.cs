@@ -95,7 +95,7 @@ namespace HMI.From.FormChild
         /// Reloads editor text from the control without creating tabs; events that have no matching
         /// editor are skipped.
         /// </summary>
-        public void RefreshControl_TouchChanage(ControlBasic zenneTro)
+        public void RefreshControl_TouchChange(ControlBasic zenneTro)
         {
             this.zenneTro = zenneTro;
             // Cleared first so that setting ChangeText below does not reach RefreshEventStr as a
@@ -117,7 +117,7 @@ namespace HMI.From.FormChild
         }
 
         /// <summary>
-        /// Same reload as RefreshControl_TouchChanage but for the control already held; it assumes
+        /// Same reload as RefreshControl_TouchChange but for the control already held; it assumes
         /// zenneTro and its event list are not null.
         /// </summary>
         public void RefreshControl()

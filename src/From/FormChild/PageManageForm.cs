@@ -478,7 +478,7 @@ namespace HMI.From.FormChild
             single_UpDateThumb_Page(this.project.Current.CurPage);
             this.Refresh();
         }
-        public void RefeshPage()
+        public void RefreshPage()
         {
 
         }
