@@ -22,7 +22,7 @@ namespace HMI
         /// <summary>
         /// Closes the active document tab, unless it is the start page.
         /// </summary>
-        public void CloseCurTabPge()
+        public void CloseCurTabPage()
         {
             Form document = this.main.dockPanel.ActiveDocument as Form;
             if (document != null && document != this.main.ForthFormFileMenu)

@@ -65,7 +65,7 @@ namespace HMI.From
         /// <summary>
         /// Whether the picture's properties may be changed.
         /// </summary>
-        public bool PrefInfoEnalbe
+        public bool PrefInfoEnable
         {
             get { return picGrid.Enabled; }
             set { picGrid.Enabled = value; }

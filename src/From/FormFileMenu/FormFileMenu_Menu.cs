@@ -119,7 +119,7 @@ namespace HMI.From.FormFileMenu
             this.main.MenuShow = false;
             Utils.MainHelper.SaveFileCount = 0;
             main.DisplayHelper.Redraw();
-            main.DisplayHelper.CloseCurTabPge();
+            main.DisplayHelper.CloseCurTabPage();
             this.main.ImportViewPage();
             var r = Common.Common.New(Localization.Translate("Save_File1"), "project");
             // The menu only reappears after creating a project when the ShowViewOnStartup setting
@@ -153,7 +153,7 @@ namespace HMI.From.FormFileMenu
             this.main.MenuShow = false;
             Utils.MainHelper.SaveFileCount = 0;
             main.DisplayHelper.Redraw();
-            main.DisplayHelper.CloseCurTabPge();
+            main.DisplayHelper.CloseCurTabPage();
             this.main.ImportViewPage();
             var result = Common.Common.Open(Localization.Translate("Open_File1"), "all_project");
             if (result != null)
@@ -181,7 +181,7 @@ namespace HMI.From.FormFileMenu
             this.main.MenuShow = false;
             Utils.MainHelper.SaveFileCount = 0;
             main.DisplayHelper.Redraw();
-            main.DisplayHelper.CloseCurTabPge();
+            main.DisplayHelper.CloseCurTabPage();
             this.main.ImportViewPage();
 
 

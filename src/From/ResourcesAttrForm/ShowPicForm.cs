@@ -277,7 +277,7 @@ namespace HMI.From.ResourcesAttrForm
                 string[] fileNames = ofd.FileNames;
                 string[] safeFileNames = ofd.SafeFileNames;
                 mainForm.StatusInfo = "正在上传图片...";
-                mainForm.AssetWidget.PrefInfoEnalbe = false;
+                mainForm.AssetWidget.PrefInfoEnable = false;
                 //切分文件名与拓展名
                 int no = safeFileNames[0].LastIndexOf('.');
                 string filename = safeFileNames[0].Substring(0, no);
@@ -295,7 +295,7 @@ namespace HMI.From.ResourcesAttrForm
                 // The asset panel's preference info is disabled during the upload and enabled
                 // again only after the project is rebuilt.
                 mainForm.CreateAttProject(project);
-                mainForm.AssetWidget.PrefInfoEnalbe = true;
+                mainForm.AssetWidget.PrefInfoEnable = true;
                 CalculateCoord();
                 panel_Main.Invalidate();
             }
@@ -356,7 +356,7 @@ namespace HMI.From.ResourcesAttrForm
                     mainForm.CreateAttProject(project);
                     mainForm.AssetWidget.Clear();
                     ResourcesWidget.PicFile_Thumbnails.ChangeStatus();//改变资源树缩略图状态
-                    mainForm.AssetWidget.PrefInfoEnalbe = true;
+                    mainForm.AssetWidget.PrefInfoEnable = true;
                     // After a delete, the property panel shows the first remaining picture, or
                     // null when the list is empty.
                     if (picList.Count == 0)
@@ -415,7 +415,7 @@ namespace HMI.From.ResourcesAttrForm
                     mainForm.CreateAttProject(project);
                     mainForm.AssetWidget.Clear();
                     ResourcesWidget.PicFile_Thumbnails.ChangeStatus();//改变资源树缩略图状态
-                    mainForm.AssetWidget.PrefInfoEnalbe = true;
+                    mainForm.AssetWidget.PrefInfoEnable = true;
                     mainForm.AssetWidget.ResPrefAttriShowPic(showModel, null);
                     CalculateCoord();
                     panel_Main.Invalidate();
@@ -558,7 +558,7 @@ namespace HMI.From.ResourcesAttrForm
 
 
                         mainForm.StatusInfo = "正在上传图片...";
-                        mainForm.AssetWidget.PrefInfoEnalbe = false;
+                        mainForm.AssetWidget.PrefInfoEnable = false;
 
                         //替换图片
                         PicModel pm = new PicModel()
@@ -611,7 +611,7 @@ namespace HMI.From.ResourcesAttrForm
                         }
                     }
                     // The panel is re-enabled even when the file dialog is cancelled.
-                    mainForm.AssetWidget.PrefInfoEnalbe = true;
+                    mainForm.AssetWidget.PrefInfoEnable = true;
                 }
             }
         }
