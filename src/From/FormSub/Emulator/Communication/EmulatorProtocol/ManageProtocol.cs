@@ -44,13 +44,13 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
         /// The setter swaps the list that GetFrame locks on, so a swap while the parser holds the
         /// old list lets both threads touch different lists.
         /// </summary>
-        public List<byte> ReceDataCeche
+        public List<byte> ReceDataCache
         {
             get { return receDataCache; }
             set { receDataCache = value; }
         }
         private List<byte> receDataCache2 = new List<byte>();
-        public List<byte> ReceDataCeche2
+        public List<byte> ReceDataCache2
         {
             get { return receDataCache2; }
             set { receDataCache2 = value; }
