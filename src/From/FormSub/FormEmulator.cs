@@ -66,8 +66,8 @@ namespace HMI.From.FormSub
         #endregion
         private IUpdateInfo log;                                // 日志输出接口
         private IntPtr ptr;
-        Queue q = new Queue();    //数据发送队列
-        Queue q2 = new Queue();   //数据接收队列
+        Queue frameQueue = new Queue();    //数据发送队列
+        Queue frameQueue2 = new Queue();   //数据接收队列
 
         private FabulaTech.VSPC.FTVSPCControl ftvspc_MessageSerialPort;//消息转发控件
 
@@ -188,7 +188,7 @@ namespace HMI.From.FormSub
                     this.cw.Close();
                     break;
                 default:
-                    Point now = this.tb.CurrentPosition; ;
+                    Point now = this.tb.CurrentPosition;
                     Point xyPoint = this.tb.PositionToXY(now);//位置 【参数3】
                     LineString ls = this.tb.LineSegment[xyPoint.Y];
                     XZ.Edit.Entity.ISequence sequence = this.tb.Document.SequenceList[xyPoint.Y];
@@ -482,10 +482,10 @@ namespace HMI.From.FormSub
         private void ToolTip(Control control, string str)
         {
             this.cw.Hide();
-            XZ.Edit.Entity.WFontColor t = dr(str);
+            XZ.Edit.Entity.WFontColor t = GetFontColor(str);
             control.Cursor = Cursors.Hand;
-            // Highlighting happens only when dr returns a start above 0. A start of 0 leaves the
-            // anchors as they are.
+            // Highlighting happens only when GetFontColor returns a start above 0. A start of 0
+            // leaves the anchors as they are.
             if (t.First > 0)
             {
                 this.tb.AnchorBegin = this.tb.Document.SequenceList[0].GetCharBeginMovePointer(t.First, t.First);
@@ -505,7 +505,7 @@ namespace HMI.From.FormSub
         /// </summary>
         /// <param name="w"></param>
         /// <returns></returns>
-        private XZ.Edit.Entity.WFontColor dr(string w)
+        private XZ.Edit.Entity.WFontColor GetFontColor(string w)
         {
             return null;
         }
@@ -562,57 +562,57 @@ namespace HMI.From.FormSub
                 {
                     // If the saved name is not found, the selection falls back to the first item
                     // (index 0).
-                    int ss = 0;
+                    int comIndex = 0;
                     for (int j = 0; j < this.cmb_Com.Items.Count; j++)
                     {
                         if (this.cmb_Com.Items[j].Equals(this.emulatorConfig.EmulatorComName))
                         {
-                            ss = j;
+                            comIndex = j;
                             break;
                         }
                     }
-                    this.cmb_Com.SelectedIndex = ss;
+                    this.cmb_Com.SelectedIndex = comIndex;
                 }
 
                 //设备串口
                 if (ATKModel.ATKCom.GetComPortNames() != null && ATKModel.ATKCom.GetComPortNames().Length > 0)
                 {
-                    int ss = 0;
+                    int devComIndex = 0;
                     for (int j = 0; j < this.cmb_DevComList.Items.Count; j++)
                     {
                         if (this.cmb_DevComList.Items[j].Equals(this.emulatorConfig.EmulatorDevComName))
                         {
-                            ss = j;
+                            devComIndex = j;
                             break;
                         }
                     }
-                    this.cmb_DevComList.SelectedIndex = ss;
+                    this.cmb_DevComList.SelectedIndex = devComIndex;
                 }
 
                 //设备串口波特率
-                int ss2 = 0;
+                int index = 0;
                 for (int j = 0; j < this.cmb_Baudrate.Items.Count; j++)
                 {
                     if (this.cmb_Baudrate.Items[j].Equals(this.emulatorConfig.EmulatorBaudrate))
                     {
-                        ss2 = j;
+                        index = j;
                         break;
                     }
                 }
-                this.cmb_Baudrate.SelectedIndex = ss2;
+                this.cmb_Baudrate.SelectedIndex = index;
                 //通信串口获取
-                ss2 = 0;
+                index = 0;
                 // This index comes from positions in ComNameList and is applied to cmb_Com,
                 // replacing the selection made above. The two lists must be in the same order.
                 for (int j = 0; j < this.ftvspcPort.ComNameList.Length; j++)
                 {
                     if (this.ftvspcPort.ComNameList[j].Equals(this.emulatorConfig.EmulatorComName))
                     {
-                        ss2 = j;
+                        index = j;
                         break;
                     }
                 }
-                this.cmb_Com.SelectedIndex = ss2;
+                this.cmb_Com.SelectedIndex = index;
 
                 this.cmb_VspdList.Items.Clear();
                 for (int i = 0; i < VSPCCom.GetLinkNameList().Count; i++)
@@ -1337,11 +1337,11 @@ namespace HMI.From.FormSub
             this.log.Log(Info.E_OK + ":" + "仿真器:[接收]" + frame.ToHexString());
             if (this.main.MdiChildren.Length > 0)
             {
-                // Every reader of q must take the same SyncRoot lock, because frames are queued
-                // from here while other code may dequeue.
-                lock (((ICollection)q).SyncRoot)
+                // Every reader of frameQueue must take the same SyncRoot lock, because frames are
+                // queued from here while other code may dequeue.
+                lock (((ICollection)frameQueue).SyncRoot)
                 {
-                    q.Enqueue(new object[] { frame });
+                    frameQueue.Enqueue(new object[] { frame });
                 }
             }
             else
@@ -1356,10 +1356,11 @@ namespace HMI.From.FormSub
         internal void OnReceFrame2(EmulatorFrame frame)
         {
             this.log.Log(Info.E_OK + ":" + "HMI发生仿真器:[接收]" + frame.ToHexString());
-            // Uses the same locking rule as q: any reader of q2 must lock its SyncRoot.
-            lock (((ICollection)q2).SyncRoot)
+            // Uses the same locking rule as frameQueue: any reader of frameQueue2 must lock its
+            // SyncRoot.
+            lock (((ICollection)frameQueue2).SyncRoot)
             {
-                q2.Enqueue(new object[] { frame });
+                frameQueue2.Enqueue(new object[] { frame });
             }
         }
         private void OutPutEmulatorFrameEvent(EmulatorFrame frame)
@@ -1753,11 +1754,11 @@ namespace HMI.From.FormSub
         /// <param name="e"></param>
         private void time_recData_Tick(object sender, EventArgs e)
         {
-            lock (((ICollection)q).SyncRoot)
+            lock (((ICollection)frameQueue).SyncRoot)
             {
-                while (q.Count > 0)
+                while (frameQueue.Count > 0)
                 {
-                    this.outPutEmulatorFrame((EmulatorFrame)((object[])q.Dequeue())[0]);
+                    this.outPutEmulatorFrame((EmulatorFrame)((object[])frameQueue.Dequeue())[0]);
                 }
             }
         }
