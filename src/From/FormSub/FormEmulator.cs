@@ -370,8 +370,7 @@ namespace HMI.From.FormSub
             }
             // Sorted descending, Z to A, by display text. Changing the order changes what the user
             // sees first.
-            var list = ret.OrderByDescending(X => X.DisplayText);
-            return list.ToList();
+            return ret.OrderByDescending(X => X.DisplayText).ToList();
         }
         /// <summary>
         /// 用于第二层级的点符号 输出属性列表
@@ -415,8 +414,7 @@ namespace HMI.From.FormSub
             }
             // Same descending order. For Bool attributes this puts "true" before "false", even
             // though they are added the other way round.
-            var list = ret.OrderByDescending(X => X.DisplayText);
-            return list.ToList();
+            return ret.OrderByDescending(X => X.DisplayText).ToList();
         }
         /// <summary>
         /// 获取名称里的 属性字符串
@@ -883,27 +881,27 @@ namespace HMI.From.FormSub
                         // follows them is not used.
                         dbf = (DEV_BROADCAST_PORT_Fixed)Marshal.PtrToStructure(m.LParam, typeof(DEV_BROADCAST_PORT_Fixed));
                     }
-                    string[] pname = System.IO.Ports.SerialPort.GetPortNames();
+                    string[] portNames = System.IO.Ports.SerialPort.GetPortNames();
                     switch (m.WParam.ToInt32())
                     {
                         case DBT_DEVICE_REMOVE_COMPLETE://设备移除
                             // Entries are pruned only when the system reports fewer ports than the
                             // list holds.
-                            if (pname.Length < this.cmb_DevComList.Items.Count)
+                            if (portNames.Length < this.cmb_DevComList.Items.Count)
                             {
                                 //先删
                                 for (int i = this.cmb_DevComList.Items.Count - 1; i >= 0; i--)
                                 {
-                                    bool flag = false;
-                                    for (int j = 0; j < pname.Length; j++)
+                                    bool listed = false;
+                                    for (int j = 0; j < portNames.Length; j++)
                                     {
-                                        if (this.cmb_DevComList.Items[i].Equals(pname[j]))
+                                        if (this.cmb_DevComList.Items[i].Equals(portNames[j]))
                                         {
-                                            flag = true;
+                                            listed = true;
                                             break;
                                         }
                                     }
-                                    if (!flag)
+                                    if (!listed)
                                     {
                                         DelCom((string)this.cmb_DevComList.Items[i]);
                                     }
@@ -923,23 +921,23 @@ namespace HMI.From.FormSub
                             {
                                 // New ports are added only when the system reports more ports than
                                 // the list holds.
-                                if (pname.Length > this.cmb_DevComList.Items.Count)
+                                if (portNames.Length > this.cmb_DevComList.Items.Count)
                                 {
                                     //再添加新端口
-                                    for (int i = 0; i < pname.Length; i++)
+                                    for (int i = 0; i < portNames.Length; i++)
                                     {
-                                        bool flag = false;
+                                        bool listed = false;
                                         for (int j = 0; j < this.cmb_DevComList.Items.Count; j++)
                                         {
-                                            if (this.cmb_DevComList.Items[j].Equals(pname[i]))
+                                            if (this.cmb_DevComList.Items[j].Equals(portNames[i]))
                                             {
-                                                flag = true;
+                                                listed = true;
                                                 break;
                                             }
                                         }
-                                        if (!flag)
+                                        if (!listed)
                                         {
-                                            AddCom((string)pname[i]);
+                                            AddCom(portNames[i]);
                                         }
                                     }
                                 }
@@ -1044,11 +1042,9 @@ namespace HMI.From.FormSub
         {
             get
             {
-                Font a = base.Font;
                 // The getter always returns a new font in this family at the base size. A family
                 // set through the setter is stored but never returned.
-                Font t = new Font("微软雅黑", a.Size);
-                return t;
+                return new Font("微软雅黑", base.Font.Size);
             }
             set
             {
@@ -1201,8 +1197,8 @@ namespace HMI.From.FormSub
                     // iW and iH come from the same expression, so taking the larger one gives a
                     // square icon of 37 px at a width of 360.
                     iW = iH = iW > iH ? iW : iH;
-                    BitmapImage my = ATKRes.LoadBitmap("HMI_MODEL");
-                    this.btn_Operate_Menu.Image = my.GetPhoto(iW, iH);
+                    BitmapImage icon = ATKRes.LoadBitmap("HMI_MODEL");
+                    this.btn_Operate_Menu.Image = icon.GetPhoto(iW, iH);
                     // Tag 1 marks the panels as collapsed for btn_OpenOrClose_Click.
                     this.btn_OpenOrClose.Tag = 1;
                     // The bottom panel's height follows the icon size, so the icon always fits in
@@ -1295,8 +1291,8 @@ namespace HMI.From.FormSub
                 this.ftvspcPort = new FabulaTech.VSPC.FTVSPCPort();
                 this.InitftvspcPort();
                 // At startup, support is registered only for the DefineType protocol.
-                var emulatorF = HMI.From.FormSub.Emulator.Communication.EmulatorProtocol.EmulatorProtocol.GetEmulatorProtoclFrameStruct(HMI.From.FormSub.Emulator.Communication.EmulatorModelType.DefineType);
-                this.manageEmulator.AddSuppor(emulatorF);
+                var frameStruct = EmulatorProtocol.GetEmulatorProtoclFrameStruct(EmulatorModelType.DefineType);
+                this.manageEmulator.AddSuppor(frameStruct);
                 this.taskFlag = true;
                 // initFlag is set only here. OnEmulatorPageChange refuses to refresh until this
                 // has run.
@@ -1367,7 +1363,7 @@ namespace HMI.From.FormSub
         {
             if (this.emulatorDataModel == null)
             {
-                this.emulatorDataModel = new From.FormSub.Emulator.Communication.EmulatorDataModel();
+                this.emulatorDataModel = new EmulatorDataModel();
             }
             // Stays empty unless the frame is an ALL frame. So only ALL frames add lines to
             // lb_EmulatorData; their hex text is split on '|'.
@@ -1663,7 +1659,7 @@ namespace HMI.From.FormSub
                     this.btn_OpenOrClose.Text = "展开 ∨";
                     this.panel_Bottom.Dock = DockStyle.Bottom;
                     this.panel_Bottom.Location = new Point(0,
-                        (int)this.btn_OpenOrClose.Height + (int)this.btn_Operate_Menu.Height);
+                        this.btn_OpenOrClose.Height + this.btn_Operate_Menu.Height);
                     this.panel_Bottom.Size = new Size(this.Width,
                         this.panel_Bottom.Height);
                     this.Width = this.Width + 20;
@@ -1703,8 +1699,8 @@ namespace HMI.From.FormSub
         private void cmb_EmulatorType_SelectedIndexChanged(object sender, EventArgs e)
         {
             //获取 
-            var emulatorF = HMI.From.FormSub.Emulator.Communication.EmulatorProtocol.EmulatorProtocol.GetEmulatorProtoclFrameStruct(HMI.From.FormSub.Emulator.Communication.EmulatorModelType.DefineType);
-            this.manageEmulator.AddSuppor(emulatorF);
+            var frameStruct = EmulatorProtocol.GetEmulatorProtoclFrameStruct(EmulatorModelType.DefineType);
+            this.manageEmulator.AddSuppor(frameStruct);
         }
         /// <summary>
         /// 智能屏编码格式改变
