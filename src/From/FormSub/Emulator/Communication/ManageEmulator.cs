@@ -52,7 +52,7 @@ namespace HMI.From.FormSub.Emulator.Communication
         /// <summary>
         /// Fixed frame sent by ReBoot as the restart command.
         /// </summary>
-        private byte[] cmd_ack = new byte[] { 0x9b, 0x00, 0x08, 0x00, 0x01, 0x15, 0xff, 0xff };
+        private byte[] cmd_reboot = new byte[] { 0x9b, 0x00, 0x08, 0x00, 0x01, 0x15, 0xff, 0xff };
         /// <summary>
         /// 数据模型
         /// </summary>
@@ -276,7 +276,7 @@ namespace HMI.From.FormSub.Emulator.Communication
 
             TheDateTime = (new EmulatorDateTime
             {
-                year = (byte)(Convert.ToByte(now.Year.ToString().Substring(2, 2), 16)),
+                year = Convert.ToByte(now.Year.ToString().Substring(2, 2), 16),
                 month = Convert.ToByte(now.Month),
                 day = Convert.ToByte(now.Day),
 
@@ -296,7 +296,7 @@ namespace HMI.From.FormSub.Emulator.Communication
         public void ReBoot()
         {
             EmulatorFrame resFrame = null;
-            SendCMDGetResult( cmd_ack, false, string.Empty, ref resFrame);
+            SendCMDGetResult( cmd_reboot, false, string.Empty, ref resFrame);
         }
         /// <summary>
         /// 远程升级获取代码

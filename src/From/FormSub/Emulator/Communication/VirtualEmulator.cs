@@ -71,9 +71,7 @@ namespace HMI.From.FormSub.Emulator.Communication
                        
                        // Encoding.Default is the system ANSI code page, so the same bytes can
                        // decode differently on machines with other regional settings.
-                       string a = Encoding.Default.GetString(buff);
-                       
-                        StrReceived?.Invoke(a);
+                        StrReceived?.Invoke(Encoding.Default.GetString(buff));
                     }
                 }
                 catch { }

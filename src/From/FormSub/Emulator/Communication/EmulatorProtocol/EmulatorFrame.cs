@@ -152,13 +152,13 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
         {
             // Each byte becomes two uppercase hex digits plus a space, e.g. {0x0A, 0xFF} gives "0A
             // FF ". An empty frame gives "".
-            string druStr = "";
+            string hexStr = "";
             foreach (var it in data)
             {
                 // Repeated string concatenation makes the cost quadratic in the frame length.
-                druStr += it.ToString("X2") + " ";
+                hexStr += it.ToString("X2") + " ";
             }
-            return druStr;
+            return hexStr;
         }
 
 
