@@ -52,7 +52,7 @@ namespace HMI.From.FormSub.Emulator.Communication
     }
 
     /// <summary>
-    /// The download's local data model; it holds nothing yet.
+    /// The download's local data model; it holds nothing.
     /// </summary>
     class GetDataModel
     {
