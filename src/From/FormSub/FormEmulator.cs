@@ -1292,7 +1292,7 @@ namespace HMI.From.FormSub
                 this.InitftvspcPort();
                 // At startup, support is registered only for the DefineType protocol.
                 var frameStruct = EmulatorProtocol.GetEmulatorProtoclFrameStruct(EmulatorModelType.DefineType);
-                this.manageEmulator.AddSuppor(frameStruct);
+                this.manageEmulator.AddSupport(frameStruct);
                 this.taskFlag = true;
                 // initFlag is set only here. OnEmulatorPageChange refuses to refresh until this
                 // has run.
@@ -1499,8 +1499,8 @@ namespace HMI.From.FormSub
                 }
                 // The box is left showing the sent frame with the "[送]:" prefix.
                 this.txb_Send.Text = "[送]:" + frame.GetFrame().ToHexString();
-                // The frame goes through ChackEmulatorFrame before it is written.
-                this.ftvspcSendData(this.manageEmulator.ChackEmulatorFrame(frame.GetFrame().FrameBuffer));
+                // The frame goes through CheckEmulatorFrame before it is written.
+                this.ftvspcSendData(this.manageEmulator.CheckEmulatorFrame(frame.GetFrame().FrameBuffer));
             }
             else
             {
@@ -1528,7 +1528,7 @@ namespace HMI.From.FormSub
                         frame = new EmulatorHMIEncode(buff);
                     }
                     this.txb_Send.Text = "[送]:" + frame.GetFrame().ToHexString();
-                    this.ftvspcSendData(this.manageEmulator.ChackEmulatorFrame(frame.GetFrame().FrameBuffer));
+                    this.ftvspcSendData(this.manageEmulator.CheckEmulatorFrame(frame.GetFrame().FrameBuffer));
                 }
             }
             else
@@ -1700,7 +1700,7 @@ namespace HMI.From.FormSub
         {
             //获取 
             var frameStruct = EmulatorProtocol.GetEmulatorProtoclFrameStruct(EmulatorModelType.DefineType);
-            this.manageEmulator.AddSuppor(frameStruct);
+            this.manageEmulator.AddSupport(frameStruct);
         }
         /// <summary>
         /// 智能屏编码格式改变

@@ -370,7 +370,7 @@ namespace HMI.From.FormSub.Emulator.Communication
         /// <summary>
         /// Gives the parser the layout of the frames.
         /// </summary>
-        public void AddSuppor(FrameHelper frameStruct)
+        public void AddSupport(FrameHelper frameStruct)
         {
             manageProtocel.frHelper = frameStruct;
         }
@@ -378,7 +378,7 @@ namespace HMI.From.FormSub.Emulator.Communication
         /// <summary>
         /// A frame to send: with its CRC and the frame tail when the model adds them.
         /// </summary>
-        public byte[] ChackEmulatorFrame(byte[] buff)
+        public byte[] CheckEmulatorFrame(byte[] buff)
         {
             return model.FrameEnd ? CRC.GetCrcRes(buff, Setting.FrameEnd) : buff;
         }

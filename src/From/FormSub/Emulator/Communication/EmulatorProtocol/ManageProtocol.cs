@@ -21,7 +21,7 @@ namespace HMI.From.FormSub.Emulator.Communication.EmulatorProtocol
         private EmulatorDataModel model;
         private EncodeType encodeType;
         /// <summary>
-        /// The layout of the frames, given by ManageEmulator.AddSuppor.
+        /// The layout of the frames, given by ManageEmulator.AddSupport.
         /// </summary>
         internal FrameHelper frHelper;
         /// <summary>
