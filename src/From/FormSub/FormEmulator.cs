@@ -826,13 +826,13 @@ namespace HMI.From.FormSub
         {
             byte[] ret = new byte[1024];
             //查询数据长度
-            int dataLenth = this.ftvspcPort.InBufferCount();
-            if (dataLenth > 0)
+            int dataLength = this.ftvspcPort.InBufferCount();
+            if (dataLength > 0)
             {
                 // Read returns the count actually read, and the log shows only that many bytes.
-                dataLenth = this.ftvspcPort.Read(ref ret, 0, dataLenth);
-                Array.Resize(ref ret, dataLenth);
-                this.log.Log(Info.E_OK + ":" + "接受到数据:" + ret.MyBitToHexStr(0, dataLenth));
+                dataLength = this.ftvspcPort.Read(ref ret, 0, dataLength);
+                Array.Resize(ref ret, dataLength);
+                this.log.Log(Info.E_OK + ":" + "接受到数据:" + ret.MyBitToHexStr(0, dataLength));
                 // Data received on the port is written back out through the same port, and the
                 // emulator takes it as coming from the debug tool.
                 this.ftvspcSendData(ret);
@@ -1219,16 +1219,16 @@ namespace HMI.From.FormSub
                     for (int k = this.cmb_DevComList.Items.Count - 1; k >= 0; k--)
                     {
                         string name = (string)this.cmb_DevComList.Items[k];
-                        bool isExit = false;
+                        bool exists = false;
                         for (int i = 0; i < ATKModel.ATKCom.GetComPortNames().Length; i++)
                         {
                             if (name.Equals(ATKModel.ATKCom.GetComPortNames()[i]))
                             {
-                                isExit = true;
+                                exists = true;
                                 break;
                             }
                         }
-                        if (!isExit)
+                        if (!exists)
                         {
                             this.cmb_DevComList.Items.RemoveAt(k);
                         }
