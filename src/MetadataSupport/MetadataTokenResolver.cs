@@ -53,21 +53,21 @@ namespace MetadataSupport
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Type GetTypeFromHandle(RuntimeTypeHandle a)
+		internal static Type GetTypeFromHandle(RuntimeTypeHandle handle)
 		{
-			return Type.GetTypeFromHandle(a);
+			return Type.GetTypeFromHandle(handle);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetModules(object a)
+		internal static object GetModules(object assembly)
 		{
-			return ((Assembly)a).GetModules();
+			return ((Assembly)assembly).GetModules();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static ModuleHandle GetModuleHandle(object a)
+		internal static ModuleHandle GetModuleHandle(object module)
 		{
-			return ((Module)a).ModuleHandle;
+			return ((Module)module).ModuleHandle;
 		}
 	}
 }

@@ -369,16 +369,16 @@ namespace HMI.Utils
 
         private static bool UrlIsExist(object url)
         {
-            WebRequest request2 = KnownHostReqManager.createHttpWebRequest(new System.Uri(url.ToString()), true);
+            WebRequest request = KnownHostReqManager.createHttpWebRequest(new System.Uri(url.ToString()), true);
 
-            HttpWebRequest wbup = ((HttpWebRequest)request2);
+            HttpWebRequest wbup = ((HttpWebRequest)request);
             wbup.Credentials = new NetworkCredential("demo-user", "<PASSWORD>");
             wbup.Method = "HEAD";
             HttpWebResponse response;
             // A 404 comes as a WebException that carries the response.
             try { response = (HttpWebResponse)wbup.GetResponse(); }
             catch (WebException ex) when (ex.Response is HttpWebResponse) { response = (HttpWebResponse)ex.Response; }
-            request2.Abort();
+            request.Abort();
 
             return response.StatusCode != HttpStatusCode.NotFound;
         }

@@ -10,16 +10,16 @@ namespace HMI.Utils
         /// Label-based counterpart of UpdateLogInfo; it has no delete-last variant.
         /// </summary>
         private UpdateLogInfoDelegate updateLogInfo;
-        private Label rtb_LogInfo;
+        private Label lab_LogInfo;
         private Form mainForm;
 
         /// <summary>
         /// Only stores the form and the label; neither is checked for null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public UpdateLogInfo_Lab(Form main, Label rtb_LogInfo)
+        public UpdateLogInfo_Lab(Form main, Label lab_LogInfo)
         {
-            this.rtb_LogInfo = rtb_LogInfo;
+            this.lab_LogInfo = lab_LogInfo;
             this.mainForm = main;
         }
 
