@@ -211,13 +211,13 @@ namespace HMI.MyControl
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            Rectangle temp = e.ClipRectangle;
-            temp.Width -= 1;
-            temp.Height -= 1;
+            Rectangle border = e.ClipRectangle;
+            border.Width -= 1;
+            border.Height -= 1;
             // The border is always drawn; with isSelect false it is a transparent two-pixel pen,
             // so nothing shows. Width and height are shrunk by one so the far edges fall inside
             // the clip area.
-            e.Graphics.DrawRectangle(new Pen(!isSelect ? borderColor : Color.Black, 2), temp);
+            e.Graphics.DrawRectangle(new Pen(!isSelect ? borderColor : Color.Black, 2), border);
             base.OnPaint(e);
         }
 

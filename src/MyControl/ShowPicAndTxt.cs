@@ -48,8 +48,7 @@ namespace HMI.MyControl
 
             {
                 string path = KingPicSize.PicResourcesPath + pic.Picpath;
-                Image img = Image.FromFile(path);
-                pic_Image.Image = img;
+                pic_Image.Image = Image.FromFile(path);
                 SetPicShowModel(Model, this.Width);
             }
         }
@@ -93,8 +92,7 @@ namespace HMI.MyControl
             switch (model)
             {
                 case PicShowModel.DisposeImg:
-                    Point point = new Point(0, 0);
-                    lab_txt.Location =point ;
+                    lab_txt.Location = new Point(0, 0);
                     pic_Image.Padding = new Padding(0);
                     pic_Image.Dock = DockStyle.Fill;
                     pic_Image.BorderStyle = BorderStyle.None;
@@ -147,7 +145,7 @@ namespace HMI.MyControl
         /// </summary>
         private void ShowPicAndTxt_Click(object sender, EventArgs e)
         {
-            if (HMI.Conn.ConnecteState.GetInstance().ConnectOk == true)
+            if (HMI.Conn.ConnecteState.GetInstance().ConnectOk)
             {
                 if (string.IsNullOrEmpty(this.LinkUrl))
                 {
@@ -155,16 +153,14 @@ namespace HMI.MyControl
                 }
                 else
                 {
-                    string Url = this.LinkUrl;
-                    System.Diagnostics.Process.Start(Url);
+                    System.Diagnostics.Process.Start(this.LinkUrl);
                     return;
                 }
             }
 
             if (!string.IsNullOrEmpty(this.LinkUrl))
             {
-                string Url = this.LinkUrl;
-                System.Diagnostics.Process.Start(Url);
+                System.Diagnostics.Process.Start(this.LinkUrl);
                 return;
             }
             return;

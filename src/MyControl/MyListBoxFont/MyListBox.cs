@@ -100,20 +100,20 @@ namespace HMI.MyControl.MyListBoxFont
                     // Built from ItemHeight * Index rather than e.Bounds.Top, so it ignores
                     // scrolling and variable item heights.
                     var displayBounds = new RectangleF(e.Bounds.Left, this.ItemHeight * e.Index, e.Bounds.Width, e.Bounds.Height - 1);
-                    var m_path = new Bitmap((int)displayBounds.Width, (int)displayBounds.Height);//显示
-                    var m_path2 = new Bitmap((int)displayBounds.Width, (int)displayBounds.Height);//未选中
+                    var shownBmp = new Bitmap((int)displayBounds.Width, (int)displayBounds.Height);//显示
+                    var unselectedBmp = new Bitmap((int)displayBounds.Width, (int)displayBounds.Height);//未选中
                     LinearGradientBrush linearGradientBrush = null;
 
                     displayBounds = new RectangleF(e.Bounds.Left, this.ItemHeight * e.Index, e.Bounds.Width, e.Bounds.Height -4);
                     RectangleF eBounds = new RectangleF(e.Bounds.Left, e.Bounds.Top, e.Bounds.Width, e.Bounds.Height - 1);
 
                     ControlPaint.DrawButton(e.Graphics, e.Bounds, ButtonState.Flat);
-                    Graphics path = Graphics.FromImage(m_path);
-                    Graphics path3 = Graphics.FromImage(m_path2);
+                    Graphics shownGraphics = Graphics.FromImage(shownBmp);
+                    Graphics unselectedGraphics = Graphics.FromImage(unselectedBmp);
                     linearGradientBrush = new LinearGradientBrush(eBounds, ColorTranslator.FromHtml("#6C8A90"), ColorTranslator.FromHtml("#6C8A90"), 90);
 
-                    path.FillRectangle(linearGradientBrush, eBounds);
-                    path3.FillRectangle(Brushes.White, eBounds);
+                    shownGraphics.FillRectangle(linearGradientBrush, eBounds);
+                    unselectedGraphics.FillRectangle(Brushes.White, eBounds);
                 }
 
                 // Text is left-aligned and vertically centred in the row's full bounds.
