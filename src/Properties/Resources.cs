@@ -9,12 +9,12 @@ namespace HMI.Properties {
     internal class Resources {
         
         /// <summary>
-        /// Never read or assigned in the shown code. ResourceManager returns null without touching
+        /// Never read or assigned. ResourceManager returns null without touching
         /// this field.
         /// </summary>
         private static global::System.Resources.ResourceManager resourceMan;
         /// <summary>
-        /// Never read or assigned in the shown code. Culture returns null and its setter discards
+        /// Never read or assigned. Culture returns null and its setter discards
         /// the value, so this field keeps its default of null.
         /// </summary>
         private static object resourceCulture;

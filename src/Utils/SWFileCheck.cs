@@ -17,7 +17,7 @@ namespace HMI.Utils
         public const string DockVs2013 = @"";
         public const string Dock = @"";
         /// <summary>
-        /// As written, this always returns true and reads none of the path constants above.
+        /// Always returns true and reads none of the path constants above.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool CheckFile()

@@ -49,7 +49,7 @@ namespace HMI.Utils
         }
 
         /// <summary>
-        /// As written, always returns 0 whatever the bar shows.
+        /// Always returns 0, whatever the bar shows.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetProgressBar()

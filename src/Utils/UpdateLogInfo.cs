@@ -66,7 +66,7 @@ namespace HMI.Utils
         }
 
         /// <summary>
-        /// As written, the text box is left unchanged for any string, including null or empty.
+        /// Leaves the text box unchanged for any string, including null or empty.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LogInfo(string str)
@@ -75,7 +75,7 @@ namespace HMI.Utils
         }
 
         /// <summary>
-        /// As written, nothing is removed or written.
+        /// Removes and writes nothing.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LogInfoDelLast(string str)
@@ -84,7 +84,7 @@ namespace HMI.Utils
         }
 
         /// <summary>
-        /// As written, the flag has no effect and nothing is written.
+        /// The flag has no effect and nothing is written.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LogInfo(string str, bool b)
@@ -123,7 +123,7 @@ namespace HMI.Utils
         }
 
         /// <summary>
-        /// As written, the text box keeps its contents.
+        /// The text box keeps its contents.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Clear()

@@ -30,7 +30,7 @@ namespace HMI.Utils
         }
 
         /// <summary>
-        /// As written, the label text is left unchanged for any input.
+        /// Leaves the label text unchanged for any input.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
 
@@ -46,7 +46,7 @@ namespace HMI.Utils
         }
 
         /// <summary>
-        /// As written, neither the text nor the colour is applied to the label.
+        /// Applies neither the text nor the colour to the label.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LogInfo(string str, System.Drawing.Color color)
@@ -62,7 +62,7 @@ namespace HMI.Utils
         }
 
         /// <summary>
-        /// As written, nothing is shown, whatever the colour.
+        /// Shows nothing, whatever the colour.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DebugInfo(string str, System.Drawing.Color color)
@@ -71,7 +71,7 @@ namespace HMI.Utils
         }
 
         /// <summary>
-        /// As written, the label keeps its current text.
+        /// The label keeps its current text.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Clear()

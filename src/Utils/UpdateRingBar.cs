@@ -46,7 +46,7 @@ namespace HMI.Utils
         }
 
         /// <summary>
-        /// As written, always returns 0 regardless of what the ring bar shows.
+        /// Always returns 0, regardless of what the ring bar shows.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetProgressBar()
@@ -55,7 +55,7 @@ namespace HMI.Utils
         }
 
         /// <summary>
-        /// As written, no value, including an out-of-range one, changes the ring bar.
+        /// No value, including an out-of-range one, changes the ring bar.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateProgressBar(int bar)
