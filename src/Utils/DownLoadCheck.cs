@@ -32,7 +32,7 @@ namespace HMI.Utils
         /// <summary>
         /// Whether the image, past its own head, starts with the head command: it was made for this head already.
         /// </summary>
-        public static bool Oerligrehbtina(byte[] image, byte[] headCmd)
+        public static bool StartsWithHeadCmd(byte[] image, byte[] headCmd)
         {
             return image.Length >= headCmd.Length && image.Take(headCmd.Length).SequenceEqual(headCmd);
         }

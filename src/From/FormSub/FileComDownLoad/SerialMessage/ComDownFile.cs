@@ -1026,7 +1026,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                             cmdData[0] = AIO.EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY;
                             cmdData[1] = AIO.EmControlDataDef.EM_SYS_EVENT_FM_HEAD_INFO_REQ;
                             Array.Copy(headBuff, 0, cmdData, 2, headBuff.Length);
-                            if (Related_files.Oerligrehbtina(bufftemp, cmdData))
+                            if (Related_files.StartsWithHeadCmd(bufftemp, cmdData))
                             {
 
                                 // When the comparison says the image is unchanged, the operator is
