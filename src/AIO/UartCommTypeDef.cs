@@ -1,7 +1,7 @@
 namespace AIO
 {
-    // The device protocol's numbers: nothing in the program gives their values, so each is set here once,
-    // distinct where the code compares them. The device stand-in (stubs/HmiDevice) uses the same ones.
+    // The numbers of the device's serial protocol, each distinct where the code compares them;
+    // stubs/HmiDevice/hmi_device.py answers with the same ones.
 
     /// <summary>
     /// Frame tags, addresses, retries and block sizes of the serial link.
