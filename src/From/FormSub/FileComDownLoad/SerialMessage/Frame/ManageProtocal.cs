@@ -5,7 +5,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage.Frame
 {
     class ManageProtocal
     {
-        object recEntity = null;
+        FrameEntity recEntity = null;
         /// <summary>
         /// 缓存待解析的数据
         /// </summary>
@@ -119,8 +119,8 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage.Frame
             if (receDataCache[index] == MessageCMD.FrameMasterAddr && receDataCache[index + 1] == MessageCMD.FrameSlaveAddr)
             {
                 recEntity = new FrameEntity();
-                ((FrameEntity)(recEntity)).MasterAddr = receDataCache[index];
-                ((FrameEntity)(recEntity)).ActionNum = 3 * receDataCache[index + 1] + receDataCache[index + 2];
+                recEntity.MasterAddr = receDataCache[index];
+                recEntity.ActionNum = 3 * receDataCache[index + 1] + receDataCache[index + 2];
 
                 index += 3;
                 state = ParseState.Func;
@@ -140,7 +140,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage.Frame
         void ReadFunc(ref int index)
         {
             state = ParseState.Func;
-            ((FrameEntity)(recEntity)).FuncCode = receDataCache[index];
+            recEntity.FuncCode = receDataCache[index];
             index += 1;
 
             state = ParseState.Seq;
@@ -153,7 +153,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage.Frame
         {
             // The high byte comes first, so 0x01 then 0x02 gives 258.
             state = ParseState.Seq;
-            ((FrameEntity)(recEntity)).Sequence = receDataCache[index] * 256 + receDataCache[index + 1];
+            recEntity.Sequence = receDataCache[index] * 256 + receDataCache[index + 1];
             index += 2;
 
             state = ParseState.DataLen;
@@ -167,7 +167,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage.Frame
             // Same high-then-low order as the sequence. This value sets how many payload bytes
             // ReadData waits for.
             state = ParseState.DataLen;
-            ((FrameEntity)(recEntity)).DataLen = receDataCache[index] * 256 + receDataCache[index + 1];
+            recEntity.DataLen = receDataCache[index] * 256 + receDataCache[index + 1];
             index += 2;
 
             state = ParseState.Data;
@@ -183,11 +183,11 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage.Frame
 
             // If the payload is incomplete, the state stays Data, so Parse returns and a later
             // AddData tries again. A DataLen of 0 gives an empty array.
-            if (receDataCache.Count < index + ((FrameEntity)(recEntity)).DataLen)
+            if (receDataCache.Count < index + recEntity.DataLen)
                 return;
 
-            ((FrameEntity)(recEntity)).Data = receDataCache.GetRange(index, ((FrameEntity)(recEntity)).DataLen).ToArray();
-            index += ((FrameEntity)(recEntity)).DataLen;
+            recEntity.Data = receDataCache.GetRange(index, recEntity.DataLen).ToArray();
+            index += recEntity.DataLen;
             state = ParseState.Crc;
         }
         /// <summary>
@@ -198,12 +198,12 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage.Frame
             // The checksum is only stored and passed on with the frame. Nothing here computes or
             // compares it.
             state = ParseState.Crc;
-            ((FrameEntity)(recEntity)).Crc = receDataCache[index] * 256 + receDataCache[index + 1];
+            recEntity.Crc = receDataCache[index] * 256 + receDataCache[index + 1];
             index += 2;
 
             //接收成功
             if (ReceFrame != null)
-                ReceFrame(((FrameEntity)(recEntity)));
+                ReceFrame(recEntity);
 
             // The listener has already run, while the frame's bytes were still in the cache.
             state = ParseState.Addr;
