@@ -74,7 +74,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
             set { crc16 = (ushort)value; }
         }
         public int ActionNum { get; set; }
-        public int frameLenght //整帧大小
+        public int FrameLength //整帧大小
         {
             get
             {
@@ -94,7 +94,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
             int i = 8;
             // Three bytes are added for the CRC and the tail. With 4 data bytes the buffer is 15
             // bytes long.
-            byte[] buff = new byte[frameLenght + 3];
+            byte[] buff = new byte[FrameLength + 3];
 
             if (this.Data_len > 0)
             {
@@ -105,10 +105,10 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                 }
             }
             buff[0] = UartCommTypeDef.UART_TAG_LEADER; //帧头
-            // The length field is frameLenght - 4, which counts from the address to the end of the
+            // The length field is FrameLength - 4, which counts from the address to the end of the
             // data. With 4 data bytes it is 8.
-            buff[1] = (byte)(((this.frameLenght - 4) >> 8) & 0xff);   //len高
-            buff[2] = (byte)((this.frameLenght - 4) & 0xff);           //len低
+            buff[1] = (byte)(((this.FrameLength - 4) >> 8) & 0xff);   //len高
+            buff[2] = (byte)((this.FrameLength - 4) & 0xff);           //len低
             buff[3] = this.addr;  //dev addr
 
             buff[4] = this.func;                                        //func
@@ -117,10 +117,10 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
             buff[7] = (byte)(this.Data_len & 0xff);                       //数据项长度L
             // The CRC covers every byte before it, leader included, so all header bytes must be
             // written before this call.
-            crc = CRC.CRC16_2(buff, (int)frameLenght);  //crc校验码
-            buff[frameLenght] = (byte)((crc >> 8) & 0xff);
-            buff[frameLenght + 1] = (byte)(crc & 0xff);
-            buff[frameLenght + 2] = UartCommTypeDef.UART_TAG_TAIL;  //帧尾
+            crc = CRC.CRC16_2(buff, FrameLength);  //crc校验码
+            buff[FrameLength] = (byte)((crc >> 8) & 0xff);
+            buff[FrameLength + 1] = (byte)(crc & 0xff);
+            buff[FrameLength + 2] = UartCommTypeDef.UART_TAG_TAIL;  //帧尾
             return buff;
         }
         //将字节数组的值转化为帧集合
