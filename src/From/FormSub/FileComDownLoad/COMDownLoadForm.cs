@@ -112,7 +112,7 @@ namespace HMI.From.FormSub.FileComDownLoad
 
         private void bg_DownLoadFile_DoWork(object sender, DoWorkEventArgs e)
         {
-            FileDownState state = this.downFile.SendFileBuff();
+            this.downFile.SendFileBuff();
        
         }
 

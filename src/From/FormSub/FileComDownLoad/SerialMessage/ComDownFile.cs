@@ -207,12 +207,11 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                 hmiDev.CloseDev();
             FrameEntity sendFrame = new FrameEntity();
 
-            sendFrame.Addr = (byte)UartCommTypeDef.UART_PROTOCAL_ADDR_BROAD;
-            sendFrame.Func = (byte)UartCommTypeDef.EM_UART_FUNC_CMD;
+            sendFrame.Addr = UartCommTypeDef.UART_PROTOCAL_ADDR_BROAD;
+            sendFrame.Func = UartCommTypeDef.EM_UART_FUNC_CMD;
 
             sendFrame.Data_len = 0x00;
             sendFrame.Data = null;
-            bool res = false;
             // Retries until AutoEstablish succeeds, allowing DEV_LINK_NUMBER + 2 attempts in all.
             // The sequence number is reset before each attempt.
             for (int i = 0; ; i++)
@@ -220,8 +219,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                 this.seq = 0;
                 // sendFrame is built but never passed here. Only the overload that takes a baud
                 // rate hands it to AutoEstablish.
-                res = hmiDev.AutoEstablish();
-                if (res) return true;
+                if (hmiDev.AutoEstablish()) return true;
                 if (i > UartCommTypeDef.DEV_LINK_NUMBER)
                 {
                     break;
@@ -237,18 +235,16 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                 hmiDev.CloseDev();
             FrameEntity sendFrame = new FrameEntity();
 
-            sendFrame.Addr = (byte)UartCommTypeDef.UART_PROTOCAL_ADDR_BROAD;
-            sendFrame.Func = (byte)UartCommTypeDef.EM_UART_FUNC_CMD;
+            sendFrame.Addr = UartCommTypeDef.UART_PROTOCAL_ADDR_BROAD;
+            sendFrame.Func = UartCommTypeDef.EM_UART_FUNC_CMD;
 
             sendFrame.Data_len = 0x00;
             sendFrame.Data = null;
-            bool res = false;
 
             for (int i = 0; ; i++)
             {
                 this.seq = 0;
-                res = hmiDev.AutoEstablish(sendFrame);
-                if (res)
+                if (hmiDev.AutoEstablish(sendFrame))
                     return true;
                 if (i > UartCommTypeDef.DEV_LINK_NUMBER)
                 {
@@ -693,7 +689,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
 
                             if ((retryCount++) > UartCommTypeDef.DEV_LINK_NUMBER)
                             {
-                                this.logInfo.ForPlan(false, (int)(this.fileSize - total + 1));
+                                this.logInfo.ForPlan(false, this.fileSize - total + 1);
                                 return false;
                             }
                             continue;
@@ -703,7 +699,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                         // The ushort cast keeps only the low 16 bits, so it changes the step only
                         // when the block size is 65536 or more.
                         currentOffset += (ushort)blockSizeMax;
-                        this.logInfo.ForPlan((int)(this.fileSize - total + (ushort)blockSizeMax), this.fileSize);
+                        this.logInfo.ForPlan(this.fileSize - total + (ushort)blockSizeMax, this.fileSize);
                         total -= (ushort)blockSizeMax;
 
                     }
@@ -716,13 +712,13 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                             System.Threading.Thread.Sleep(UartCommTypeDef.DEV_CMD_DELAY_TIME);
                             if ((retryCount++) > UartCommTypeDef.DEV_LINK_NUMBER)
                             {
-                                this.logInfo.ForPlan(false, (int)(this.fileSize - total + 1));
+                                this.logInfo.ForPlan(false, this.fileSize - total + 1);
                                 return false;
                             }
                             continue;
                         }
 
-                        this.logInfo.ForPlan((int)(this.fileSize - total + total), this.fileSize);
+                        this.logInfo.ForPlan(this.fileSize - total + total, this.fileSize);
                         total -= total;
                     }
                 }
@@ -755,7 +751,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
             {
                 seq = 0;
             }
-            frame.Addr = (byte)UartCommTypeDef.UART_PROTOCAL_ADDR_BROAD;
+            frame.Addr = UartCommTypeDef.UART_PROTOCAL_ADDR_BROAD;
             frame.Func = fun;
             frame.Seq = seq;
 
@@ -820,7 +816,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
             {
                 while (index < data.Length)
                 {
-                    frame.Addr = (byte)UartCommTypeDef.UART_PROTOCAL_ADDR_BROAD;
+                    frame.Addr = UartCommTypeDef.UART_PROTOCAL_ADDR_BROAD;
                     frame.Func = fun;
                     if (data.Length - index > 0x2F)
                     {
@@ -997,8 +993,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
             this.Buff = imageBuff;
 
             this.buff = Buff;
-            int baud = (int)baudRate;
-            this.BaudRate = baud;
+            this.BaudRate = (int)baudRate;
 
             this.LogInfo.ForChange(null);
 
@@ -1106,7 +1101,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                 {
                     if (this.LogInfo.LogForm.FormShowLog(new UpdateLogInfo.ShowLogForm().ShowForm_DownloadModelNotChanged) == DialogResult.OK)
                     {
-                        this.SendCmdGetResult(new byte[] { AIO.EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY, 8, AIO.EmControlDataDef.EM_COM_HOST_INIT_MC_CHILD, 4, (byte)AIO.EmControlDataDef.EM_HMI_FIRMWARE_ID_HOST }
+                        this.SendCmdGetResult(new byte[] { AIO.EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY, 8, AIO.EmControlDataDef.EM_COM_HOST_INIT_MC_CHILD, 4, AIO.EmControlDataDef.EM_HMI_FIRMWARE_ID_HOST }
                                                 , null, this.seq, ref this.receFrame);
                     }
                     else
