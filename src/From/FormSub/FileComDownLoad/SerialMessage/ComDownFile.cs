@@ -258,16 +258,16 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
         private bool UpdateBaudRate()
         {
             FrameEntity frame = null;
-            AIO.EmControlDataDef.EM_BUS_BAUD_BRAUD_ENM baundRate = AIO.EmControlDataDef.EM_BUS_BAUD_BRAUD_ENM.EM_BUS_BAUD_115200;
+            AIO.EmControlDataDef.EM_BUS_BAUD_BRAUD_ENM busBaud = AIO.EmControlDataDef.EM_BUS_BAUD_BRAUD_ENM.EM_BUS_BAUD_115200;
 
             // Any project baud other than 460800 is requested as 115200.
             if (this.project.MiscParams.Baud == UartBaud.BAUD_115200)
-                baundRate = AIO.EmControlDataDef.EM_BUS_BAUD_BRAUD_ENM.EM_BUS_BAUD_115200;
+                busBaud = AIO.EmControlDataDef.EM_BUS_BAUD_BRAUD_ENM.EM_BUS_BAUD_115200;
             else if (this.project.MiscParams.Baud == UartBaud.BAUD_460800)
-                baundRate = AIO.EmControlDataDef.EM_BUS_BAUD_BRAUD_ENM.EM_BUS_BAUD_460800;
+                busBaud = AIO.EmControlDataDef.EM_BUS_BAUD_BRAUD_ENM.EM_BUS_BAUD_460800;
 
             frame = new FrameEntity();
-            if (!this.SendCmdGetResult(AIO.EmControlEventDef.EM_CONTROL_UART_SET_BUS_BAUD, (byte)((int)baundRate & 0xff), null, null, false, ref frame))
+            if (!this.SendCmdGetResult(AIO.EmControlEventDef.EM_CONTROL_UART_SET_BUS_BAUD, (byte)((int)busBaud & 0xff), null, null, false, ref frame))
                 return false;
             // The first reply byte must be EM_TRUE, otherwise the device has refused the baud
             // change.
@@ -562,18 +562,18 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                         break;
 
                     default:
-                        List<byte> cmdData1 = new List<Byte>() { 8, AIO.EmControlDataDef.EM_SYS_EVENT_FM_HEAD_INFO_REQ };
-                        cmdData1.AddRange(bufftemp);
+                        List<byte> headCmdData = new List<Byte>() { 8, AIO.EmControlDataDef.EM_SYS_EVENT_FM_HEAD_INFO_REQ };
+                        headCmdData.AddRange(bufftemp);
                         // Outside remote simulation the same header request is sent twice, and
                         // each reply must report EM_HOST_APP_UPDATE_OK.
                         if (this.manageEmulator.ECommType != EmulatorModelType.REMOTE_SIMULATION)
                         {
-                            if (!this.SendCmdGetResult(AIO.EmControlEventDef.EM_CONTROL_UART_COM, AIO.EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY, null, cmdData1.ToArray(), false, ref this.receFrame))
+                            if (!this.SendCmdGetResult(AIO.EmControlEventDef.EM_CONTROL_UART_COM, AIO.EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY, null, headCmdData.ToArray(), false, ref this.receFrame))
                                 return FileDownState.RECEIVE_FW_HEAD_ERROR;
                             if (this.receFrame.Data[3] != AIO.EmControlDataDef.EM_HOST_APP_UPDATE_OK)
                                 return FileDownState.RECEIVE_FW_HEAD_ERROR;
                         }
-                        if (!this.SendCmdGetResult(AIO.EmControlEventDef.EM_CONTROL_UART_COM, AIO.EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY, null, cmdData1.ToArray(), false, ref this.receFrame))
+                        if (!this.SendCmdGetResult(AIO.EmControlEventDef.EM_CONTROL_UART_COM, AIO.EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY, null, headCmdData.ToArray(), false, ref this.receFrame))
                             return FileDownState.RECEIVE_FW_HEAD_ERROR;
                         if (this.receFrame.Data[3] != AIO.EmControlDataDef.EM_HOST_APP_UPDATE_OK)
                         {
@@ -587,11 +587,11 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                 #region...发送文件信息....
 
 
-                EM_COM_HEAD_PARAM_PARSER source2 = AIO.EmUpdateParamPaser.GetMcHeadInfo(this.project.MiscParams.DLHead.Head);
-                DL_InfoProjectHead head2 = new DL_InfoProjectHead(source2);
-                byte[] buff2 = AIO.IBytesConverter.SerializeObject(head2.Head);
-                buff = new byte[buff2.Length - 1];
-                Array.Copy(buff2, 1, buff, 0, buff.Length);
+                EM_COM_HEAD_PARAM_PARSER projectSource = AIO.EmUpdateParamPaser.GetMcHeadInfo(this.project.MiscParams.DLHead.Head);
+                DL_InfoProjectHead projectHead = new DL_InfoProjectHead(projectSource);
+                byte[] projectHeadBuff = AIO.IBytesConverter.SerializeObject(projectHead.Head);
+                buff = new byte[projectHeadBuff.Length - 1];
+                Array.Copy(projectHeadBuff, 1, buff, 0, buff.Length);
                 List<byte> infoCmdData = new List<Byte>() { 8, AIO.EmControlDataDef.EM_SYS_EVENT_HEAD_INFO_REQ };
                 infoCmdData.AddRange(buff);
 
@@ -744,7 +744,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
         private bool SendCmdGetResult(byte fun, byte re, byte[] waitCmds, byte[] data, bool rep, ref FrameEntity frame)
         {
             frame = new FrameEntity();
-            byte[] buff1 = new byte[2];
+            byte[] frameData = new byte[2];
             // When rep is false the sequence number goes back to 0, and the single-frame callers
             // here always pass false.
             if (!rep)
@@ -770,10 +770,10 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                 // Data is the reply code followed by the payload, so Data_len is payload length +
                 // 1. With no payload it is 1 byte.
                 frame.Data_len = (ushort)(data.Length + 1);
-                Array.Resize(ref buff1, data.Length + 1);
-                buff1[0] = re;
-                Array.Copy(data, 0, buff1, 1, data.Length);
-                frame.Data = buff1;
+                Array.Resize(ref frameData, data.Length + 1);
+                frameData[0] = re;
+                Array.Copy(data, 0, frameData, 1, data.Length);
+                frame.Data = frameData;
             }
             else
             {
@@ -887,9 +887,9 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
         }
         //<summary>
         //读取超时时间
-        //<param name="buffLenght">一帧的大小</param>
+        //<param name="buffLength">一帧的大小</param>
         //<return>返回超时时间</return>
-        private int GetTimeOut(int buffLenght)
+        private int GetTimeOut(int buffLength)
         {
             int timeout = 9;
             switch (this.manageEmulator.ECommType)
@@ -897,7 +897,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                 case EmulatorModelType.MSV2:
 
                     if (this.BaudRate > 0)
-                        timeout = (int)(buffLenght * 10 * 1000L / this.BaudRate) + 9;
+                        timeout = (int)(buffLength * 10 * 1000L / this.BaudRate) + 9;
 
                     return timeout;
 
@@ -1012,8 +1012,8 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                             // command. An image shorter than 28 bytes throws here.
                             byte[] bufftemp = new byte[imageData.Length - 28];
                             Array.Copy(imageData, 28, bufftemp, 0, bufftemp.Length);
-                            DL_InfoProjectHead head2 = new DL_InfoProjectHead(project.MiscParams.DLHead.Head);
-                            byte[] fileHeadBuff = AIO.IBytesConverter.SerializeObject(head2.Head);
+                            DL_InfoProjectHead projectHead = new DL_InfoProjectHead(project.MiscParams.DLHead.Head);
+                            byte[] fileHeadBuff = AIO.IBytesConverter.SerializeObject(projectHead.Head);
                             if (fileHeadBuff == null) return FileDownState.UP_FILE_ERROR;
                             byte[] headBuff = new byte[fileHeadBuff.Length - 1];
                             Array.Copy(fileHeadBuff, 1, headBuff, 0, headBuff.Length);
