@@ -281,7 +281,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
         {
             // The local port is switched from 115200 to 921600 first, and only then is the project
             // baud sent to the device.
-            if (!hmiDev.ChangeBaudrate(115200, 921600))
+            if (!hmiDev.ChangeBaudrate(AIO.UartCommTypeDef.HMI_BAUD_115200, 921600))
             {
                 return false;
             }
@@ -381,7 +381,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                         cmdData.AddRange(this.buff);
                     // The reply's first three data bytes must be 00 07 45 before the version is
                     // read.
-                    if (!this.SendCmdGetResult(AIO.EmControlEventDef.EM_CONTROL_UART_COM, AIO.EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY, new byte[] { 0x00, 0x7, 0x45 }, cmdData.ToArray(), false, ref this.receFrame))
+                    if (!this.SendCmdGetResult(AIO.EmControlEventDef.EM_CONTROL_UART_COM, AIO.EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY, new byte[] { 0x00, 0x7, AIO.EmControlDataDef.EM_COM_HOST_SET_MC_APP_INFO }, cmdData.ToArray(), false, ref this.receFrame))
                         return false;
                     else
                     {
@@ -420,7 +420,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                     cmdData = new List<Byte>() { 7, AIO.EmControlDataDef.EM_COM_HOST_SET_MC_APP_INFO };
                     if (this.buff != null)
                         cmdData.AddRange(this.buff);
-                    if (!this.SendCmdGetResult(AIO.EmControlEventDef.EM_CONTROL_UART_COM, AIO.EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY, new byte[] { 0x00, 0x7, 0x45 }, cmdData.ToArray(), false, ref this.receFrame))
+                    if (!this.SendCmdGetResult(AIO.EmControlEventDef.EM_CONTROL_UART_COM, AIO.EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY, new byte[] { 0x00, 0x7, AIO.EmControlDataDef.EM_COM_HOST_SET_MC_APP_INFO }, cmdData.ToArray(), false, ref this.receFrame))
                         return false;
                     else
                     {
@@ -532,7 +532,7 @@ namespace HMI.From.FormSub.FileComDownLoad.SerialMessage
                         if (
                             !this.SendCmdGetResult(AIO.EmControlEventDef.EM_CONTROL_UART_COM,
                             AIO.EmControlDataDef.EM_COM_DATA_SET_HOST_TO_SOLTARA_MY,
-                            new byte[] { 0x00, 0x0a, 0x37, 0x00, 0x07 },
+                            new byte[] { 0x00, 0x0a, AIO.EmControlDataDef.EM_SYS_EVENT_FM_HEAD_INFO_REQ, 0x00, 0x07 },
                             cmdData.ToArray(), false,
                             ref this.receFrame)
                             )
