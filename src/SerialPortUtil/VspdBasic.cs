@@ -18,7 +18,7 @@ namespace HMI.SerialPortUtil
         /// </summary>
         /// <param name="fTVSPC"></param>
         /// <param name="name"></param>
-        public void Creat(FTVSPCControl fTVSPC,string name)
+        public void Create(FTVSPCControl fTVSPC,string name)
         {
 
         }
