@@ -111,7 +111,6 @@ namespace HMI.From.FormFileMenu
         {
             // Order matters: the workspace is cleared, the menu hidden and the save counter reset
             // before the file dialog opens. If the user cancels, the workspace stays empty.
-            bool oldVisible = this.main.MenuShow;
             // If this form was shown with ShowDialog, setting DialogResult ends that modal loop,
             // so the menu closes before the work below runs.
             this.DialogResult = DialogResult.Cancel;
@@ -147,7 +146,6 @@ namespace HMI.From.FormFileMenu
         {
             // Same reset steps as a new project: clear, hide, zero the save count, redraw, close
             // the current tab, reload view pages.
-            bool oldVisible = this.main.MenuShow;
             this.DialogResult = DialogResult.Cancel;
             this.main.ClearData();
             this.main.MenuShow = false;
@@ -175,7 +173,6 @@ namespace HMI.From.FormFileMenu
         {
             // Same reset steps as opening a project, but the file comes from a fixed demo path
             // instead of a dialog.
-            bool oldVisible = this.main.MenuShow;
             this.DialogResult = DialogResult.Cancel;
             this.main.ClearData();
             this.main.MenuShow = false;
@@ -242,7 +239,6 @@ namespace HMI.From.FormFileMenu
 
         private void btn_Option_OnClick(object o, EventArgs e)
         {
-            bool oldVisible = this.main.MenuShow;
             this.main.ActionCommand("设置");
         }
         private void flowLayoutPanel1_Paint(object sender, PaintEventArgs e)
