@@ -80,7 +80,7 @@ namespace HMI.From.FormFileMenu
         private void InitControlEvent()
         {
             btn_RecentProject.Click += RecentProject_Click;
-            btn_ComputerFile.Click += ComPuterFile_Click;
+            btn_ComputerFile.Click += ComputerFile_Click;
             btn_BrowseProjectFile.Click += btn_BrowseProjectFile_Click;
         }
        
@@ -92,7 +92,7 @@ namespace HMI.From.FormFileMenu
             Panel_RecentProject.Visible = true;
             Panel_ComputerFile.Visible = false;
         }
-        private void ComPuterFile_Click(object o, EventArgs e)
+        private void ComputerFile_Click(object o, EventArgs e)
         {
             btn_RecentProject.Enabled = true;
             btn_ComputerFile.Enabled = false;
@@ -176,14 +176,14 @@ namespace HMI.From.FormFileMenu
                 ProjectSaveInfo projectSaveInfo = new ProjectSaveInfo()
                 {
                     ProjectPath = val.HistoryPath,
-                    WeatherShown = 1,
+                    WhetherShown = 1,
                     ProjectName = val.Name,
                     SelectedShow = false,
                     CreateTime = val.CreateTime
                 };
                 historyControl.TopClick += HisTopClick;
                 historyControl.BottomClick += HisBottomClick;
-                historyControl.CloseClick += HisCloceClick;
+                historyControl.CloseClick += HisCloseClick;
                 historyControl.HisMouseEnter += HisMouseEnter;
                 historyControl.HisDoubleClick += HisDoubleClick;
                 historyControl.SetControlAttr(projectSaveInfo);
@@ -222,7 +222,7 @@ namespace HMI.From.FormFileMenu
                     {
                         hisControl.TopClick -= HisTopClick;
                         hisControl.BottomClick -= HisBottomClick;
-                        hisControl.CloseClick -= HisCloceClick;
+                        hisControl.CloseClick -= HisCloseClick;
                         hisControl.HisMouseEnter -= HisMouseEnter;
                         hisControl.HisDoubleClick -= HisDoubleClick;
                         hisControl.Dispose();
@@ -253,10 +253,10 @@ namespace HMI.From.FormFileMenu
             imgControl.AutoSize = true;
             // An entry is matched by itself together with CreateTime. If nothing matches, First()
             // throws, so the clicked control must still be in hisControls.
-            var del = from m in hisControls
+            var hit = from m in hisControls
                       where historyControl.Equals(m) && m.CreateTime == historyControl.CreateTime
                       select m;
-            int index = hisControls.IndexOf(del.First());
+            int index = hisControls.IndexOf(hit.First());
             // The item is already at the top. Index 0 also leaves the search loop with nothing to
             // scan.
             if (index == 0) return;
@@ -304,10 +304,10 @@ namespace HMI.From.FormFileMenu
             byte[] imgBytes = HMI.Properties.Resources.工程历史选中;
             PictureBox imgControl = showUtil.GetPictureBox(imgBytes, 30, 2, 0, 28);
             imgControl.AutoSize = true;
-            var del = from m in hisControls
+            var hit = from m in hisControls
                       where historyControl.Equals(m) && m.CreateTime == historyControl.CreateTime
                       select m;
-            int index = hisControls.IndexOf(del.First());
+            int index = hisControls.IndexOf(hit.First());
             // The IndexOf result cannot be negative here, because First() would already have
             // thrown.
             if (index < 0) return;
@@ -343,7 +343,7 @@ namespace HMI.From.FormFileMenu
         /// 删除
         /// </summary>
         /// <param name="historyControl"></param>
-        private void HisCloceClick(ProjectHistoryControl historyControl)
+        private void HisCloseClick(ProjectHistoryControl historyControl)
         {
             curHisControl = historyControl;
             List<int> modelRows = new List<int>();
@@ -353,10 +353,10 @@ namespace HMI.From.FormFileMenu
             imgControl.AutoSize = false;
 
             ProjectHistoryControl hisCon = null;
-            var del = from m in hisControls
+            var hit = from m in hisControls
                       where historyControl.Equals(m) && m.CreateTime == historyControl.CreateTime
                       select m;
-            int index = hisControls.IndexOf(del.First());
+            int index = hisControls.IndexOf(hit.First());
             // The next entry of the same day, if any, moves up and gets the removal marker; the
             // entry itself is removed either way.
             for (int i = index + 1; i < hisControls.Count; i++)

@@ -11,7 +11,7 @@ namespace HMI.From.HistoryProject
 
         public string ProjectName { get; set; }
 
-        public int WeatherShown { get; set; }
+        public int WhetherShown { get; set; }
 
         public bool SelectedShow { get; set; }
 
