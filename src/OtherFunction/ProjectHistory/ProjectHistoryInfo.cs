@@ -8,7 +8,7 @@ namespace HMI.OtherFunction.ProjectHistory
 {
     class ProjectHistoryInfo
     {
-        private object historyInfo; 
+        private List<HistoryInfoModel> historyInfo; 
 
         /// <summary>
         /// The whole history list is stored as one JSON string in the first element of HistoryPath;
@@ -34,7 +34,7 @@ namespace HMI.OtherFunction.ProjectHistory
                 !CheckRepeat(path))
             {
                 HistoryInfoModel info = new HistoryInfoModel(path);
-                ((List<HistoryInfoModel>)historyInfo).Add(info);
+                historyInfo.Add(info);
                 SaveHistoryPath();
             }
         }
@@ -83,7 +83,7 @@ namespace HMI.OtherFunction.ProjectHistory
         {
             // Only entries whose parent folder still exists are returned, but the stored list
             // itself is left unchanged here.
-            return ((List<HistoryInfoModel>)historyInfo).Where(x => x.Path.Length > 0 && Directory.Exists(new DirectoryInfo(x.Path).Parent.FullName)).ToList();
+            return historyInfo.Where(x => x.Path.Length > 0 && Directory.Exists(new DirectoryInfo(x.Path).Parent.FullName)).ToList();
         }
         /// <summary>
         /// The stored history, newest day first; within a day the stored order stays.
@@ -97,20 +97,20 @@ namespace HMI.OtherFunction.ProjectHistory
         private void TidyPath()
         {
             //去重
-            historyInfo= ((List<HistoryInfoModel>)historyInfo).GroupBy(d => d.Path)
+            historyInfo= historyInfo.GroupBy(d => d.Path)
                 .Select(dg => dg.First()).Where(dg => dg.Path != null).ToList();
             // Runs after the null filter, because reading Length on a null path would throw.
-            historyInfo = ((List<HistoryInfoModel>)historyInfo).Where(x => x.Path.Length > 0).ToList();
+            historyInfo = historyInfo.Where(x => x.Path.Length > 0).ToList();
 
             // The loop walks a copy, since removing from the list being enumerated would throw.
             List<HistoryInfoModel> info = new List<HistoryInfoModel>();
-            info.AddRange(((List<HistoryInfoModel>)this.historyInfo).ToArray());
+            info.AddRange(this.historyInfo.ToArray());
             foreach (var item in info)
             {
                 // A project path is kept only while its parent folder exists, not the path itself.
                 if (!Directory.Exists(new DirectoryInfo(item.Path).Parent.FullName))
                 {
-                    ((List<HistoryInfoModel>)this.historyInfo).Remove(item);
+                    this.historyInfo.Remove(item);
                 }
             }
         }
@@ -121,14 +121,14 @@ namespace HMI.OtherFunction.ProjectHistory
         /// <param name="path"></param>
         public void DeleteHistoryPath(string path)
         {
-            ((List<HistoryInfoModel>)this.historyInfo).Remove(((List<HistoryInfoModel>)historyInfo)
+            this.historyInfo.Remove(historyInfo
                 .Where(x => x.Path == path).FirstOrDefault());
 
             SaveHistoryPath();
         }
         public void DeleteHistoryPath(HistoryInfoModel info)
         {
-            ((List<HistoryInfoModel>)this.historyInfo).Remove(((List<HistoryInfoModel>)historyInfo)
+            this.historyInfo.Remove(historyInfo
                 .Where(x => x.DateTime.Equals(info.DateTime) && x.Path.Equals(info.Path)).FirstOrDefault());
             SaveHistoryPath();
         }
@@ -139,9 +139,9 @@ namespace HMI.OtherFunction.ProjectHistory
         /// </summary>
         public void MoveTop(HistoryInfoModel info)
         {
-            ((List<HistoryInfoModel>)this.historyInfo).Remove(((List<HistoryInfoModel>)historyInfo)
+            this.historyInfo.Remove(historyInfo
                 .Where(x => x.DateTime.Equals(info.DateTime) && x.Path.Equals(info.Path)).FirstOrDefault());
-            ((List<HistoryInfoModel>)this.historyInfo).Insert(0, info);
+            this.historyInfo.Insert(0, info);
             SaveHistoryPath();
         }
 
@@ -151,9 +151,9 @@ namespace HMI.OtherFunction.ProjectHistory
         /// <param name="info"></param>
         public void MoveBottom(HistoryInfoModel info)
         {
-            ((List<HistoryInfoModel>)this.historyInfo).Remove(((List<HistoryInfoModel>)historyInfo)
+            this.historyInfo.Remove(historyInfo
                 .Where(x => x.DateTime.Equals(info.DateTime) && x.Path.Equals(info.Path)).FirstOrDefault());
-            ((List<HistoryInfoModel>)this.historyInfo).Add(info);
+            this.historyInfo.Add(info);
             SaveHistoryPath();
         }
 
@@ -167,9 +167,9 @@ namespace HMI.OtherFunction.ProjectHistory
         {
             // Matching is exact and case-sensitive, so paths that differ only by case count as
             // different.
-            for (int i = 0; i < ((List<HistoryInfoModel>)historyInfo).Count; i++)
+            for (int i = 0; i < historyInfo.Count; i++)
             {
-                if (((List<HistoryInfoModel>)historyInfo)[i].Path.Equals(path))
+                if (historyInfo[i].Path.Equals(path))
                 {
                     index = i;//找到重复索引
                     return true;
