@@ -3,7 +3,7 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace HMI.Theme
 {
     /// <summary>
-    /// This class has no members yet and only imports the docking namespace.
+    /// An empty class; it only imports the docking namespace.
     /// </summary>
     class LayoutManage
     { }

@@ -12,27 +12,25 @@ namespace HMI.Theme
         //
         // 摘要:
         //     VS2015 light theme object
-        public static object vS2015LightTheme;
+        public static ThemeBase vS2015LightTheme;
         //
         // 摘要:
         //     VS2015 blue theme object
-        public static object vS2015BlueTheme;
+        public static ThemeBase vS2015BlueTheme;
         //
         // 摘要:
         //     VS2015 dark theme object
-        public static object vS2015DarkTheme;
+        public static ThemeBase vS2015DarkTheme;
         //
         // 摘要:
         //     VS2015 none theme object
-        public static object vS2015NoneTheme;
+        public static ThemeBase vS2015NoneTheme;
         //
         // 摘要:
         //     themebase collection
-        public static object ThemeBases;
+        public static ThemeBase[] ThemeBases;
         static ThemeManage()
         {
-            // The fields are typed object, so the array below has to cast each one back to
-            // ThemeBase.
             vS2015LightTheme = new VS2015LightTheme();
             vS2015BlueTheme = new VS2015BlueTheme();
             vS2015DarkTheme = new VS2015DarkTheme();
@@ -43,9 +41,9 @@ namespace HMI.Theme
             // theme is left out.
             ThemeBases = new ThemeBase[]
             {
-              (ThemeBase)vS2015LightTheme,
-              (ThemeBase)vS2015BlueTheme,
-              (ThemeBase)vS2015DarkTheme,
+              vS2015LightTheme,
+              vS2015BlueTheme,
+              vS2015DarkTheme,
             };
         }
         private static void InitDefTheme() { }
@@ -60,18 +58,16 @@ namespace HMI.Theme
         /// first theme.
         /// </summary>
         public static ThemeBase GetTheme() {
-            ThemeBase[] themes = (ThemeBase[])ThemeBases;
             int index = Properties.Settings.Default.ThemeIndex;
-            return themes[index >= 0 && index < themes.Length ? index : 0];
+            return ThemeBases[index >= 0 && index < ThemeBases.Length ? index : 0];
         }
         /// <summary>
-        /// Gives the dock panel sTb the theme tTb. A theme is applied only to a dock panel without
+        /// Gives the dock panel the theme. A theme is applied only to a dock panel without
         /// panes, so its contents leave it and come back in the layout saved before.
         /// </summary>
-        public static void UpdateTheme(object sTb, object tTb)
+        public static void UpdateTheme(DockPanel dockPanel, ThemeBase theme)
         {
-            DockPanel dockPanel = (DockPanel)sTb;
-            if (dockPanel.Theme == tTb)
+            if (dockPanel.Theme == theme)
             {
                 return;
             }
@@ -83,7 +79,7 @@ namespace HMI.Theme
                 dockPanel.SaveAsXml(layout, Encoding.UTF8, true);
                 contents.ToList().ForEach(c => c.DockHandler.DockPanel = null);
                 dockPanel.FloatWindows.ToList().ForEach(w => w.Dispose());
-                dockPanel.Theme = (ThemeBase)tTb;
+                dockPanel.Theme = theme;
                 layout.Position = 0;
                 dockPanel.LoadFromXml(layout, s => contents.Dequeue(), false);
             }
@@ -93,9 +89,9 @@ namespace HMI.Theme
         /// ThemeBases holds three entries, so only 0 to 2 are positions in it. The index is stored
         /// as the user setting and the main window takes the theme.
         /// </summary>
-        public static void UpdateTheme(int sIndex)
+        public static void UpdateTheme(int index)
         {
-            Properties.Settings.Default.ThemeIndex = sIndex;
+            Properties.Settings.Default.ThemeIndex = index;
             Properties.Settings.Default.Save();
             if (FormManager.GetInstance().MdiParent != null)
             {
