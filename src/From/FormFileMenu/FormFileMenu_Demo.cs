@@ -173,7 +173,7 @@ namespace HMI.From.FormFileMenu
         {
 
         }
-        private void SetControlVis(int id, List<DemoShowControl> controls)
+        private void SetControlID(int id, List<DemoShowControl> controls)
         {
             // Every control in the list gets the same ID.
             controls.ForEach(o => o.ID = id);

@@ -506,16 +506,16 @@ namespace HMI.From.FormFileMenu
                 // The path is rebuilt from the file name alone, so the font directory becomes the
                 // folder typed in the box. For example, the file "a.control" in "D:\demo" gives
                 // "D:\demo".
-                string path0 = Path.Combine(txb_demopath.Text, Path.GetFileName(demopaths[0]));
+                string firstPath = Path.Combine(txb_demopath.Text, Path.GetFileName(demopaths[0]));
                 FontStyleMgr.FLashHzkFontPath = FontStyleMgr.ORIGIN_FLASH_HZK_FONT_PATH.Replace(AppConfigInfo.DemoPath, txb_demopath.Text);
-                FontStyleMgr.HZKPath = Path.GetDirectoryName(path0);
+                FontStyleMgr.HZKPath = Path.GetDirectoryName(firstPath);
                 // Every MDI child is closed before the demo pages are added, so only the demo
                 // pages stay open.
                 FormManager.GetInstance().MdiParent.MdiChildren.ToList().ForEach(c => { c.Close(); });
                 for (int i = 0; i < demopaths.Length; i++)
                 {
-                    string path1 = Path.Combine(txb_demopath.Text, Path.GetFileName(demopaths[i]));
-                    IDesignerHost idh = MyUtils.OpenControlFile(path1);
+                    string pagePath = Path.Combine(txb_demopath.Text, Path.GetFileName(demopaths[i]));
+                    IDesignerHost idh = MyUtils.OpenControlFile(pagePath);
                     QuamezoDesignerForm wcf = idh.RootComponent as QuamezoDesignerForm;
                     FormManager.GetInstance().AddPage(idh, wcf);
                     ((MdiWinForm)FormManager.GetInstance().FindPage(idh)).ContentForm.SetFont(((ComboBoxItemData)cmb_FontFamily.SelectedItem).Font.Font);
