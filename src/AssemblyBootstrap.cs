@@ -1,6 +1,5 @@
 internal class AssemblyBootstrap
 {
-    // Methods
     static AssemblyBootstrap()
     {
         // The same start-up call as RuntimeBootstrap, triggered by the first use of this type

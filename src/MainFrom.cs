@@ -88,6 +88,8 @@ namespace HMI
         public SysConfigForm sysConfigForm;
 
         private CommandComboForm commandView;
+
+        /// <summary>
         /// The main window last made: the resource panels reach the page being edited through it.
         /// </summary>
         public static MainFrom FormControlSelect;

@@ -32,8 +32,8 @@ namespace HMI
             string message = String.Empty;
             var isErr = false;
 
-            // A failed check ends startup before any window exists; the message filled in by the
-            // check is the only thing shown.
+            // A failed check ends startup before any window exists, after a message box that
+            // holds the (empty) message.
             if (!SWFileCheck.CheckFile())
             {
                 isErr = true;
