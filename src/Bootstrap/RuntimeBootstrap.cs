@@ -13,12 +13,12 @@ namespace Bootstrap {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public RuntimeBootstrap() {
-			TLAQxUSdzAtXaXjVrbSY(this);
+			InitializeInstance(this);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static RuntimeBootstrap() {
 			// Runs once per AppDomain, before the first instance or static member access.
-			btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.CcHZl53jD();
+			Obfuscator.RuntimeStartup.Initialize();
 		}
 	}
 }

@@ -24,7 +24,7 @@ namespace MetadataSupport
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public MetadataTokenResolver()
 		{
-			MetadataTokenResolver.MNcJsDSnGbOtEI83FpcS(this);
+			MetadataTokenResolver.InitializeInstance(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,11 +1,12 @@
-// Stand-in for the obfuscator's runtime glue that the protected build carried. The start-up hooks
-// that AssemblyBootstrap, Bootstrap.RuntimeBootstrap and MetadataSupport.MetadataTokenResolver call
-// do nothing here: this build is not protected, so there is nothing to set up or decode.
-namespace btFy13pd5uf4WC4h18
+// Stand-in for the obfuscator's runtime glue that the protected build carried: the start-up hook
+// Obfuscator.RuntimeStartup.Initialize that AssemblyBootstrap and Bootstrap.RuntimeBootstrap call, and
+// the InitializeInstance hooks of Bootstrap.RuntimeBootstrap and MetadataSupport.MetadataTokenResolver.
+// They do nothing here: this build is not protected, so there is nothing to set up or decode.
+namespace Obfuscator
 {
-    internal static class kgbOBx7BanbFa22Hp9
+    internal static class RuntimeStartup
     {
-        internal static void CcHZl53jD()
+        internal static void Initialize()
         {
         }
     }
@@ -15,7 +16,7 @@ namespace Bootstrap
 {
     internal partial class RuntimeBootstrap
     {
-        private static void TLAQxUSdzAtXaXjVrbSY(object instance)
+        private static void InitializeInstance(object instance)
         {
         }
     }
@@ -25,7 +26,7 @@ namespace MetadataSupport
 {
     internal partial class MetadataTokenResolver
     {
-        private static void MNcJsDSnGbOtEI83FpcS(object instance)
+        private static void InitializeInstance(object instance)
         {
         }
     }
