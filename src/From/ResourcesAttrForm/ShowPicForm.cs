@@ -125,11 +125,11 @@ namespace HMI.From.ResourcesAttrForm
             this.panel_Main.Cursor = Cursors.SizeAll;
             //滚动条的事件
             myScrollBar_Pic.ValueChanged += new EventHandler(myScrollBar_ValueChanged);
-            InitSorBar();
+            InitScrollBar();
             CalculateCoord();
         }
 
-        private void InitSorBar()
+        private void InitScrollBar()
         {
             this.myLineControl1.Visible = false;
             this.myLineControl2.Visible = false;
@@ -271,8 +271,7 @@ namespace HMI.From.ResourcesAttrForm
             ofd.Filter = "图片(*.png)|*.png|(*.bmp)|*.bmp|(*.jpg)|*.jpg|" +
                        "(*.gif)|*.gif|(*.pcx)|*.pcx|(*.tif)|*.tif|(*.svg)|*.svg";
             // Several files can be picked, but only the first one is added.
-            bool flag = ofd.ShowDialog() == DialogResult.OK;
-            if (flag)
+            if (ofd.ShowDialog() == DialogResult.OK)
             {
                 string[] fileNames = ofd.FileNames;
                 string[] safeFileNames = ofd.SafeFileNames;
@@ -540,8 +539,7 @@ namespace HMI.From.ResourcesAttrForm
                     //文件过滤器
                     ofd.Filter = "图片(*.png)|*.png|(*.bmp)|*.bmp|(*.jpg)|*.jpg|" +
                                "(*.gif)|*.gif|(*.pcx)|*.pcx|(*.tif)|*.tif|(*.svg)|*.svg";
-                    bool flag = ofd.ShowDialog() == DialogResult.OK;
-                    if (flag)
+                    if (ofd.ShowDialog() == DialogResult.OK)
                     {
                         string[] fileNames = ofd.FileNames;
                         string[] safeFileNames = ofd.SafeFileNames;
@@ -812,7 +810,7 @@ namespace HMI.From.ResourcesAttrForm
             _width = this.ClientSize.Width;
             _height = this.ClientSize.Height;
             // A resize recomputes the layout, so the column count follows the new width.
-            InitSorBar();
+            InitScrollBar();
             CalculateCoord();
             this.Invalidate();
         }
@@ -884,8 +882,7 @@ namespace HMI.From.ResourcesAttrForm
                 {
                     menu_MouseRight.Items[i].Enabled = true;
                 }
-                // The menu position adds the AssetWidget's Left and Top plus small fixed offsets
-                // to the click point.
+                // The menu opens at the mouse pointer.
                 menu_MouseRight.Show(Cursor.Position);
             }
             else
@@ -1176,11 +1173,11 @@ namespace HMI.From.ResourcesAttrForm
             g.DrawString(pic.PicName, new Font("微软雅黑", 10), imgNameBrush, new RectangleF(pic.LX, pic.LY - y_value + 30 + PicModel.STH_B+5, PicModel.STW_B, 20), sf);
             if (pic.State == 0)
             {
-                g.DrawRectangle(defPen, pic.LX, pic.LY - y_value + 30, 200, 180);
+                g.DrawRectangle(defPen, pic.LX, pic.LY - y_value + 30, pic.sw, pic.sh);
             }
             else
             {
-                g.DrawRectangle(pic.State == 1 ? selPen : mouseMovePen, pic.LX, pic.LY - y_value + 30, 200, 180);
+                g.DrawRectangle(pic.State == 1 ? selPen : mouseMovePen, pic.LX, pic.LY - y_value + 30, pic.sw, pic.sh);
             }
         }
 
