@@ -241,8 +241,7 @@ namespace HMI.From.ResourcesForm
 						// and selects only the clicked picture.
 						if (ModifierKeys == Keys.Control)
 						{
-							int value = (picList[j].Select ? 1 : 0);
-							picList[j].Select = ((value == 0) ? true : false);
+							picList[j].Select = !picList[j].Select;
 						}
 						else
 						{
@@ -306,10 +305,9 @@ namespace HMI.From.ResourcesForm
 			g.SmoothingMode = SmoothingMode.AntiAlias;
 			g.CompositingQuality = CompositingQuality.HighQuality;
 			g.InterpolationMode = InterpolationMode.High;
-			Color color = BackColor;
 			// The form paints its full background itself. All three display modes go through
 			// DrawFrame, which picks the per-item drawer.
-			g.Clear(color);
+			g.Clear(BackColor);
 			CalculateCoord();
 			switch (showModel)
 			{
@@ -329,8 +327,7 @@ namespace HMI.From.ResourcesForm
 		{
 			base.OnPaintBackground(e);
 			Graphics g = e.Graphics;
-			Color color = BackColor;
-			g.Clear(color);
+			g.Clear(BackColor);
 		}
 
 		/// <summary>
@@ -1039,11 +1036,9 @@ namespace HMI.From.ResourcesForm
 					int num = 0;
 					if (MainFrom.PropertyForm != null)
 					{
-						FrmProperty propertyForm = MainFrom.PropertyForm;
-						int picID = picFile.PicID;
 						// GetReferenceNum counts uses of this PicID under "PictureID". Without a
 						// property form the count stays 0 and removal is allowed.
-						num = propertyForm.GetReferenceNum("PictureID", picID.ToString());
+						num = MainFrom.PropertyForm.GetReferenceNum("PictureID", picFile.PicID.ToString());
 					}
 					if (num <= 0)
 					{
@@ -1098,9 +1093,7 @@ namespace HMI.From.ResourcesForm
 				int num = 0;
 				if (MainFrom.PropertyForm != null)
 				{
-					FrmProperty propertyForm = MainFrom.PropertyForm;
-					int picID = picList[i].PicID;
-					num = propertyForm.GetReferenceNum("PictureID", picID.ToString());
+					num = MainFrom.PropertyForm.GetReferenceNum("PictureID", picList[i].PicID.ToString());
 				}
 				if (num > 0)
 				{
@@ -1148,9 +1141,7 @@ namespace HMI.From.ResourcesForm
 			int result = 100000000;
 			if (MainFrom.PropertyForm != null)
 			{
-				FrmProperty propertyForm = MainFrom.PropertyForm;
-				int picID = result;
-				result = propertyForm.GetSortPicIDByInt(picID.ToString());
+				result = MainFrom.PropertyForm.GetSortPicIDByInt(result.ToString());
 			}
 			return result;
 		}
@@ -1270,10 +1261,8 @@ namespace HMI.From.ResourcesForm
 				}
 				if (MainFrom.PropertyForm != null)
 				{
-					// Null when there is no selector. The menu is shown when there is no selector
-					// or it holds no controls.
-					bool? obj = (MainFrom.FormControlSelect != null) ? new bool?(MainFrom.FormControlSelect.AllControl.Count <= 0) : default(bool?);
-					if (obj != false)
+					// The menu is shown when there is no selector or it holds no controls.
+					if (MainFrom.FormControlSelect == null || MainFrom.FormControlSelect.AllControl.Count <= 0)
 					{
 						mainForm.ShowRightMenu();
 					}
