@@ -41,7 +41,7 @@ namespace HMI.From.ResourcesForm
 		/// Height of one scroll step for the mouse wheel: one tile row (tile + caption + gap) in
 		/// the grid layouts.
 		/// </summary>
-		private int _lineNum;
+		private int _lineHeight;
 
 		private int _width;
 
@@ -288,8 +288,8 @@ namespace HMI.From.ResourcesForm
 
 		private void Pic_MouseWheelEvent(object sender, MouseEventArgs e)
 		{
-			// The scroll step passed along is one row height (_lineNum).
-			ScrollBarMouseWheel(_lineNum, e.Delta);
+			// The scroll step passed along is one row height (_lineHeight).
+			ScrollBarMouseWheel(_lineHeight, e.Delta);
 		}
 
 		private void myScrollBar_ValueChanged(object sender, EventArgs e)
@@ -358,39 +358,39 @@ namespace HMI.From.ResourcesForm
 
 		private void CalculateCoord_Big()
 		{
-			int num = 0;
-			int num2 = 0;
+			int col = 0;
+			int row = 0;
 			_imgInfoHeight = 25;
 			// 108 / _width is integer division and is 0 for a width of 120 or 400, so the column
 			// count is Width / _width. Example: Width 900 with Big gives 2 columns.
-			int num3 = Math.Max((base.Width - 108 / _width) / _width, 1);
-			// Leftover width split into num3 + 1 gaps. Example: (900 − 800) / 3 = 33 px.
-			_l_interval = (base.Width - num3 * _width) / (num3 + 1);
+			int columns = Math.Max((base.Width - 108 / _width) / _width, 1);
+			// Leftover width split into columns + 1 gaps. Example: (900 − 800) / 3 = 33 px.
+			_l_interval = (base.Width - columns * _width) / (columns + 1);
 			// Left offset of the first tile. Example: (33 − 20) / 2 = 6 px.
-			int num4 = (_l_interval - 20) / 2;
+			int left = (_l_interval - 20) / 2;
 			for (int i = 0; i < picList.Count; i++)
 			{
 				if (picList.Count > 0)
 				{
 					// After the last column of a row, the column counter resets and the row
 					// counter advances.
-					if ((i + 1) % num3 == 0)
+					if ((i + 1) % columns == 0)
 					{
-						picList[i].Bounds = new Rectangle(num4 + num * (_width + _l_interval) + 2, _l_interval + num2 * (_height + _imgInfoHeight + _l_interval), _width, _height + _imgInfoHeight);
-						num2++;
-						num = 0;
+						picList[i].Bounds = new Rectangle(left + col * (_width + _l_interval) + 2, _l_interval + row * (_height + _imgInfoHeight + _l_interval), _width, _height + _imgInfoHeight);
+						row++;
+						col = 0;
 					}
 					else
 					{
-						picList[i].Bounds = new Rectangle(num4 + num * (_width + _l_interval) + 2, _l_interval + num2 * (_height + _imgInfoHeight + _l_interval), _width, _height + _imgInfoHeight);
-						num++;
+						picList[i].Bounds = new Rectangle(left + col * (_width + _l_interval) + 2, _l_interval + row * (_height + _imgInfoHeight + _l_interval), _width, _height + _imgInfoHeight);
+						col++;
 					}
 				}
 			}
 			// When the count divides evenly into rows, one extra gap is added below the last row.
 			// Otherwise the partial last row counts as a full row.
-			_maxHeight = ((picList.Count % num3 == 0) ? ((picList.Count / num3 + 2) * _l_interval + picList.Count / num3 * (_height + _imgInfoHeight)) : ((picList.Count / num3 + 1) * _l_interval + (picList.Count / num3 + 1) * (_height + _imgInfoHeight)));
-			_lineNum = _height + _imgInfoHeight + _l_interval;
+			_maxHeight = ((picList.Count % columns == 0) ? ((picList.Count / columns + 2) * _l_interval + picList.Count / columns * (_height + _imgInfoHeight)) : ((picList.Count / columns + 1) * _l_interval + (picList.Count / columns + 1) * (_height + _imgInfoHeight)));
+			_lineHeight = _height + _imgInfoHeight + _l_interval;
 			// A positive value means the content is taller than the form. The scroll bar is then
 			// shown and its page size equals the visible height.
 			_scrollMaxValue = _maxHeight - base.Height;
@@ -411,30 +411,30 @@ namespace HMI.From.ResourcesForm
 			// and heights as they were.
 			try
 			{
-				int num5 = picList[0].Bounds.Y - _scrollValue;
-				int num6 = picList[picList.Count - 1].Bounds.Y - _scrollValue;
+				int top = picList[0].Bounds.Y - _scrollValue;
+				int lastTop = picList[picList.Count - 1].Bounds.Y - _scrollValue;
 				// The last tile starts inside the view. The range and heights are recomputed from
 				// full rows.
-				if (num6 <= base.Height)
+				if (lastTop <= base.Height)
 				{
-					int num7 = picList.Count % num3;
+					int rest = picList.Count % columns;
 					_startIndex = 0;
-					_endIndex = (num7 != 0) ? (num3 * (picList.Count / num3) + num7) : (num3 * (picList.Count / num3));
-					int num8 = (int)Math.Ceiling((double)_endIndex / num3);
-					_maxHeight = num8 * (_height + _imgInfoHeight) + num8 * _l_interval;
-					_lineNum = _height + _imgInfoHeight + _l_interval;
+					_endIndex = (rest != 0) ? (columns * (picList.Count / columns) + rest) : (columns * (picList.Count / columns));
+					int rows = (int)Math.Ceiling((double)_endIndex / columns);
+					_maxHeight = rows * (_height + _imgInfoHeight) + rows * _l_interval;
+					_lineHeight = _height + _imgInfoHeight + _l_interval;
 					_scrollMaxValue = _maxHeight - base.Height;
 				}
 				else
 				{
 					for (int j = 0; j < picList.Count; j++)
 					{
-						num5 = picList[j].Bounds.Y - _scrollValue;
-						if (num5 <= 0)
+						top = picList[j].Bounds.Y - _scrollValue;
+						if (top <= 0)
 						{
 							// Start is moved back one row from the last tile whose top is above
 							// the view, so the partly visible row is still covered.
-							_startIndex = j - num3 + 1;
+							_startIndex = j - columns + 1;
 						}
 					}
 					for (int k = _startIndex; k < picList.Count; k++)
@@ -444,7 +444,7 @@ namespace HMI.From.ResourcesForm
 						{
 							// End runs one row past the tile at the bottom edge. It is then
 							// clamped to the list size.
-							_endIndex = k + num3 + 1;
+							_endIndex = k + columns + 1;
 							break;
 						}
 					}
@@ -464,31 +464,31 @@ namespace HMI.From.ResourcesForm
 		/// </summary>
 		private void CalculateCoord_Small()
 		{
-			int num = 0;
-			int num2 = 0;
+			int col = 0;
+			int row = 0;
 			_imgInfoHeight = 25;
-			int num3 = Math.Max((base.Width - 108 / _width) / _width, 1);
-			_l_interval = (base.Width - num3 * _width) / (num3 + 1);
-			int num4 = (_l_interval - 20) / 2;
+			int columns = Math.Max((base.Width - 108 / _width) / _width, 1);
+			_l_interval = (base.Width - columns * _width) / (columns + 1);
+			int left = (_l_interval - 20) / 2;
 			for (int i = 0; i < picList.Count; i++)
 			{
 				if (picList.Count > 0)
 				{
-					if ((i + 1) % num3 == 0)
+					if ((i + 1) % columns == 0)
 					{
-						picList[i].Bounds = new Rectangle(num4 + num * (_width + _l_interval) + 2, _l_interval + num2 * (_height + _imgInfoHeight + _l_interval), _width, _height + _imgInfoHeight);
-						num2++;
-						num = 0;
+						picList[i].Bounds = new Rectangle(left + col * (_width + _l_interval) + 2, _l_interval + row * (_height + _imgInfoHeight + _l_interval), _width, _height + _imgInfoHeight);
+						row++;
+						col = 0;
 					}
 					else
 					{
-						picList[i].Bounds = new Rectangle(num4 + num * (_width + _l_interval) + 2, _l_interval + num2 * (_height + _imgInfoHeight + _l_interval), _width, _height + _imgInfoHeight);
-						num++;
+						picList[i].Bounds = new Rectangle(left + col * (_width + _l_interval) + 2, _l_interval + row * (_height + _imgInfoHeight + _l_interval), _width, _height + _imgInfoHeight);
+						col++;
 					}
 				}
 			}
-			_maxHeight = ((picList.Count % num3 == 0) ? ((picList.Count / num3 + 2) * _l_interval + picList.Count / num3 * (_height + _imgInfoHeight)) : ((picList.Count / num3 + 1) * _l_interval + (picList.Count / num3 + 1) * (_height + _imgInfoHeight)));
-			_lineNum = _height + _imgInfoHeight + _l_interval;
+			_maxHeight = ((picList.Count % columns == 0) ? ((picList.Count / columns + 2) * _l_interval + picList.Count / columns * (_height + _imgInfoHeight)) : ((picList.Count / columns + 1) * _l_interval + (picList.Count / columns + 1) * (_height + _imgInfoHeight)));
+			_lineHeight = _height + _imgInfoHeight + _l_interval;
 			_scrollMaxValue = _maxHeight - base.Height;
 			if (_scrollMaxValue > 0)
 			{
@@ -503,26 +503,26 @@ namespace HMI.From.ResourcesForm
 			}
 			try
 			{
-				int num5 = picList[0].Bounds.Y - _scrollValue;
-				int num6 = picList[picList.Count - 1].Bounds.Y - _scrollValue;
-				if (num6 <= base.Height)
+				int top = picList[0].Bounds.Y - _scrollValue;
+				int lastTop = picList[picList.Count - 1].Bounds.Y - _scrollValue;
+				if (lastTop <= base.Height)
 				{
-					int num7 = picList.Count % num3;
+					int rest = picList.Count % columns;
 					_startIndex = 0;
-					_endIndex = (num7 != 0) ? (num3 * (picList.Count / num3) + num7) : (num3 * (picList.Count / num3));
-					int num8 = (int)Math.Ceiling((double)_endIndex / num3);
-					_maxHeight = num8 * (_height + _imgInfoHeight) + num8 * _l_interval;
-					_lineNum = _height + _imgInfoHeight + _l_interval;
+					_endIndex = (rest != 0) ? (columns * (picList.Count / columns) + rest) : (columns * (picList.Count / columns));
+					int rows = (int)Math.Ceiling((double)_endIndex / columns);
+					_maxHeight = rows * (_height + _imgInfoHeight) + rows * _l_interval;
+					_lineHeight = _height + _imgInfoHeight + _l_interval;
 					_scrollMaxValue = _maxHeight - base.Height;
 				}
 				else
 				{
 					for (int j = 0; j < picList.Count; j++)
 					{
-						num5 = picList[j].Bounds.Y - _scrollValue;
-						if (num5 <= 0)
+						top = picList[j].Bounds.Y - _scrollValue;
+						if (top <= 0)
 						{
-							_startIndex = j - num3 + 1;
+							_startIndex = j - columns + 1;
 						}
 					}
 					for (int k = _startIndex; k < picList.Count; k++)
@@ -530,7 +530,7 @@ namespace HMI.From.ResourcesForm
 						Rectangle bounds = picList[k].Bounds;
 						if (bounds.Contains(0, base.Height + _scrollValue - 1))
 						{
-							_endIndex = k + num3 + 1;
+							_endIndex = k + columns + 1;
 							break;
 						}
 					}
@@ -571,8 +571,8 @@ namespace HMI.From.ResourcesForm
 			{
 				// Throws on an empty list. The catch leaves the previous _startIndex and _endIndex
 				// unchanged.
-				int num2 = picList[picList.Count - 1].Bounds.Y - _scrollValue;
-				if (num2 <= base.Height)
+				int lastTop = picList[picList.Count - 1].Bounds.Y - _scrollValue;
+				if (lastTop <= base.Height)
 				{
 					_startIndex = 0;
 					_endIndex = (_maxHeight / _height);
@@ -584,8 +584,8 @@ namespace HMI.From.ResourcesForm
 				{
 					for (int j = 0; j < picList.Count; j++)
 					{
-						int num3 = picList[j].Bounds.Y - _scrollValue;
-						if (num3 <= 0)
+						int top = picList[j].Bounds.Y - _scrollValue;
+						if (top <= 0)
 						{
 							_startIndex = j;
 						}
