@@ -619,18 +619,18 @@ namespace HMI.From.ResourcesForm
 				// _startIndex and _endIndex are overwritten here.
 				_startIndex = 0;
 				_endIndex = picList.Count;
-				for (int num = _startIndex; num < _endIndex; num++)
+				for (int i = _startIndex; i < _endIndex; i++)
 				{
 					switch (showModel)
 					{
 					case PicShowModel.Big:
-						DrawPic_Big(g, picList[num], num);
+						DrawPic_Big(g, picList[i], i);
 						break;
 					case PicShowModel.Small:
-						DrawPic_Big(g, picList[num], num);
+						DrawPic_Big(g, picList[i], i);
 						break;
 					case PicShowModel.List:
-						DrawPic_List(g, picList[num], num);
+						DrawPic_List(g, picList[i], i);
 						break;
 					}
 				}
@@ -647,18 +647,18 @@ namespace HMI.From.ResourcesForm
 			{
 				return;
 			}
-			for (int num = _startIndex; num < _endIndex; num++)
+			for (int i = _startIndex; i < _endIndex; i++)
 			{
 				switch (showModel)
 				{
 				case PicShowModel.Big:
-					DrawPic_Big(g, picList[num], num);
+					DrawPic_Big(g, picList[i], i);
 					break;
 				case PicShowModel.Small:
-					DrawPic_Big(g, picList[num], num);
+					DrawPic_Big(g, picList[i], i);
 					break;
 				case PicShowModel.List:
-					DrawPic_List(g, picList[num], num);
+					DrawPic_List(g, picList[i], i);
 					break;
 				}
 			}
@@ -670,8 +670,8 @@ namespace HMI.From.ResourcesForm
 		/// </summary>
 		private void DrawPic_Big(Graphics g, PicModel pic, int index)
 		{
-			int num = pic.Bounds.X;
-			int num2 = pic.Bounds.Y - _scrollValue;
+			int x = pic.Bounds.X;
+			int y = pic.Bounds.Y - _scrollValue;
 			if (index == _mouseSelectIndex)
 			{
 				if (index == _selectIndex)
@@ -697,10 +697,10 @@ namespace HMI.From.ResourcesForm
 					g.CompositingMode = CompositingMode.SourceCopy;
 					// Image box is 200×160 in Big mode and 80×60 in the other grid mode, offset 2
 					// px right and 4 px down from the tile.
-					Rectangle rectangle = new Rectangle(num + 2, num2 + 4, showModel == PicShowModel.Big ? 200 : 80, showModel == PicShowModel.Big ? 160 : 60);
+					Rectangle rectangle = new Rectangle(x + 2, y + 4, showModel == PicShowModel.Big ? 200 : 80, showModel == PicShowModel.Big ? 160 : 60);
 					// Bounds is reassigned here in scrolled (on-screen) coordinates. Mouse
 					// hit-testing reads these values afterwards.
-					pic.Bounds = new Rectangle(num, num2, rectangle.Right - num, rectangle.Bottom - num2 + 10);
+					pic.Bounds = new Rectangle(x, y, rectangle.Right - x, rectangle.Bottom - y + 10);
 					if (showModel == PicShowModel.Big)
 					{
 						// An image larger than the box in either dimension is scaled by GetImgRect
@@ -709,12 +709,12 @@ namespace HMI.From.ResourcesForm
 						{
 							Rectangle destRect = GetImgRect(rectangle, pic.Img);
 							int width = destRect.Width;
-							rectangle = new Rectangle(num + (rectangle.Width - width) / 2 + 2, num2 + (160 - destRect.Height) / 2 + 1, width, destRect.Height);
+							rectangle = new Rectangle(x + (rectangle.Width - width) / 2 + 2, y + (160 - destRect.Height) / 2 + 1, width, destRect.Height);
 							g.DrawImage(pic.Img, rectangle, new Rectangle(0, 0, pic.Img.Width, pic.Img.Height), GraphicsUnit.Pixel);
 						}
 						else
 						{
-							Rectangle rectangle2 = new Rectangle(num + (200 - pic.Img.Width) / 2 + 2, num2 + (160 - pic.Img.Height) / 2 + 1, pic.Img.Width, pic.Img.Height);
+							Rectangle rectangle2 = new Rectangle(x + (200 - pic.Img.Width) / 2 + 2, y + (160 - pic.Img.Height) / 2 + 1, pic.Img.Width, pic.Img.Height);
 							g.DrawImage(pic.Img, rectangle2, new Rectangle(0, 0, pic.Img.Width, pic.Img.Height), GraphicsUnit.Pixel);
 						}
 					}
@@ -724,12 +724,12 @@ namespace HMI.From.ResourcesForm
 						{
 							Rectangle destRect2 = GetImgRect(rectangle, pic.Img);
 							int width2 = destRect2.Width;
-							rectangle = new Rectangle(num + (rectangle.Width - width2) / 2 + 2, num2 + (60 - destRect2.Height) / 2 + 1, width2, destRect2.Height);
+							rectangle = new Rectangle(x + (rectangle.Width - width2) / 2 + 2, y + (60 - destRect2.Height) / 2 + 1, width2, destRect2.Height);
 							g.DrawImage(pic.Img, rectangle, new Rectangle(0, 0, pic.Img.Width, pic.Img.Height), GraphicsUnit.Pixel);
 						}
 						else
 						{
-							Rectangle rectangle3 = new Rectangle(num + (80 - pic.Img.Width) / 2 + 2, num2 + (_height - pic.Img.Height) / 2 + 1, pic.Img.Width, pic.Img.Height);
+							Rectangle rectangle3 = new Rectangle(x + (80 - pic.Img.Width) / 2 + 2, y + (_height - pic.Img.Height) / 2 + 1, pic.Img.Width, pic.Img.Height);
 							g.DrawImage(pic.Img, rectangle3, new Rectangle(0, 0, pic.Img.Width, pic.Img.Height), GraphicsUnit.Pixel);
 						}
 					}
@@ -749,20 +749,20 @@ namespace HMI.From.ResourcesForm
 					g.InterpolationMode = InterpolationMode.High;
 					g.CompositingQuality = CompositingQuality.HighQuality;
 					g.CompositingMode = CompositingMode.SourceCopy;
-					Rectangle rectangle5 = new Rectangle(num + 2, num2 + 4, showModel == PicShowModel.Big ? 200 : 80, showModel == PicShowModel.Big ? 160 : 60);
-					pic.Bounds = new Rectangle(num, num2, rectangle5.Right - num, rectangle5.Bottom - num2 + 10);
+					Rectangle rectangle5 = new Rectangle(x + 2, y + 4, showModel == PicShowModel.Big ? 200 : 80, showModel == PicShowModel.Big ? 160 : 60);
+					pic.Bounds = new Rectangle(x, y, rectangle5.Right - x, rectangle5.Bottom - y + 10);
 					if (showModel == PicShowModel.Big)
 					{
 						if (image.Width > rectangle5.Width || image.Height > rectangle5.Height)
 						{
 							Rectangle destRect3 = GetImgRect(rectangle5, image);
 							int width3 = destRect3.Width;
-							rectangle5 = new Rectangle(num + (rectangle5.Width - width3) / 2 + 2, num2 + (160 - destRect3.Height) / 2 + 1, width3, destRect3.Height);
+							rectangle5 = new Rectangle(x + (rectangle5.Width - width3) / 2 + 2, y + (160 - destRect3.Height) / 2 + 1, width3, destRect3.Height);
 							g.DrawImage(image, rectangle5, new Rectangle(0, 0, image.Width, image.Height), GraphicsUnit.Pixel);
 						}
 						else
 						{
-							Rectangle rectangle6 = new Rectangle(num + (200 - image.Width) / 2 + 2, num2 + (160 - image.Height) / 2 + 1, image.Width, image.Height);
+							Rectangle rectangle6 = new Rectangle(x + (200 - image.Width) / 2 + 2, y + (160 - image.Height) / 2 + 1, image.Width, image.Height);
 							g.DrawImage(image, rectangle6, new Rectangle(0, 0, image.Width, image.Height), GraphicsUnit.Pixel);
 						}
 					}
@@ -772,12 +772,12 @@ namespace HMI.From.ResourcesForm
 						{
 							Rectangle destRect4 = GetImgRect(rectangle5, image);
 							int width4 = destRect4.Width;
-							rectangle5 = new Rectangle(num + (rectangle5.Width - width4) / 2 + 2, num2 + (60 - destRect4.Height) / 2 + 1, width4, destRect4.Height);
+							rectangle5 = new Rectangle(x + (rectangle5.Width - width4) / 2 + 2, y + (60 - destRect4.Height) / 2 + 1, width4, destRect4.Height);
 							g.DrawImage(image, rectangle5, new Rectangle(0, 0, image.Width, image.Height), GraphicsUnit.Pixel);
 						}
 						else
 						{
-							Rectangle rectangle7 = new Rectangle(num + (80 - image.Width) / 2 + 2, num2 + (_height - image.Height) / 2 + 1, image.Width, image.Height);
+							Rectangle rectangle7 = new Rectangle(x + (80 - image.Width) / 2 + 2, y + (_height - image.Height) / 2 + 1, image.Width, image.Height);
 							g.DrawImage(image, rectangle7, new Rectangle(0, 0, image.Width, image.Height), GraphicsUnit.Pixel);
 						}
 					}
@@ -788,17 +788,17 @@ namespace HMI.From.ResourcesForm
 				g.DrawString("No\nImage", new Font(Font.FontFamily, 9f, FontStyle.Bold), imgNameBrush, pic.Bounds, sf);
 			}
 			// The name is drawn in the bottom 25 px of the tile.
-			g.DrawString(pic.Name, new Font(Font.FontFamily, 9f), imgNameBrush, new RectangleF(pic.Bounds.X, num2 + pic.Bounds.Height - 25, pic.Bounds.Width, 25f), sf);
+			g.DrawString(pic.Name, new Font(Font.FontFamily, 9f), imgNameBrush, new RectangleF(pic.Bounds.X, y + pic.Bounds.Height - 25, pic.Bounds.Width, 25f), sf);
 		}
 
 		private void DrawPic_List(Graphics g, PicModel pic, int index)
 		{
-			int num = pic.Bounds.X;
-			int num2 = pic.Bounds.Y - _scrollValue;
+			int x = pic.Bounds.X;
+			int y = pic.Bounds.Y - _scrollValue;
 			// Even rows get the grey stripe. The selection fill is painted over the stripe.
 			if (index % 2 == 0)
 			{
-				g.FillRectangle(imgInfoBgBrush, new Rectangle(num, num2, (myScrollBar_Pic.Visible ? (base.Width - 20) : base.Width) - 2, pic.Bounds.Height));
+				g.FillRectangle(imgInfoBgBrush, new Rectangle(x, y, (myScrollBar_Pic.Visible ? (base.Width - 20) : base.Width) - 2, pic.Bounds.Height));
 			}
 			if (index == _mouseSelectIndex)
 			{
@@ -812,7 +812,7 @@ namespace HMI.From.ResourcesForm
 			{
 				using (Image image = Image.FromFile(pic.Path))
 				{
-					g.DrawImage(image, num + 1, num2 + 1, 16, 16);
+					g.DrawImage(image, x + 1, y + 1, 16, 16);
 				}
 			}
 			// Fixed columns: name at +18, size at +142, then two columns with constant text at
@@ -827,7 +827,7 @@ namespace HMI.From.ResourcesForm
 			g.DrawString("0", new Font(Font.FontFamily, 9f), imgNameBrush, layoutRectangle4);
 			// As in DrawPic_Big, Bounds is left in scrolled (on-screen) coordinates for the mouse
 			// hit tests.
-			pic.Bounds = new Rectangle(num, num2, pic.Bounds.Width, pic.Bounds.Height);
+			pic.Bounds = new Rectangle(x, y, pic.Bounds.Width, pic.Bounds.Height);
 		}
 
 		/// <summary>
@@ -837,31 +837,31 @@ namespace HMI.From.ResourcesForm
 		/// </summary>
 		private Rectangle GetImgRect(Rectangle destRect, Image img)
 		{
-			int num = img.Width;
-			int num2 = img.Height;
-			double num3 = (float)destRect.Width / (float)img.Width;
-			double num4 = (float)destRect.Height / (float)img.Height;
-			if (Math.Abs(num3 - 1.0) < 0.001 && Math.Abs(num4 - 1.0) < 0.001)
+			int width = img.Width;
+			int height = img.Height;
+			double scaleX = (float)destRect.Width / (float)img.Width;
+			double scaleY = (float)destRect.Height / (float)img.Height;
+			if (Math.Abs(scaleX - 1.0) < 0.001 && Math.Abs(scaleY - 1.0) < 0.001)
 			{
-				num = img.Width;
-				num2 = img.Height;
+				width = img.Width;
+				height = img.Height;
 			}
-			else if (Math.Abs(num3 - num4) < 0.001)
+			else if (Math.Abs(scaleX - scaleY) < 0.001)
 			{
-				num = destRect.Width;
-				num2 = destRect.Height;
+				width = destRect.Width;
+				height = destRect.Height;
 			}
-			else if (num4 > num3)
+			else if (scaleY > scaleX)
 			{
-				num = destRect.Width;
-				num2 = Convert.ToInt32(Math.Floor((float)num / (float)img.Width * (float)img.Height));
+				width = destRect.Width;
+				height = Convert.ToInt32(Math.Floor((float)width / (float)img.Width * (float)img.Height));
 			}
 			else
 			{
-				num2 = destRect.Height;
-				num = Convert.ToInt32(Math.Floor((float)num2 / (float)img.Height * (float)img.Width));
+				height = destRect.Height;
+				width = Convert.ToInt32(Math.Floor((float)height / (float)img.Height * (float)img.Width));
 			}
-			return new Rectangle(destRect.X, destRect.Y, num, num2);
+			return new Rectangle(destRect.X, destRect.Y, width, height);
 		}
 
 		public ShowPicForm(MainFrom main)
