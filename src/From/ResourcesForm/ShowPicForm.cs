@@ -148,22 +148,22 @@ namespace HMI.From.ResourcesForm
 						continue;
 					}
 					_mouseSelectIndex = i;
-					string text = picList[i].Path;
+					string path = picList[i].Path;
 					// For the common and native libraries the tooltip path is rebuilt from the
 					// library name. FileInfo.Length throws if that file does not exist.
 					if (ProTree.SelectLib.Equals("CommonPic"))
 					{
-						text = project.ProjectFilePath + "ResManage\\CommonPic\\" + picList[i].Name;
+						path = project.ProjectFilePath + "ResManage\\CommonPic\\" + picList[i].Name;
 					}
 					else if (ProTree.SelectLib.Equals("NativePic"))
 					{
-						text = Application.StartupPath + "\\ResManage\\PublicResource\\NativePic\\" + picList[i].Name;
+						path = Application.StartupPath + "\\ResManage\\PublicResource\\NativePic\\" + picList[i].Name;
 					}
-					FileInfo fileInfo = new FileInfo(text);
-					string text2 = $"{picList[i].Name} \n路径：{text}\n尺寸：{picList[i].Width}X{picList[i].Height}\n大小：{AlarmSomeControl.FormatSize(fileInfo.Length.ToString())}";
+					FileInfo fileInfo = new FileInfo(path);
+					string tip = $"{picList[i].Name} \n路径：{path}\n尺寸：{picList[i].Width}X{picList[i].Height}\n大小：{AlarmSomeControl.FormatSize(fileInfo.Length.ToString())}";
 					// If the tooltip helper returns true, the loop exits without the extra focus
 					// and repaint for this tile.
-					if (ToolTipPro.ToolTip(this, bounds, text2, e.Location))
+					if (ToolTipPro.ToolTip(this, bounds, tip, e.Location))
 					{
 						break;
 					}
@@ -196,8 +196,8 @@ namespace HMI.From.ResourcesForm
 			}
 			// Hit area for clicks: the frame drawn by DrawFrame, narrowed by 20 px when the scroll
 			// bar is visible.
-			Rectangle rectangle = new Rectangle(2, 0, myScrollBar_Pic.Visible ? (Width - 20) : Width, _maxHeight - _scrollValue);
-			if (!rectangle.Contains(e.X, e.Y) || !(picList.Count > 0))
+			Rectangle frame = new Rectangle(2, 0, myScrollBar_Pic.Visible ? (Width - 20) : Width, _maxHeight - _scrollValue);
+			if (!frame.Contains(e.X, e.Y) || !(picList.Count > 0))
 			{
 				return;
 			}
@@ -257,8 +257,8 @@ namespace HMI.From.ResourcesForm
 
 		private void MouseDown_Right(MouseEventArgs e)
 		{
-			Rectangle rectangle = new Rectangle(2, 0, myScrollBar_Pic.Visible ? (Width - 20) : Width, _maxHeight - _scrollValue);
-			if (!rectangle.Contains(e.X, e.Y))
+			Rectangle frame = new Rectangle(2, 0, myScrollBar_Pic.Visible ? (Width - 20) : Width, _maxHeight - _scrollValue);
+			if (!frame.Contains(e.X, e.Y))
 			{
 				return;
 			}
@@ -962,20 +962,20 @@ namespace HMI.From.ResourcesForm
 		/// </summary>
 		private void AddPic()
 		{
-			string[] array = Images.AddImgFile();
-			if (array == null || array.Length <= 0)
+			string[] files = Images.AddImgFile();
+			if (files == null || files.Length <= 0)
 			{
 				return;
 			}
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < files.Length; i++)
 			{
 				PicModel picModel = new PicModel { PicID = GetNewPicID() };
 				// Names are compared by exact, case-sensitive Equals.
-				if (picList.Find((PicModel f) => f.Name.Equals(new FileInfo(array[i]).Name)) == null)
+				if (picList.Find((PicModel f) => f.Name.Equals(new FileInfo(files[i]).Name)) == null)
 				{
-					picModel.Name = new FileInfo(array[i]).Name;
+					picModel.Name = new FileInfo(files[i]).Name;
 					picModel.Path = LibFile(picModel.Name);
-					FileInfo fileInfo = new FileInfo(array[i]).CopyTo(picModel.Path, overwrite: true);
+					FileInfo fileInfo = new FileInfo(files[i]).CopyTo(picModel.Path, overwrite: true);
 					if (fileInfo != null)
 					{
 						using (Image image = Image.FromFile(picModel.Path))
@@ -998,18 +998,18 @@ namespace HMI.From.ResourcesForm
 					// object, so the entry is removed only if the same reference is in picList.
 					foreach (PicModel allPicFile in t_Pic.GetAllPicFiles())
 					{
-						if (allPicFile.Name.Equals(new FileInfo(array[i]).Name))
+						if (allPicFile.Name.Equals(new FileInfo(files[i]).Name))
 						{
 							picList.Remove(allPicFile);
 							break;
 						}
 					}
-					picModel.Name = new FileInfo(array[i]).Name;
+					picModel.Name = new FileInfo(files[i]).Name;
 					picModel.Path = LibFile(picModel.Name);
-					new FileInfo(array[i]).CopyTo(picModel.Path, overwrite: true);
-					using (Image image2 = Image.FromFile(array[i]))
+					new FileInfo(files[i]).CopyTo(picModel.Path, overwrite: true);
+					using (Image image2 = Image.FromFile(files[i]))
 					{
-						picModel.Name = new FileInfo(array[i]).Name;
+						picModel.Name = new FileInfo(files[i]).Name;
 						picModel.Width = image2.Width;
 						picModel.Height = image2.Height;
 					}
@@ -1033,14 +1033,14 @@ namespace HMI.From.ResourcesForm
 			{
 				if (picFile.Select)
 				{
-					int num = 0;
+					int refCount = 0;
 					if (MainFrom.PropertyForm != null)
 					{
 						// GetReferenceNum counts uses of this PicID under "PictureID". Without a
 						// property form the count stays 0 and removal is allowed.
-						num = MainFrom.PropertyForm.GetReferenceNum("PictureID", picFile.PicID.ToString());
+						refCount = MainFrom.PropertyForm.GetReferenceNum("PictureID", picFile.PicID.ToString());
 					}
-					if (num <= 0)
+					if (refCount <= 0)
 					{
 						picList.Remove(picFile);
 						removed.Add(picFile);
@@ -1050,10 +1050,10 @@ namespace HMI.From.ResourcesForm
 					if (-1 < _mouseSelectIndex && _mouseSelectIndex < picList.Count)
 					{
 						Invalidate();
-						PicModel picModel2 = picList[_mouseSelectIndex];
-						if (picModel2.Select)
+						PicModel hovered = picList[_mouseSelectIndex];
+						if (hovered.Select)
 						{
-							updatePicProperty(this, picModel2);
+							updatePicProperty(this, hovered);
 						}
 					}
 					Invalidate();
@@ -1082,25 +1082,25 @@ namespace HMI.From.ResourcesForm
 		/// </summary>
 		private void DelALL()
 		{
-			bool flag = false;
-			List<PicModel> list = new List<PicModel>();
+			bool referenced = false;
+			List<PicModel> removed = new List<PicModel>();
 			if (picList.Count <= 0)
 			{
 				return;
 			}
 			for (int i = 0; i < picList.Count; i++)
 			{
-				int num = 0;
+				int refCount = 0;
 				if (MainFrom.PropertyForm != null)
 				{
-					num = MainFrom.PropertyForm.GetReferenceNum("PictureID", picList[i].PicID.ToString());
+					refCount = MainFrom.PropertyForm.GetReferenceNum("PictureID", picList[i].PicID.ToString());
 				}
-				if (num > 0)
+				if (refCount > 0)
 				{
-					flag = true;
+					referenced = true;
 					continue;
 				}
-				list.Add(picList[i]);
+				removed.Add(picList[i]);
 				FileInfo fileInfo = new FileInfo(picList[i].Path);
 				if (fileInfo.Exists)
 				{
@@ -1108,16 +1108,16 @@ namespace HMI.From.ResourcesForm
 				}
 			}
 			// If every picture is referenced, the method returns before the warning is shown.
-			if (list.Count <= 0)
+			if (removed.Count <= 0)
 			{
 				return;
 			}
-			foreach (PicModel pic in list)
+			foreach (PicModel pic in removed)
 			{
 				picList.Remove(pic);
 			}
 			变更状态_图片(ProTree.SelectLib);
-			if (flag)
+			if (referenced)
 			{
 				mainForm.Show("请检查,部分选中图片有被引用!请先删除相关引用再删除图片!", "提示");
 			}
@@ -1152,14 +1152,14 @@ namespace HMI.From.ResourcesForm
 		/// </summary>
 		private int GetSelect(ref int index)
 		{
-			int num = 0;
+			int count = 0;
 			for (int i = 0; i < picList.Count; i++)
 			{
 				if (picList[i].Select)
 				{
-					num++;
+					count++;
 					index = i;
-					if (num > 1)
+					if (count > 1)
 					{
 						return 1;
 					}
@@ -1224,18 +1224,18 @@ namespace HMI.From.ResourcesForm
 			if (dialogResult == DialogResult.OK)
 			{
 				PicModel picModel = new PicModel();
-				PicModel picModel2 = null;
+				PicModel oldPic = null;
 				// The picture to replace is the first selected entry from t_Pic.GetAllPicFiles().
 				// The new model takes its PicID, so references by ID point to the new file.
 				foreach (PicModel picFile in t_Pic.GetAllPicFiles())
 				{
 					if (picFile.Select)
 					{
-						picModel2 = picFile;
+						oldPic = picFile;
 						break;
 					}
 				}
-				if (picModel2 == null)
+				if (oldPic == null)
 				{
 					mainForm.Show("请选一个图片!", "提示");
 					return;
@@ -1253,9 +1253,9 @@ namespace HMI.From.ResourcesForm
 						picModel.Height = image.Height;
 					}
 					picModel.Img = new MagicLibResource().ResImg(picModel.Path, new Size(picModel.Width, picModel.Height));
-					picModel.PicID = picModel2.PicID;
+					picModel.PicID = oldPic.PicID;
 					// Replaces the entry in place, which keeps the list order.
-					int index = picList.FindIndex((PicModel f) => f.PicID == picModel2.PicID);
+					int index = picList.FindIndex((PicModel f) => f.PicID == oldPic.PicID);
 					picList[index] = picModel;
 					Invalidate();
 				}
@@ -1286,7 +1286,7 @@ namespace HMI.From.ResourcesForm
 			if (ProTree.SelectLib.Equals("ResManage"))
 			{
 				PicModel selectPic = null;
-				int num = 0;
+				int count = 0;
 				if (picList.Any())
 				{
 					for (int i = 0; i < picList.Count; i++)
@@ -1295,7 +1295,7 @@ namespace HMI.From.ResourcesForm
 						if (picModel.Select)
 						{
 							selectPic = picModel;
-							num++;
+							count++;
 						}
 					}
 				}
@@ -1303,7 +1303,7 @@ namespace HMI.From.ResourcesForm
 				{
 					mainForm.Show("请至少选择一个图片！", "提示");
 				}
-				else if (num == 1)
+				else if (count == 1)
 				{
 					ComPressForm comPressForm = new ComPressForm();
 					comPressForm.SetPicModel(selectPic);
@@ -1316,24 +1316,24 @@ namespace HMI.From.ResourcesForm
 							selectPic.Path = "";
 							// The new path is copied to other unselected entries with the same
 							// name, so duplicates share one file path.
-							PicModel[] array = picList.FindAll((PicModel f) => f.Name == selectPic.Name).ToArray();
-							foreach (PicModel picModel2 in array)
+							PicModel[] sameName = picList.FindAll((PicModel f) => f.Name == selectPic.Name).ToArray();
+							foreach (PicModel other in sameName)
 							{
-								if (!picModel2.Select)
+								if (!other.Select)
 								{
-									picList[picList.IndexOf(picModel2)].Path = selectPic.Path;
+									picList[picList.IndexOf(other)].Path = selectPic.Path;
 								}
 							}
 						}
 						else
 						{
 							selectPic.Path = comPressForm.SelectNewPath;
-							PicModel[] array = picList.FindAll((PicModel f) => f.Name == selectPic.Name).ToArray();
-							foreach (PicModel picModel2 in array)
+							PicModel[] sameName = picList.FindAll((PicModel f) => f.Name == selectPic.Name).ToArray();
+							foreach (PicModel other in sameName)
 							{
-								if (!picModel2.Select)
+								if (!other.Select)
 								{
-									picList[picList.IndexOf(picModel2)].Path = selectPic.Path;
+									picList[picList.IndexOf(other)].Path = selectPic.Path;
 								}
 							}
 						}
@@ -1353,16 +1353,16 @@ namespace HMI.From.ResourcesForm
 			if (ProTree.SelectLib.Equals("ResManage"))
 			{
 				PicModel picModel = null;
-				int num = 0;
+				int count = 0;
 				if (picList.Any())
 				{
 					for (int i = 0; i < picList.Count; i++)
 					{
-						PicModel picModel2 = picList[i];
-						if (picModel2.Select)
+						PicModel pic = picList[i];
+						if (pic.Select)
 						{
-							picModel = picModel2;
-							num++;
+							picModel = pic;
+							count++;
 						}
 					}
 				}
@@ -1371,7 +1371,7 @@ namespace HMI.From.ResourcesForm
 					mainForm.Show("请选一个图片!", "提示");
 					return;
 				}
-				if (num == 1)
+				if (count == 1)
 				{
 					ResetPicSize(picModel);
 					Invalidate();
@@ -1399,16 +1399,16 @@ namespace HMI.From.ResourcesForm
 			if (ProTree.SelectLib.Equals("ResManage"))
 			{
 				PicModel picModel = null;
-				int num = 0;
+				int count = 0;
 				if (picList.Any())
 				{
 					for (int i = 0; i < picList.Count; i++)
 					{
-						PicModel picModel2 = picList[i];
-						if (picModel2.Select)
+						PicModel pic = picList[i];
+						if (pic.Select)
 						{
-							picModel = picModel2;
-							num++;
+							picModel = pic;
+							count++;
 						}
 					}
 				}
@@ -1417,7 +1417,7 @@ namespace HMI.From.ResourcesForm
 					mainForm.Show("请选择一个图片！", "提示");
 					return;
 				}
-				if (num == 1)
+				if (count == 1)
 				{
 					if (mainForm.Show("重新布局，可能会导致图片变形，是否确定重新导入?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
 					{
@@ -1434,20 +1434,20 @@ namespace HMI.From.ResourcesForm
 								picModel.Width = image.Width;
 								picModel.Height = image.Height;
 							}
-							double num2 = 0.0;
+							double ratio = 0.0;
 							if (imageWidth > imageHeight)
 							{
 								if (imageWidth > picModel.Width)
 								{
-									num2 = (double)picModel.ImageWidth / (double)picModel.Width;
+									ratio = (double)picModel.ImageWidth / (double)picModel.Width;
 									picModel.ImageWidth = picModel.Width;
-									picModel.ImageHeight = Convert.ToInt32((double)picModel.ImageHeight / num2);
+									picModel.ImageHeight = Convert.ToInt32((double)picModel.ImageHeight / ratio);
 								}
 								else if (picModel.Width > imageWidth)
 								{
-									num2 = (double)picModel.Width / (double)picModel.ImageWidth;
+									ratio = (double)picModel.Width / (double)picModel.ImageWidth;
 									picModel.ImageWidth = picModel.Width;
-									picModel.ImageHeight = Convert.ToInt32((double)picModel.ImageHeight * num2);
+									picModel.ImageHeight = Convert.ToInt32((double)picModel.ImageHeight * ratio);
 								}
 								else if (picModel.Width == imageWidth)
 								{
@@ -1458,15 +1458,15 @@ namespace HMI.From.ResourcesForm
 							{
 								if (imageHeight > picModel.Height)
 								{
-									num2 = (double)picModel.ImageHeight / (double)picModel.Height;
+									ratio = (double)picModel.ImageHeight / (double)picModel.Height;
 									picModel.ImageHeight = picModel.Height;
-									picModel.ImageWidth = Convert.ToInt32((double)picModel.ImageWidth / num2);
+									picModel.ImageWidth = Convert.ToInt32((double)picModel.ImageWidth / ratio);
 								}
 								else if (picModel.Height > imageHeight)
 								{
-									num2 = (double)picModel.Height / (double)picModel.ImageHeight;
+									ratio = (double)picModel.Height / (double)picModel.ImageHeight;
 									picModel.ImageHeight = picModel.Height;
-									picModel.ImageWidth = Convert.ToInt32((double)picModel.ImageWidth * num2);
+									picModel.ImageWidth = Convert.ToInt32((double)picModel.ImageWidth * ratio);
 								}
 								else if (picModel.Height == imageHeight)
 								{
