@@ -193,7 +193,7 @@ namespace HMI.From.ResourcesForm.PicShowForm
             this.picControls.Clear();
 
             // A landscape image is scaled to fit about 4/5 of the parent's width.
-            int width_img = (int)(this.Parent.Width) * 4 / 5;
+            int width_img = this.Parent.Width * 4 / 5;
             if (selectPic != null)
             {
                 Control pic;
@@ -218,7 +218,7 @@ namespace HMI.From.ResourcesForm.PicShowForm
                     }
                     // biratio is computed only the first time a landscape image is shown. Later
                     // images reuse that ratio.
-                    pic.Size = new Size((int)(this.panel_PicShow.Size.Height - 20 + 37) - 5, (int)((int)((this.panel_PicShow.Size.Height - v_interval) * (img.Height * 1.0 / img.Width)) * (width_img - 5 * biratio) / (this.panel_PicShow.Size.Height)));
+                    pic.Size = new Size(this.panel_PicShow.Size.Height - 20 + 37 - 5, (int)((int)((this.panel_PicShow.Size.Height - v_interval) * (img.Height * 1.0 / img.Width)) * (width_img - 5 * biratio) / (this.panel_PicShow.Size.Height)));
                     pic.Location = new Point((int)((pic.Width + 40 * biratio) * 0 + 0.8 * 40 * biratio - this.myScrollBar_Pic.Value), (this.panel_PicShow.Size.Height - pic.Size.Height) / 2);
                 }
 
