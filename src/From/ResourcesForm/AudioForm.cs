@@ -67,8 +67,8 @@ namespace HMI.From.ResourcesForm
             Font newFont = new Font(e.Font.FontFamily, e.Font.Size, e.Font.Style, GraphicsUnit.Pixel);
             // Far line alignment pins the text to the bottom of its box. EllipsisPath shortens
             // long names from the middle so that the file name stays visible.
-            var alpha0 = new StringFormat { Alignment = StringAlignment.Near, Trimming = StringTrimming.EllipsisPath, LineAlignment = StringAlignment.Far };
-            e.Graphics.DrawString(listBox.Items[e.Index] as string, newFont, e.Index == listBox.SelectedIndex ? Brushes.Black : Brushes.Black, new RectangleF(x, y, e.Bounds.Width - x, e.Bounds.Height), alpha0);
+            var format = new StringFormat { Alignment = StringAlignment.Near, Trimming = StringTrimming.EllipsisPath, LineAlignment = StringAlignment.Far };
+            e.Graphics.DrawString(listBox.Items[e.Index] as string, newFont, Brushes.Black, new RectangleF(x, y, e.Bounds.Width - x, e.Bounds.Height), format);
 
         }
 
@@ -77,12 +77,12 @@ namespace HMI.From.ResourcesForm
             return this.lb_Audio.ItemHeight;
         }
 
-        private void lbSelected_DrawItem(object sender, DrawItemEventArgs e)
+        private void lb_Audio_DrawItem(object sender, DrawItemEventArgs e)
         {
             DrawItem(sender, e);
         }
 
-        private void lbSelected_MeasureItem(object sender, MeasureItemEventArgs e)
+        private void lb_Audio_MeasureItem(object sender, MeasureItemEventArgs e)
         {
             // 返回高度
             e.ItemHeight = GetItemHeight(e);
@@ -179,7 +179,7 @@ namespace HMI.From.ResourcesForm
             // The list is switched to multi-select only for this pass and is set back to single
             // selection after the deletions.
             lb_Audio.SelectionMode = SelectionMode.MultiExtended;
-            int inde = this.lb_Audio.SelectedIndex;
+            int selectedIndex = this.lb_Audio.SelectedIndex;
             // The selected texts are copied first because ShowAudioList later clears and rebuilds
             // the items. Each entry is then looked up by its text rather than by a live selection.
             List<string> stringNodes = new List<string>();
@@ -202,7 +202,7 @@ namespace HMI.From.ResourcesForm
 
             ResourcesFrom.DelOldFiles();
             // If the first row or no row was selected, this gives -1, which leaves nothing selected.
-            this.lb_Audio.SelectedIndex = Math.Max(inde - 1, -1);
+            this.lb_Audio.SelectedIndex = Math.Max(selectedIndex - 1, -1);
             this.lb_Audio.Focus();
         }
         /// <summary>
@@ -227,23 +227,23 @@ namespace HMI.From.ResourcesForm
                 mainFrom.tb_notifyMessage.AddNotifyMessage(NotifyMessage.NotifyMsg("LanguageMappingList.Resource_No_Resource_Selected", 3, "请先选择该音频资源!"));
                 return;
             }
-            var thre = this.audioList[this.lb_Audio.SelectedIndex];
+            var oldAudio = this.audioList[this.lb_Audio.SelectedIndex];
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 string name = openFileDialog.SafeFileName;
                 string path = openFileDialog.FileName;
                 // Another stored audio of the same name would lose its file to this one.
-                if (this.audioList.Exists(a => a != thre && string.Equals(a.Name, name, StringComparison.OrdinalIgnoreCase)))
+                if (this.audioList.Exists(a => a != oldAudio && string.Equals(a.Name, name, StringComparison.OrdinalIgnoreCase)))
                 {
                     mainFrom.tb_notifyMessage.AddNotifyWarning(String.Format(Language.Translate("Messages.AudioExists"), name));
                     return;
                 }
 
-                ResourceMethods.ReplaceResources(VariableSets.ResourcesType.Audio, thre, mainFrom);
+                ResourceMethods.ReplaceResources(VariableSets.ResourcesType.Audio, oldAudio, mainFrom);
                 //将新的资源添加到项目中
-                ResourceMethods.AddResources(mainFrom, VariableSets.ResourcesType.Audio, out AudioModel audio, thre.ID, name, path);
+                ResourceMethods.AddResources(mainFrom, VariableSets.ResourcesType.Audio, out AudioModel audio, oldAudio.ID, name, path);
                 //移除原来的UI Control
-                mainFrom.toolStripContainer1.ContentPanel.Controls.Remove(mainFrom.toolStripContainer1.ContentPanel.Controls.Find(thre.Name, false)[0]);
+                mainFrom.toolStripContainer1.ContentPanel.Controls.Remove(mainFrom.toolStripContainer1.ContentPanel.Controls.Find(oldAudio.Name, false)[0]);
                 //添加新的UI Control
                 AudioNodeControl audioNodeControl = new AudioNodeControl(audio.AudioPath, audio.Name)
                 {
@@ -293,7 +293,7 @@ namespace HMI.From.ResourcesForm
             var selectedIndex = this.lb_Audio.SelectedIndex;
             // The list box rows and audioList are indexed in parallel. The index must be valid in
             // both before either one is touched.
-            if (selectedIndex == -1 || selectedIndex < 0 || this.lb_Audio.SelectedIndex >= this.lb_Audio.Items.Count || this.lb_Audio.SelectedIndex >= audioList.Count)
+            if (selectedIndex < 0 || this.lb_Audio.SelectedIndex >= this.lb_Audio.Items.Count || this.lb_Audio.SelectedIndex >= audioList.Count)
             {
                 return;
             }
@@ -477,8 +477,8 @@ namespace HMI.From.ResourcesForm
             this.lb_Audio.Name = "lb_Audio";
             this.lb_Audio.Size = new System.Drawing.Size(284, 525);
             this.lb_Audio.TabIndex = 1;
-            this.lb_Audio.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.lbSelected_DrawItem);
-            this.lb_Audio.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.lbSelected_MeasureItem);
+            this.lb_Audio.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.lb_Audio_DrawItem);
+            this.lb_Audio.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.lb_Audio_MeasureItem);
             this.lb_Audio.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lb_Audio_KeyDown);
             this.lb_Audio.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lb_Audio_MouseDoubleClick);
             // 
