@@ -92,11 +92,11 @@ namespace HMI.From.ResourcesForm
                             // The paths are joined by plain concatenation, so VideosPath must end
                             // with a separator. Each video's file and its ".xg" info file share
                             // this one folder.
-                            string filePathver = project.ProjPath + project.VideosPath;
-                            if (!Directory.Exists(filePathver)) Directory.CreateDirectory(filePathver);
+                            string filePathVideo = project.ProjPath + project.VideosPath;
+                            if (!Directory.Exists(filePathVideo)) Directory.CreateDirectory(filePathVideo);
 
                             //复制视频到工程目录
-                            string targetPath = filePathver + name;
+                            string targetPath = filePathVideo + name;
                             // Picking a file already inside the video folder would make File.Copy
                             // copy a file onto itself, so the copy is skipped. The comparison
                             // ignores case, matching Windows paths.
@@ -104,7 +104,7 @@ namespace HMI.From.ResourcesForm
                                 File.Copy(path, targetPath, true);
 
                             //保存视频信息
-                            File.WriteAllText(filePathver + model.ID + ".xg", JsonHelper.ObjectToJson(model));
+                            File.WriteAllText(filePathVideo + model.ID + ".xg", JsonHelper.ObjectToJson(model));
 
                             // The list is rebuilt from the ".xg" files on disk, so the new ID only
                             // enters videoList here.
@@ -304,15 +304,15 @@ namespace HMI.From.ResourcesForm
                         // cannot be read throws to the caller.
                         if (model != null) this.videoList.Add(model);
                     }
-                    var showConllection = this.videoList;
+                    var shownVideos = this.videoList;
                     // Equal bounds turn the filter off. With start 1 and end 1 every video shows;
                     // with start 1 and end 50, ID 60 is hidden.
                     if (this.project.device.ImageIDStart != this.project.device.ImageIDEnd)
                     {
-                        showConllection = videoList.FindAll(v => v.ID >= this.project.device.ImageIDStart && v.ID <= this.project.device.ImageIDEnd);
+                        shownVideos = videoList.FindAll(v => v.ID >= this.project.device.ImageIDStart && v.ID <= this.project.device.ImageIDEnd);
                     }
                     //显示视频信息
-                    foreach (var item in showConllection) this.lb_Videos.Items.Add(item);
+                    foreach (var item in shownVideos) this.lb_Videos.Items.Add(item);
                 }
             }
         }
