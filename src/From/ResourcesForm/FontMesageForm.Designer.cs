@@ -103,11 +103,11 @@ namespace HMI.From.ResourcesForm
             resources.ApplyResources(this.全缓存ToolStripMenuItem, "全缓存ToolStripMenuItem");
             this.全缓存ToolStripMenuItem.BackColor = System.Drawing.Color.White;
             this.全缓存ToolStripMenuItem.Name = "全缓存ToolStripMenuItem";
-            this.全缓存ToolStripMenuItem.Click += new System.EventHandler(this.string_Click);
+            this.全缓存ToolStripMenuItem.Click += new System.EventHandler(this.fontCacheMode_Click);
             resources.ApplyResources(this.flash模式ToolStripMenuItem, "flash模式ToolStripMenuItem");
             this.flash模式ToolStripMenuItem.BackColor = System.Drawing.Color.White;
             this.flash模式ToolStripMenuItem.Name = "flash模式ToolStripMenuItem";
-            this.flash模式ToolStripMenuItem.Click += new System.EventHandler(this.string_Click);
+            this.flash模式ToolStripMenuItem.Click += new System.EventHandler(this.fontCacheMode_Click);
             resources.ApplyResources(this.btn_Flash, "btn_Flash");
             this.btn_Flash.Enabled = false;
             this.btn_Flash.Name = "btn_Flash";

@@ -51,7 +51,7 @@ namespace HMI.From.ResourcesForm
             btn_Add.ContextMenuStrip = ment_right;//绑定右键菜单
             btn_Replace.ContextMenuStrip = ment_right;
 
-            InitDataGeidViewStyle(dg_Font);
+            InitDataGridViewStyle(dg_Font);
         }
 
 
@@ -197,8 +197,7 @@ namespace HMI.From.ResourcesForm
         #region 点击按键
         private void lb_Font_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key value 46 is the Delete key.
-            if (e.KeyValue == 46)//是否删除
+            if (e.KeyCode == Keys.Delete)//是否删除
             {
                 Delete();
             }
@@ -284,16 +283,16 @@ namespace HMI.From.ResourcesForm
             // copied or written, yet the method still returns true.
             if (!string.IsNullOrEmpty(project.project_path))
             {
-                string da_lib_path = System.IO.Path.Combine(project.project_path, "Font");
-                string da_lib_file = font.fontName;
-                System.IO.Directory.CreateDirectory(da_lib_path);
+                string font_lib_path = System.IO.Path.Combine(project.project_path, "Font");
+                string font_lib_file = font.fontName;
+                System.IO.Directory.CreateDirectory(font_lib_path);
                 if (System.IO.File.Exists(font.file_path))
                 {
                     if (!isTip)
                     {
                         // isTip suppresses only this prompt. The branch below, for a missing
                         // source file, always asks before overwriting.
-                        if (System.IO.File.Exists(System.IO.Path.Combine(da_lib_path, da_lib_file)))
+                        if (System.IO.File.Exists(System.IO.Path.Combine(font_lib_path, font_lib_file)))
                         {
                             if (MessageBox.Show("此字体相同名字的文件,是否覆盖?", "提示", MessageBoxButtons.YesNo) == DialogResult.No)
                             {
@@ -304,21 +303,21 @@ namespace HMI.From.ResourcesForm
                     // Overwrite is forced here because the user has already agreed, or the prompt
                     // was skipped on purpose. A font picked from the Font folder itself is not
                     // copied onto itself, which would empty the file.
-                    if (System.IO.Path.GetFullPath(font.file_path) != System.IO.Path.GetFullPath(System.IO.Path.Combine(da_lib_path, da_lib_file)))
-                        System.IO.File.Copy(font.file_path, System.IO.Path.Combine(da_lib_path, da_lib_file), true);
+                    if (System.IO.Path.GetFullPath(font.file_path) != System.IO.Path.GetFullPath(System.IO.Path.Combine(font_lib_path, font_lib_file)))
+                        System.IO.File.Copy(font.file_path, System.IO.Path.Combine(font_lib_path, font_lib_file), true);
                 }
                 else
                 {
                     // When the source file does not exist, the font library is produced from the
                     // FontModel itself instead of being copied.
-                    if (System.IO.File.Exists(System.IO.Path.Combine(da_lib_path, da_lib_file)))
+                    if (System.IO.File.Exists(System.IO.Path.Combine(font_lib_path, font_lib_file)))
                     {
                         if (MessageBox.Show("此字体相同名字的文件,是否覆盖?", "提示", MessageBoxButtons.YesNo) == DialogResult.No)
                         {
                             return false;
                         }
                     }
-                    UIBinaryFileData.Ex_FontLibFile(font, System.IO.Path.Combine(da_lib_path, da_lib_file));
+                    UIBinaryFileData.Ex_FontLibFile(font, System.IO.Path.Combine(font_lib_path, font_lib_file));
                 }
                 project.AddFont(font);
             }
@@ -398,29 +397,29 @@ namespace HMI.From.ResourcesForm
         /// <summary>
         /// 初始化表格样式
         /// </summary>
-        /// <param name="dg_Power">表格控件</param>
-        public static void InitDataGeidViewStyle(DataGridView dg_Power)
+        /// <param name="dataGridView">表格控件</param>
+        public static void InitDataGridViewStyle(DataGridView dataGridView)
         {
-            if (dg_Power != null)
+            if (dataGridView != null)
             {
-                dg_Power.AllowUserToAddRows = false;
-                dg_Power.AllowUserToDeleteRows = false;
-                dg_Power.AllowUserToResizeColumns = false;
-                dg_Power.AllowUserToResizeRows = false;
-                dg_Power.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+                dataGridView.AllowUserToAddRows = false;
+                dataGridView.AllowUserToDeleteRows = false;
+                dataGridView.AllowUserToResizeColumns = false;
+                dataGridView.AllowUserToResizeRows = false;
+                dataGridView.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
                 // With AutoSize mode set above, this height acts only as a starting value, and the
                 // header can grow to fit its text.
-                dg_Power.ColumnHeadersHeight = 25;
-                dg_Power.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                dg_Power.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
-                dg_Power.ColumnHeadersDefaultCellStyle.BackColor = DockPanelInfo.BackGroundColor;
-                dg_Power.ColumnHeadersDefaultCellStyle.ForeColor = Color.Cyan;
-                dg_Power.ColumnHeadersDefaultCellStyle.SelectionBackColor = DockPanelInfo.BackGroundColor;
-                dg_Power.ColumnHeadersDefaultCellStyle.SelectionForeColor = Color.Cyan;
-                dg_Power.RowsDefaultCellStyle.ForeColor = Color.Cyan;
-                dg_Power.RowsDefaultCellStyle.SelectionForeColor = Color.Cyan;
-                dg_Power.RowsDefaultCellStyle.BackColor = Color.FromArgb(50, 50, 50);
-                dg_Power.RowsDefaultCellStyle.SelectionBackColor = Color.FromArgb(50, 50, 50); ;
+                dataGridView.ColumnHeadersHeight = 25;
+                dataGridView.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                dataGridView.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
+                dataGridView.ColumnHeadersDefaultCellStyle.BackColor = DockPanelInfo.BackGroundColor;
+                dataGridView.ColumnHeadersDefaultCellStyle.ForeColor = Color.Cyan;
+                dataGridView.ColumnHeadersDefaultCellStyle.SelectionBackColor = DockPanelInfo.BackGroundColor;
+                dataGridView.ColumnHeadersDefaultCellStyle.SelectionForeColor = Color.Cyan;
+                dataGridView.RowsDefaultCellStyle.ForeColor = Color.Cyan;
+                dataGridView.RowsDefaultCellStyle.SelectionForeColor = Color.Cyan;
+                dataGridView.RowsDefaultCellStyle.BackColor = Color.FromArgb(50, 50, 50);
+                dataGridView.RowsDefaultCellStyle.SelectionBackColor = Color.FromArgb(50, 50, 50);
             }
         }
         #endregion
@@ -490,12 +489,12 @@ namespace HMI.From.ResourcesForm
 
         }
 
-        private void string_Click(object sender, EventArgs e)
+        private void fontCacheMode_Click(object sender, EventArgs e)
         {
             // mode is 1 only for the Flash item; every other sender gives 0. Because mode 1
             // returns at once, only the full-cache path goes on, so the "Flash" branch below never
             // runs.
-            int mode = sender == flash模式ToolStripMenuItem ? mode = 1 : 0;
+            int mode = sender == flash模式ToolStripMenuItem ? 1 : 0;
             if (mode == 1)
             {
                 return;
@@ -524,8 +523,8 @@ namespace HMI.From.ResourcesForm
                     // The extension is taken after the last dot. For example, "Song.ttf" gives
                     // "ttf". With no dot, index is -1 and the whole name is used.
                     var index = setFontsForm.font.fontName.LastIndexOf(".");
-                    var ex = setFontsForm.font.fontName.Substring(index + 1, setFontsForm.font.fontName.Length - index - 1);
-                    new BuildTitle().ShowFontList(mainFrom, mainFrom.eater.AddNoCoverFont(tag, ex));
+                    var ext = setFontsForm.font.fontName.Substring(index + 1, setFontsForm.font.fontName.Length - index - 1);
+                    new BuildTitle().ShowFontList(mainFrom, mainFrom.eater.AddNoCoverFont(tag, ext));
                 }
                 catch (Exception ex)
                 {
