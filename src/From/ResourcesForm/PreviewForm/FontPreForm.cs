@@ -59,8 +59,8 @@ namespace HMI.From.ResourcesForm.PreviewForm
             // that fits. Because n starts at 2, fontWidth is at least 1.
             while (true)
             {
-                decimal nwidth = (decimal)(this.font.Desc.cellWidth * (n + 1));
-                decimal nheight = (decimal)(this.font.Desc.cellHeight * (n + 1));
+                decimal nwidth = this.font.Desc.cellWidth * (n + 1);
+                decimal nheight = this.font.Desc.cellHeight * (n + 1);
                 n++;
                 //(n + 1) * (cellWidth or cellHeight) + n + 1 ： n间隔的宽度或高度 n+1个字符的宽度或长度  图片宽度或长度
                 if ((nwidth + n + 1 > this.pic_PreFont.Width) || (nheight + n + 1 > this.pic_PreFont.Height))
@@ -74,8 +74,8 @@ namespace HMI.From.ResourcesForm.PreviewForm
             }
             // Cells per row and column at that scale. In the example, xNum = floor(374/(14+112+1))
             // = 2 and yNum = floor(261/(14+224+1)) = 1, so 2 glyphs fit on each page.
-            this.xNum = (int)Math.Floor(this.pic_PreFont.Width / (n + (decimal)(this.font.Desc.cellWidth * n) + 1));
-            this.yNum = (int)Math.Floor(this.pic_PreFont.Height / (n + (decimal)(this.font.Desc.cellHeight * n) + 1));
+            this.xNum = (int)Math.Floor(this.pic_PreFont.Width / (n + this.font.Desc.cellWidth * n + 1));
+            this.yNum = (int)Math.Floor(this.pic_PreFont.Height / (n + this.font.Desc.cellHeight * n + 1));
             // Ceiling division: 100 cells at 2 per page gives 50 pages.
             this.pageCount = (this.font.Desc.cellCount + this.xNum * this.yNum - 1) / (this.xNum * this.yNum);
             
