@@ -139,7 +139,7 @@ namespace HMI.Tests
                 Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && !(f is COMDownLoadForm));
                 if (box != null)
                 {
-                    asked.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                    asked.Add(Field<string>(box, "msgbox_text"));
                     box.DialogResult = DialogResult.OK;
                 }
                 else if (form == null)

@@ -31,8 +31,7 @@ namespace HMI.Tests
 
         private static void Key(Control control, Keys key)
         {
-            Message msg = new Message();
-            Call(control, "ProcessCmdKey", msg, key);
+            Call(control, "ProcessCmdKey", new Message(), key);
         }
 
         private static PageUIShowForm Tab(MainFrom main, ATKPageUIList page)

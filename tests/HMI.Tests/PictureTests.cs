@@ -528,14 +528,14 @@ namespace HMI.Tests
                     Call(dialog, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 200, 35 * 3 + 5, 0));
                     Assert.Equal(1, last.State);
                     used.selectPicIndex = last.PicName;
-                    string b = Path.Combine(res, last.PicName);
+                    string lastFile = Path.Combine(res, last.PicName);
                     Call(dialog, "ProcessDialogKey", Keys.Delete);
                     Assert.Equal(2, pics.Count);
                     // The tiles are laid out again: the mouse where the last one was hits nothing.
                     Assert.Equal(1, Field<int>(dialog, "_endIndex"));
                     Call(dialog, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, last.LX + 10, last.LY - 100, 0));
                     Press(dialog, last, MouseButtons.Right);
-                    Assert.False(File.Exists(b));
+                    Assert.False(File.Exists(lastFile));
                     Assert.Equal("", used.selectPicIndex);
                     Assert.Equal(pics.Select(p => p.PicName), ReadNames(path));
 

@@ -213,7 +213,7 @@ namespace HMI.Tests
                 string before = layout();
                 Steps(In<FormFileMenu_SoftwareConfig>(f => Pick(f, "cmb_SoftworeTheme", 2)), Close<FormFileMenu_SoftwareConfig>());
                 main.ActionCommand("设置");
-                Assert.Same(((ThemeBase[])ThemeManage.ThemeBases)[2], main.dockPanel.Theme);
+                Assert.Same(ThemeManage.ThemeBases[2], main.dockPanel.Theme);
                 Assert.Equal(2, Properties.Settings.Default.ThemeIndex);
                 Assert.Equal(before, layout());
             }
