@@ -222,6 +222,10 @@ namespace HMI.Tests
                 pic = Pics(library)[1];
                 Mouse(library, "OnMouseMove", MouseButtons.None, pic);
                 Assert.Contains("路径：" + pic.Path + "\n", Field<Control>(tip, "tooltip_window").Text);
+
+                // An empty library chosen after them: a move over the panel finds no picture.
+                library = WithPictures(main, "ResManage");
+                Mouse(library, "OnMouseMove", MouseButtons.None, pic);
             }
         }
 
@@ -275,6 +279,8 @@ namespace HMI.Tests
                 Field<Button>(library, "btn_Del").PerformClick();
                 Assert.Equal(new[] { "p1.png", "p2.png" }, pics.Select(p => p.Name));
                 Assert.DoesNotContain(gone, File.Exists);
+                // A move before the panel paints again, over no picture, walks the shorter list.
+                Call(library, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 1, 1, 0));
 
                 AnswerMessageBoxes(DialogResult.Yes, DialogResult.OK);
                 Field<Button>(library, "btn_AllDel").PerformClick();

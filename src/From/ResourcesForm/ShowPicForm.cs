@@ -140,7 +140,9 @@ namespace HMI.From.ResourcesForm
 			// there.
 			if (!e.X.Equals(0) || !e.Y.Equals(0))
 			{
-				for (int i = _startIndex; i < _endIndex; i++)
+				// The range is the last paint's. The list may have shrunk since (another library
+				// chosen, pictures deleted), so the walk stops at its end.
+				for (int i = _startIndex; i < Math.Min(_endIndex, picList.Count); i++)
 				{
 					Rectangle bounds = picList[i].Bounds;
 					if (!bounds.Contains(e.X, e.Y))
