@@ -279,14 +279,20 @@ namespace HMI.Tests
                 Field<Button>(library, "btn_Del").PerformClick();
                 Assert.Equal(new[] { "p1.png", "p2.png" }, pics.Select(p => p.Name));
                 Assert.DoesNotContain(gone, File.Exists);
-                // A move before the panel paints again, over no picture, walks the shorter list.
-                Call(library, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 1, 1, 0));
 
                 AnswerMessageBoxes(DialogResult.Yes, DialogResult.OK);
                 Field<Button>(library, "btn_AllDel").PerformClick();
                 Assert.Equal(new[] { used }, pics);
                 Assert.True(File.Exists(used.Path));
                 Assert.Single(Directory.GetFiles(Path.GetDirectoryName(used.Path)));
+
+                // Once no widget uses it, the last picture goes too; a move before the panel
+                // paints again finds no picture.
+                main.Project.PageList[1].Controls[0].PictureID = -1;
+                AnswerMessageBoxes(DialogResult.Yes);
+                Field<Button>(library, "btn_AllDel").PerformClick();
+                Assert.Empty(pics);
+                Call(library, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 1, 1, 0));
             }
         }
 
