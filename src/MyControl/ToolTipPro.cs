@@ -11,18 +11,20 @@ namespace HMI.MyControl
         private static readonly ToolTip tip = new ToolTip();
         private static Control shownOn;
         private static Rectangle shownFor;
+        private static string shownText;
 
         /// <summary>
-        /// Shows the text below the mouse for the area; true when it is already shown for it.
+        /// Shows the text below the mouse for the area; true when that text is already shown for it.
         /// </summary>
         public static bool ToolTip(Control control, Rectangle area, string text, Point location)
         {
-            if (shownOn == control && shownFor == area)
+            if (shownOn == control && shownFor == area && shownText == text)
             {
                 return true;
             }
             shownOn = control;
             shownFor = area;
+            shownText = text;
             tip.Show(text, control, location.X, location.Y + 20, 5000);
             return false;
         }

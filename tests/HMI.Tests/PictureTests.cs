@@ -217,9 +217,10 @@ namespace HMI.Tests
                 Assert.Contains("64X48", text);
                 Assert.Contains(new FileInfo(pic.Path).Length + " B", text);
 
-                // Other libraries show the picture's own file.
+                // Other libraries show the picture's own file, in a tip of its own where the last
+                // library's first tip was.
                 library = WithPictures(main, "DeviceImg", Png(dir, "d0.png", 8, 8, Color.Red), Png(dir, "d1.png", 8, 8, Color.Red));
-                pic = Pics(library)[1];
+                pic = Pics(library)[0];
                 Mouse(library, "OnMouseMove", MouseButtons.None, pic);
                 Assert.Contains("路径：" + pic.Path + "\n", Field<Control>(tip, "tooltip_window").Text);
 
